@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class GachaSoundManager : MonoBehaviour {
+
+	
+	void OnEnable () {
+		GachaSoundControl ();
+		GetComponent<AudioSource>().Play();
+	}
+	
+	void OnDisable ()
+	{
+		GetComponent<AudioSource>().mute =true;
+	}
+	
+	public void GachaSoundControl ()
+	 {
+		 // A soundON value of 1 mutes the machine; any other value plays it.
+		 GetComponent<AudioSource>().mute = PlayerPrefs.GetInt ("soundON")==1 ? true : false;
+	 }
+}
