@@ -569,7 +569,7 @@ public class BallIndicatorScript : MonoBehaviour
 			
 			// The state moves to bowling only once the bowler animation has finished. Otherwise
 			// SetSpinDirection is expected to be called again.
-			if(BowlerScript.SharedInstance.currentState == BOWLER_ANIMATION_STATES.COMPLETED)
+			if(BowlerScript.SharedInstance.currentState == BOWLER_STATES.IDLE)
 			{
             	InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.START_BOWLING);
 				// Gives the delivery two seconds to start before the movement tutorial is flagged.

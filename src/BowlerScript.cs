@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using GameBalancing.Scripts;
-using RGSDK;
 using UnityEngine;
 
 /// <summary>

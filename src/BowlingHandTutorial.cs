@@ -1,4 +1,3 @@
-using RGSDK;
 using UnityEngine;
 
 /// <summary>

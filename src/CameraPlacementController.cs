@@ -1,6 +1,4 @@
 using DG.Tweening;
-using GameVariable;
-using PlusAutoHand;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

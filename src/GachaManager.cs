@@ -397,7 +397,7 @@ public class GachaManager : MonoBehaviour
                     GachaMessage = GachaNotificationMessage[Random.Range(0, GachaNotificationMessage.Length)];
                     // A fixed pnid of 1001 is used for this notification. The delay argument is in
                     // milliseconds, so WaitingTime seconds × 1000.
-                    PushNotification.RGPushNotification.ScheduleLocalNotification(new PushNotificationData
+                    RGPlugins.PushNotification.RGPushNotification.ScheduleLocalNotification(new PushNotificationData
                     {
                         message = GachaMessage,
                         imageUrl = "ic_launcher",

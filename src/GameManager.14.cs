@@ -2,12 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
-using RGPlugins.Others;
-using RGPlugins.Networks;
-using RGPlugins.Utilities;
-using RGPlugins.IAPs;
-using RGPlugins.AdsPlugin;
-using RGPlugins.Balancing;
 
 public partial class GameManager : MonoBehaviour {
     /// <summary>
@@ -213,6 +207,25 @@ public partial class GameManager : MonoBehaviour {
         }
         // Uses the tournament team indexes and the shared over, difficulty and ground indexes;
         // each must be in range for its array or this throws.
+        RGAnalyticsManager.SendEvent("Tournament_Match_Start", playerGroup + "_" + TEAMS[TournamentplayerTeamIndex].ToString(), TEAMS[TournamentOppenentTeamIndex].ToString(), overs[OverIndex].ToString(), Difficulty[DifficultyIndex], GROUNDTODISPLAY[GroundIndex].ToString(), playerType, string.Empty, string.Empty, playerWinToss + string.Empty, ContinueOrNot + string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
+    }
+
+    /// <summary>
+    /// Sends the tournament-start event once the toss is settled, with the fields BatAndBowl sends;
+    /// the batting side and the toss come from the controller when one exists. Only a tournament
+    /// match reports it.
+    /// </summary>
+    public void SendTournament_StartEvent() {
+        if (!isPlayingTournament)
+            return;
+        string playerGroup = isPlayerInGroupA ? "Group_A" : "Group_B";
+        bool playerBatting = isPlayerBatting;
+        bool playerWinToss = false;
+        if (InGamecontroller.SharedInstance != null) {
+            playerBatting = InGamecontroller.SharedInstance.isPlayerBatting;
+            playerWinToss = InGamecontroller.SharedInstance.playerWinToss;
+        }
+        string playerType = playerBatting ? "Batting" : "Bowling";
         RGAnalyticsManager.SendEvent("Tournament_Match_Start", playerGroup + "_" + TEAMS[TournamentplayerTeamIndex].ToString(), TEAMS[TournamentOppenentTeamIndex].ToString(), overs[OverIndex].ToString(), Difficulty[DifficultyIndex], GROUNDTODISPLAY[GroundIndex].ToString(), playerType, string.Empty, string.Empty, playerWinToss + string.Empty, ContinueOrNot + string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
     }
 

@@ -130,7 +130,7 @@ public partial class GameManager : MonoBehaviour {
 				selectBowler = true;
 				if (!Application.isLoadingLevel) {
 					if (InGamecontroller.SharedInstance != null)
-						InGamecontroller.SharedInstance.setCurrentInGameStateTo (InGamecontroller.SharedInstance.showPlayerSelectScreenAtStart ? INGAME_STATES.START_SELECT_BATSMAN : INGAME_STATES.INNINGEND);
+						InGamecontroller.SharedInstance.setCurrentInGameStateTo (InGamecontroller.SharedInstance.showPlayerSelectScreenAtStart ? INGAME_STATES.START_BATSMAN_SELECT_SCREEN : INGAME_STATES.INNING_END);
 				}
 			}
 		}

@@ -1,11 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using VelriRex;
 using UnityEngine;
 using UnityEngine.UI;
-using VelriRex;
-using ArabicSupport;
 using System;
 using Newtonsoft.Json;
 
@@ -670,14 +667,14 @@ public partial class GameManager : MonoBehaviour
             InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.TOSS_SCREEN);
             InGamecontroller.SharedInstance.m_isPopupActive = false;
         }
-        else if (SpinToWin.RequestedVideo == true)
+        else if (GachaManager.RequestedVideo == true)
         {
-            SpinToWin.Instance.VideoWatched = true;
-            SpinToWin.RequestedVideo = false;
+            GachaManager.SharedInstance.VideoWatched = true;
+            GachaManager.RequestedVideo = false;
             // An end time of "now" makes the gacha wait finish at once. It is saved so it survives
             // a restart.
-            SpinToWin.Instance.GACHAUnbiasedTimerEndTimeStamp = UnbiasedTime.Instance.Now().AddSeconds(0);
-            SharedInstance.WriteTimestamp("unbiasedTimerGacha", SpinToWin.Instance.GACHAUnbiasedTimerEndTimeStamp);
+            GachaManager.SharedInstance.GACHAUnbiasedTimerEndTimeStamp = UnbiasedTime.Instance.Now().AddSeconds(0);
+            SharedInstance.WriteTimestamp("unbiasedTimerGacha", GachaManager.SharedInstance.GACHAUnbiasedTimerEndTimeStamp);
             RGAnalyticsManager.SendEvent("Spin", "Unlock", "", "", "", "", "", "", "", "", "", "", "", "", "");
            
         }     

@@ -5,10 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.Events;
-using UnityEngine.Video;
-using DarkTonic.MasterAudio;
 using RGPlugins;
-using RGPlugins.Monetization;
 
 public partial class GameManager : MonoBehaviour {
 

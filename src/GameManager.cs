@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using DG.Tweening;
@@ -486,6 +487,10 @@ public partial class GameManager : MonoBehaviour {
 	public int TotalCoinsEarned;
 	
 	static GameManager _instance;
+	/// <summary>
+	/// The instance kept across scene loads; Awake sets it and destroys any later copy.
+	/// </summary>
+	public static GameManager current;
 	
 	[Header("--------------Tournament--------------")]
 	

@@ -2,7 +2,6 @@ using DG.Tweening;
 using UnityEngine.UI;
 using UnityEngine;
 using I2.Loc;
-using RGPlugins.AdMediation;
 
 /// <summary>
 /// Game mode card with a front and a back face sharing one localized title.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using GameBalancing;
 
 /// <summary>
 /// Scoreboard HUD for a live innings; other scripts reach it through the static instance, and the

@@ -35,7 +35,7 @@ public class MoveCamForBowler : MonoBehaviour
     {
         BowlerType = BowlerScript.SharedInstance.bowlerType;
         // Other bowler types leave the camera where it is.
-        if (BowlerType == BOWLER_TYPE.MEDIUM_FAST_BOWLER || BowlerType == BOWLER_TYPE.FAST)
+        if (BowlerType == BOWLER_TYPE.MEDIUM_FAST_BOWLER || BowlerType == BOWLER_TYPE.FAST_BOWLER)
         {
             MainCam.transform.position = Bowler[0].StartingPos.position;
         }
@@ -50,7 +50,7 @@ public class MoveCamForBowler : MonoBehaviour
     public void FollowBowler()
     {
         
-        if (BowlerType == BOWLER_TYPE.MEDIUM_FAST_BOWLER || BowlerType == BOWLER_TYPE.FAST)
+        if (BowlerType == BOWLER_TYPE.MEDIUM_FAST_BOWLER || BowlerType == BOWLER_TYPE.FAST_BOWLER)
         {
             // MoveTowards never overshoots EndPos; at SpeedOfCamMov 5 and 60 fps it moves about
             // 0.083 units a frame.

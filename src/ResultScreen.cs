@@ -92,11 +92,11 @@ public class ResultScreen : StateBehaviour
             // in as non-tournament results.
             if (GameManager.SharedInstance.isPlayingTournament && GameManager.SharedInstance.playerTournamentRoundIndex >= 4)
             {
-                GameManager.SharedInstance.RegisterMatchResultEvent(isTournament: true, winlose : false);
+                GameManager.SharedInstance.RegisterMatchResultEvent(tournament: true, win : false);
             }
             else
             {
-                GameManager.SharedInstance.RegisterMatchResultEvent(isTournament: false, winlose: false);
+                GameManager.SharedInstance.RegisterMatchResultEvent(tournament: false, win: false);
             }
             if (GameManager.SharedInstance.isPlayerBatting)
             {
@@ -116,11 +116,11 @@ public class ResultScreen : StateBehaviour
             m_TeamName.text += " WON BY ";
             if(GameManager.SharedInstance.isPlayingTournament && GameManager.SharedInstance.playerTournamentRoundIndex >= 4)
             {
-                GameManager.SharedInstance.RegisterMatchResultEvent(isTournament: true, winlose: true);
+                GameManager.SharedInstance.RegisterMatchResultEvent(tournament: true, win: true);
             }
             else
             {
-                GameManager.SharedInstance.RegisterMatchResultEvent(isTournament: false, winlose: true);
+                GameManager.SharedInstance.RegisterMatchResultEvent(tournament: false, win: true);
             }
             if (GameManager.SharedInstance.isPlayerBatting)
             {

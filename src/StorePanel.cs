@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using RGPlugins.AdMediation;
 
 /// <summary>
 /// Store screen with batting, bowling and coin tabs; the banner lives exactly as long as the panel
@@ -94,13 +93,13 @@ public class StorePanel : StateBehaviour {
         ToggleButton(m_StoreCoins);
 
         _gameobject.GetComponent<Toggle>().isOn = true;
-        _gameobject.OnValueChange();
+        _gameobject.OnValueChange(0);
     }
 
     void ToggleButton(ToggleHandler _handler)
     {
         _handler.GetComponent<Toggle>().isOn = false;
-        _handler.OnValueChange();
+        _handler.OnValueChange(0);
     }
     public void OnFreeCoinButtonClick()
     {

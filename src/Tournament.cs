@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
 using I2.Loc;
-using RGPlugins.AdMediation;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -105,9 +104,9 @@ public class Tournament : StateBehaviour
         // Handlers are notified after setting isOn so their state matches the defaults each time
         // the screen opens.
         m_DefaultOver.GetComponent<Toggle>().isOn = true;
-        m_DefaultOver.OnValueChange();
+        m_DefaultOver.OnValueChange(0);
         m_DefaultDifficulty.GetComponent<Toggle>().isOn = true;
-        m_DefaultDifficulty.OnValueChange();
+        m_DefaultDifficulty.OnValueChange(0);
     }
 
     public void OnGreedyClick()

@@ -113,7 +113,7 @@ public class WicketKeeper : MonoBehaviour {
 	/// a run to the stumps right after spawning.
 	/// </summary>
 	public void spawnKeeper(){
-		if (BatsmanScript.SharedInstance.batsManType == BATS_MAN_TYPE.RIGHT) {
+		if (BatsmanScript.SharedInstance.batsManType == BATSMAN_TYPE.RIGHT_HAND_BATSMAN) {
 			this.transform.position=RightSidePosition.position;
 		}
 		else {

@@ -167,7 +167,7 @@ public class BallScript : MonoBehaviour
 					base.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 					int num;
 					// Length types up to SHORT take an extra -10 degrees of pitch.
-					if (BallIndicatorScript.SharedInstance.ballLenghtType <= BALL_LENGTH_TYPE.SHORT)
+					if (BallIndicatorScript.SharedInstance.ballLenghtType <= BALL_LENGTH_TYPES.SHORT)
 					{
 						num = -10;
 					}
@@ -194,7 +194,7 @@ public class BallScript : MonoBehaviour
 				// branch.
 				Debug.LogError("Ball Length " + (int)BallIndicatorScript.SharedInstance.ballLenghtType);
 				int num2;
-				if (BallIndicatorScript.SharedInstance.ballLenghtType <= BALL_LENGTH_TYPE.SHORT)
+				if (BallIndicatorScript.SharedInstance.ballLenghtType <= BALL_LENGTH_TYPES.SHORT)
 				{
 					num2 = -10;
 				}
@@ -945,7 +945,7 @@ public class BallScript : MonoBehaviour
                     // A right-hander's wide needs x of at least 1 and at least the batsman's x. A
                     // left-hander's wide mirrors this, with x of at most -1 and at most minus the
                     // batsman's x.
-                    if (BatsmanScript.SharedInstance.batsManType == BATSMAN_TYPE.RH_BATSMAN && transform.position.x >= 1)
+                    if (BatsmanScript.SharedInstance.batsManType == BATSMAN_TYPE.RIGHT_HAND_BATSMAN && transform.position.x >= 1)
                     {
                         if (transform.position.x >= BatsmanScript.SharedInstance.transform.position.x)
                         {
@@ -962,7 +962,7 @@ public class BallScript : MonoBehaviour
                             }
                         }
                     }
-                    if (BatsmanScript.SharedInstance.batsManType == BATSMAN_TYPE.LH_BATSMAN)// Left hand Batsman check 
+                    if (BatsmanScript.SharedInstance.batsManType == BATSMAN_TYPE.LEFT_HAND_BATSMAN)// Left hand Batsman check 
                     {
                         if (transform.position.x <= -1)
                         {

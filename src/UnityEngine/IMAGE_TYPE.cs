@@ -1,9 +1,9 @@
 namespace UnityEngine
 {
 	/// <summary>
-	/// Every member has an explicit value, and together they run from 0 to 942 with no gaps or
+	/// Every member has an explicit value, and together they run from 0 to 946 with no gaps or
 	/// repeats. Moving a line leaves all values unchanged, but editing a number changes which image
-	/// every stored or cast int refers to. A table indexed by the cast value needs 943 entries.
+	/// every stored or cast int refers to. A table indexed by the cast value needs 947 entries.
 	/// Because the type sits in the UnityEngine namespace, any file with "using UnityEngine" sees
 	/// it. Enum.ToString and Enum.Parse use the member names, so renaming a member changes the
 	/// string that any name-based lookup receives.
@@ -1055,11 +1055,22 @@ namespace UnityEngine
 		TEX_THIRDUMPIRE_NOTOUT = 939,
 		TEX_THIRDUMPIRE_OUT = 940,
 		TEX_SPIN_TO_WIN_BG_NEW = 941,
+		GAMECENTER = 942,
 		/// <summary>
-		/// This is the highest value. A member added after it without an initializer gets 943 from
+		/// The last four are bases that the code offsets by an index: PNG_BASE and TEX_110_127 by
+		/// a team index, PNG_BASE_BADGE by an achievement index, TEX_GAMEOVER_PANEL_INDIA by the
+		/// player's team index. Only offset 0 is the base itself; base + n names the member n
+		/// further on, or, past 946, a value with no member, whose texture is looked up by its
+		/// number.
+		/// </summary>
+		PNG_BASE = 943,
+		PNG_BASE_BADGE = 944,
+		TEX_110_127 = 945,
+		/// <summary>
+		/// This is the highest value. A member added after it without an initializer gets 947 from
 		/// C#, which keeps the range contiguous. Reusing a number already taken is allowed by C#,
 		/// but the two names then compare equal, and ToString may return either of them.
 		/// </summary>
-		GAMECENTER = 942
+		TEX_GAMEOVER_PANEL_INDIA = 946
 	}
 }

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Scrollable row of the legendary challenge levels. currentSelectedOption is the level picked
+/// in it; it is static so the challenge screens, the match and the result screen all read and
+/// move the same value.
+/// </summary>
+public class SwipeScrollableObjects5 : MonoBehaviour
+{
+	public static int currentSelectedOption = 0;
+}

@@ -1,0 +1,19 @@
+// Stands in for UnityEngine.ScriptableObject: a data asset object.
+using System;
+
+namespace UnityEngine
+{
+	public class ScriptableObject : Object
+	{
+		public ScriptableObject() { Engine.TrackAsset(this); }
+
+		public static ScriptableObject CreateInstance(Type type)
+		{
+			var o = (ScriptableObject)Activator.CreateInstance(type, true);
+			Engine.SendAwake(o);
+			return o;
+		}
+
+		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+	}
+}

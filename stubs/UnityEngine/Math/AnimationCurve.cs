@@ -1,0 +1,57 @@
+// Stand-in for UnityEngine.AnimationCurve and Keyframe: a curve of keys evaluated with Hermite tangents.
+using System;
+
+namespace UnityEngine
+{
+	public struct Keyframe
+	{
+		public float time;
+		public float value;
+		public float inTangent;
+		public float outTangent;
+
+		public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; }
+
+		public Keyframe(float time, float value, float inTangent, float outTangent)
+		{
+			this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent;
+		}
+	}
+
+	[Serializable]
+	public class AnimationCurve
+	{
+		Keyframe[] m_Keys;
+
+		public AnimationCurve() { m_Keys = new Keyframe[0]; }
+
+		public AnimationCurve(params Keyframe[] keys)
+		{
+			m_Keys = (Keyframe[])keys.Clone();
+			Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time));
+		}
+
+		// No keys: 0. Before the first or after the last key: that key's value (clamped wrap).
+		// Between keys: cubic Hermite with the keys' out/in tangents.
+		public float Evaluate(float time)
+		{
+			if (m_Keys.Length == 0) return 0f;
+			if (time <= m_Keys[0].time) return m_Keys[0].value;
+			Keyframe last = m_Keys[m_Keys.Length - 1];
+			if (time >= last.time) return last.value;
+			int i = 0;
+			while (time > m_Keys[i + 1].time) i++;
+			Keyframe k0 = m_Keys[i], k1 = m_Keys[i + 1];
+			float dt = k1.time - k0.time;
+			if (dt <= 0f) return k1.value;
+			float t = (time - k0.time) / dt;
+			float t2 = t * t, t3 = t2 * t;
+			float h00 = 2f * t3 - 3f * t2 + 1f;
+			float h10 = t3 - 2f * t2 + t;
+			float h01 = -2f * t3 + 3f * t2;
+			float h11 = t3 - t2;
+			if (float.IsInfinity(k0.outTangent) || float.IsInfinity(k1.inTangent)) return k0.value;
+			return h00 * k0.value + h10 * dt * k0.outTangent + h01 * k1.value + h11 * dt * k1.inTangent;
+		}
+	}
+}

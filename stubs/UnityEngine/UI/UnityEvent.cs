@@ -1,0 +1,61 @@
+// Stands in for UnityEngine.Events (UnityEvent, UnityEvent<T0>, UnityAction): runtime listeners only, no inspector (persistent) listeners.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+	public delegate void UnityAction<T0>(T0 arg0);
+
+	public class UnityEvent
+	{
+		readonly List<UnityAction> m_Calls = new List<UnityAction>();
+
+		public void AddListener(UnityAction call)
+		{
+			m_Calls.Add(call);
+		}
+
+		public void RemoveListener(UnityAction call)
+		{
+			m_Calls.RemoveAll(c => c.Equals(call));
+		}
+
+		public void RemoveAllListeners()
+		{
+			m_Calls.Clear();
+		}
+
+		// Listeners added or removed while invoking take effect from the next Invoke.
+		public void Invoke()
+		{
+			foreach (UnityAction call in m_Calls.ToArray())
+				call();
+		}
+	}
+
+	public class UnityEvent<T0>
+	{
+		readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
+
+		public void AddListener(UnityAction<T0> call)
+		{
+			m_Calls.Add(call);
+		}
+
+		public void RemoveListener(UnityAction<T0> call)
+		{
+			m_Calls.RemoveAll(c => c.Equals(call));
+		}
+
+		public void RemoveAllListeners()
+		{
+			m_Calls.Clear();
+		}
+
+		public void Invoke(T0 arg0)
+		{
+			foreach (UnityAction<T0> call in m_Calls.ToArray())
+				call(arg0);
+		}
+	}
+}
