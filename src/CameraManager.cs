@@ -120,9 +120,8 @@ public class CameraManager : MonoBehaviour
     public void setCurrentCameraTypeTo(CAMERA_TYPES type)
     {
         cameraType = type;
-        // Each case sets the per-frame delegate and which cameras render. SMOOTH_FOLLOW_BALL,
-        // WK_STUMPING_CAMERA and EXIT_GROUND_CAMERA leave _currentState as it was, so the previous
-        // behaviour keeps running.
+        // Each case sets the per-frame delegate and which cameras render. WK_STUMPING_CAMERA and
+        // EXIT_GROUND_CAMERA leave _currentState as it was, so the previous behaviour keeps running.
         switch (cameraType)
         {
             case CAMERA_TYPES.SHOW_ENTIRE_GROUND_VIEW:
@@ -218,6 +217,8 @@ public class CameraManager : MonoBehaviour
                 GetComponent<Camera>().enabled = true;
                 break;
             case CAMERA_TYPES.SMOOTH_FOLLOW_BALL:
+                // CameraSystem2 follows the ball; a bowler-follow left running would take the FOV.
+                _currentState = null;
                 break;
             case CAMERA_TYPES.SWITCH_TO_NEAREST_STADIUM_CAMERA:
                 // While STEADY is active, requests for the nearest stadium camera are ignored,

@@ -61,10 +61,11 @@ public class DailyBonus : StateBehaviour , ITransitionAnimation {
 				m_RewardPanels [i].ActivateStatus = RewardHandler.eActivateStatus.CLAIMED;
 			}
 		}
-		// Panels after today are marked to be claimed; the loop stops before today's index, so
-		// today's state is kept.
+		// Panels after today are marked to be claimed and show their day label; the loop stops
+		// before today's index, so today's state is kept.
 		for (int i = m_RewardPanels.Count-1; i > CurrentBonusStreak; i--) {
 			m_RewardPanels [i].ActivateStatus = RewardHandler.eActivateStatus.TOBECLAIM;
+			m_RewardPanels [i].m_Daytext.text = GameManager.SharedInstance.Days [i];
 		}
 	}
 

@@ -319,6 +319,7 @@ public class GachaManager : MonoBehaviour
             {
                 PlayerPrefs.SetInt("totalBalls", 1);
                 totalBalls = PlayerPrefs.GetInt("totalBalls");
+                getReward(totalBalls);
                 GachaLock = false;
             }
         }
@@ -522,10 +523,10 @@ public class GachaManager : MonoBehaviour
             isSpinAgain = false;
             isPopUpEnable = false;
             isGameEnd = false;
-            // totalCoins accumulates across claims in this scene, and the running sum is passed on
-            // each time.
+            // totalCoins accumulates across claims in this scene; only this claim's prize is
+            // credited.
             totalCoins = totalCoins + (totlaRunsGains * rewardValue);
-            GameManager.SharedInstance.updateTotalcoinsEarned(totalCoins);
+            GameManager.SharedInstance.updateTotalcoinsEarned(totlaRunsGains * rewardValue);
             if (PowerUp)
             {
                 RGAnalyticsManager.SendEvent("Spin&Win", "Reward", Prize_Power, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, PlayerPrefs.GetInt("TotalCoinsEarned").ToString(), string.Empty);
@@ -534,8 +535,9 @@ public class GachaManager : MonoBehaviour
             {
                 RGAnalyticsManager.SendEvent("Spin&Win", "Reward", totlaRunsGains.ToString(), string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, "source", "1", (totlaRunsGains * rewardValue).ToString(), PlayerPrefs.GetInt("TotalCoinsEarned").ToString(), string.Empty);
             }
-            // Claiming locks the spin until the cooldown stamp written at spin time has passed.
-            GachaLock = true;
+            // Claiming the last ball's prize locks the spin until the cooldown stamp written at
+            // spin time has passed.
+            GachaLock = totalBalls == 0;
         }
     }
     private void TextureChanges()
@@ -755,11 +757,13 @@ public class GachaManager : MonoBehaviour
     }
     /// <summary>
     /// Each case unlocks its item in the store list and in PlayerPrefs, and shows its icon on all
-    /// three reels. Values outside 0 to 5 change only Prize.
+    /// three reels. Values outside 0 to 5 change only Prize and the coin prize.
     /// </summary>
     public void ShowImage(int Val)
     {
         Prize = "FREE POWER UP";
+        // A power-up pays no coins; the previous spin's multiplier is not claimed again.
+        totlaRunsGains = 0;
         switch (Val)
         {
             case 0:
@@ -826,19 +830,16 @@ public class GachaManager : MonoBehaviour
         PlayerPrefs.SetInt("totalBalls", totalBalls);
         yield return new WaitForSeconds(hold);
 
-        // Both switch cases reset isSpinAgain to false, so after this the end popup depends on the
-        // out-of-balls condition in OnGUI.
+        // isSpinAgain opens the end popup for this result, so every spin's prize is claimed.
         isSpinAgain = true;
         isSpinning = false;
         switch (gachaOutput)
         {
             case "0Run":
                 currentTexture = null;
-                isSpinAgain = false;
                 break;
             default:
                 currentTexture = null;
-                isSpinAgain = false;
                 break;
         }
     }

@@ -254,6 +254,9 @@ public partial class GameManager : MonoBehaviour {
 		// The day slot is read before the reset below, so slot 6 is still paid before it is
 		// rewound.
 		updateTotalcoinsEarned (DailyCoins [PlayerPrefs.GetInt ("TempCurrentDate")]);
+		// The main menu may have stayed open under the bonus (first start), so its OnEnable does
+		// not run again: the balance is shown here, as the free-coins reward does.
+		HomeScreen.instance.CurrentCoins.text = PlayerPrefs.GetInt ("TotalCoinsEarned") + "";
 		
 
 		RGAnalyticsManager.SendEvent ("Daily_game_Bonus", string.Empty, string.Empty, string.Empty, string.Empty,
@@ -263,6 +266,9 @@ public partial class GameManager : MonoBehaviour {
 		                              Total_Coins + string.Empty,
 		                              PlayerPrefs.GetInt ("TotalCoinsEarned") + string.Empty
 		                              );
+		// Game state and menu state both go to the main menu, so GUIManager's cooldown check
+		// (CheckTimeDuration, run only in the MAIN_MENU game state) runs again.
+		GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
 		Main.MyUiMenuControl.SetMenuState(UIState.MState.MAIN_MENU, true);
 		isBonusAvailable = true;
 		// After the seventh slot (index 6), the key is set to -1, so one step forward brings the

@@ -361,8 +361,8 @@ public partial class GameManager : MonoBehaviour {
             touchZone = new Rect(306f, 122, 570f, 410f);
         }
 
-        // The key is written once so that it exists in storage. The value read afterwards is 0
-        // either way.
+        // The key is written once so that it exists in storage; a stored choice is read back
+        // below.
         if (!PlayerPrefs.HasKey("controlCount")) {
             PlayerPrefs.SetInt("controlCount", 0);
         }

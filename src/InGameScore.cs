@@ -491,15 +491,15 @@ public class InGameScore : StateBehaviour
         {
             InGamecontroller.SharedInstance.isSelectPowerUp = false;
             InGamecontroller.SharedInstance.enableStorePower((STORE)_Index);
-            for (int i = 0; i < Store.SharedInstance.StoreBattingUnLockList.Count; i++)
+            for (int i = Store.SharedInstance.StoreBattingUnLockList.Count - 1; i >= 0; i--)
             {
                 if ((int)Store.SharedInstance.StoreBattingUnLockList[i] == _Index)
                 {
                     Store.SharedInstance.StoreBattingUnLockList.RemoveAt(i);
                 }
-                GachaPowerUps.Instance.UsedPower = _Index;
-                GachaPowerUps.Instance.RemovePowerUps();
             }
+            GachaPowerUps.Instance.UsedPower = _Index;
+            GachaPowerUps.Instance.RemovePowerUps();
             EnableBattingPowerup(_Index, false);
         }
     }
@@ -510,17 +510,17 @@ public class InGameScore : StateBehaviour
         {
             InGamecontroller.SharedInstance.isSelectPowerUp = false;
             InGamecontroller.SharedInstance.enableStorePower((STORE)_Index);
-            for (int i = 0; i < Store.SharedInstance.StoreBowlingUnLockList.Count; i++)
+            for (int i = Store.SharedInstance.StoreBowlingUnLockList.Count - 1; i >= 0; i--)
             {
                 if ((int)Store.SharedInstance.StoreBowlingUnLockList[i] == _Index)
                 {
                     Store.SharedInstance.StoreBowlingUnLockList.RemoveAt(i);
                 }
-                // Bowling button indexes are offset: the used-power slot is _Index - 1 and the HUD
-                // list slot is _Index - 4, e.g. index 5 maps to slot 4 and list entry 1.
-                GachaPowerUps.Instance.UsedPower = _Index - 1;
-                GachaPowerUps.Instance.RemovePowerUps();
             }
+            // Bowling button indexes are offset: the used-power slot is _Index - 1 and the HUD
+            // list slot is _Index - 4, e.g. index 5 maps to slot 4 and list entry 1.
+            GachaPowerUps.Instance.UsedPower = _Index - 1;
+            GachaPowerUps.Instance.RemovePowerUps();
             EnableBowlingPowerup(_Index - 4, false);
         }
     }

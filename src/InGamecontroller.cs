@@ -309,10 +309,6 @@ public class InGamecontroller : MonoBehaviour
 
 		// The loading screen that GameManager put up before the load is taken down.
 		manager.isLoading = false;
-		if (GUIManager.SharedInstance != null)
-		{
-			GUIManager.SharedInstance.ActiveLoadingObjects(false);
-		}
 
 		CurrentCoinsEarned = 0;
 		CurrentStarCount = 0;
@@ -341,6 +337,10 @@ public class InGamecontroller : MonoBehaviour
 		if (Umpire.SharedInstance != null)
 		{
 			Umpire.SharedInstance.UmpireStart();
+		}
+		if (GUIManager.SharedInstance != null)
+		{
+			GUIManager.SharedInstance.ActiveLoadingObjects(false);
 		}
 	}
 
@@ -725,7 +725,6 @@ public class InGamecontroller : MonoBehaviour
 	void EnterToss()
 	{
 		isDisplayHud = false;
-		SetCamera(CAMERA_TYPES.TOSS_CAMERA);
 		playerWinToss = Random.Range(0, 2) == 0;
 		opponentSelectToBat = Random.Range(0, 2) == 0;
 		HideTossPanels();
@@ -743,6 +742,7 @@ public class InGamecontroller : MonoBehaviour
 				TossLosePanel.gameObject.SetActive(true);
 			}
 		}
+		SetCamera(CAMERA_TYPES.TOSS_CAMERA);
 	}
 
 	/// <summary>
@@ -773,10 +773,6 @@ public class InGamecontroller : MonoBehaviour
 	void EnterBatsmanEnteringGround()
 	{
 		isDisplayHud = false;
-		if (!isPlayerBatting)
-		{
-			SetCamera(CAMERA_TYPES.BATSMAN_ENTRING_GROUND_CAMERA);
-		}
 		// The batsmen chosen on the select screen (the computer's too) take the crease.
 		if (BatsmanScript.SharedInstance != null)
 		{
@@ -789,6 +785,10 @@ public class InGamecontroller : MonoBehaviour
 		if (Runner.SharedInstance != null)
 		{
 			Runner.SharedInstance.StartRunner();
+		}
+		if (!isPlayerBatting)
+		{
+			SetCamera(CAMERA_TYPES.BATSMAN_ENTRING_GROUND_CAMERA);
 		}
 	}
 
@@ -886,23 +886,19 @@ public class InGamecontroller : MonoBehaviour
 			}
 		}
 
-		SetCamera(CAMERA_TYPES.SHOW_PITCH);
-
 		if (BallIndicatorScript.SharedInstance != null)
 		{
 			BallIndicatorScript.SharedInstance.isNoBall = false;
 			BallIndicatorScript.SharedInstance.indicatorCurrentValue = 0;
 		}
+		// The bowler back at his mark is what lets the next delivery start; a hand-over to
+		// fielding still pending from the last ball would take him off it again.
 		if (BowlerScript.SharedInstance != null)
 		{
+			BowlerScript.SharedInstance.CancelInvoke("DelayBowlerToFielder");
 			BowlerScript.SharedInstance.gameObject.SetActive(true);
 			BowlerScript.SharedInstance.StartBowler();
 		}
-		if (WicketKeeper.SharedInstance != null)
-		{
-			WicketKeeper.SharedInstance.StartWicketKeeper();
-		}
-		spawnFielders();
 		if (BallScript.SharedInstance != null)
 		{
 			BallScript.SharedInstance.resetBallVariables();
@@ -912,10 +908,16 @@ public class InGamecontroller : MonoBehaviour
 		{
 			BatsmanScript.SharedInstance.setBatsManDetailsObject();
 		}
+		if (WicketKeeper.SharedInstance != null)
+		{
+			WicketKeeper.SharedInstance.StartWicketKeeper();
+		}
+		spawnFielders();
 		if (Runner.SharedInstance != null)
 		{
 			Runner.SharedInstance.StartRunner();
 		}
+		SetCamera(CAMERA_TYPES.SHOW_PITCH);
 	}
 
 	/// <summary>
@@ -1007,14 +1009,19 @@ public class InGamecontroller : MonoBehaviour
 		WicketSequenceList.Add(0);
 		FourSequenceList.Add(0);
 		SixSequenceList.Add(0);
+		if (BowlerScript.SharedInstance != null)
+		{
+			BowlerScript.SharedInstance.setCurrentStateTo(BOWLER_STATES.IDLE_TO_RUN_POSE);
+		}
 		if (InGameScore.instance != null)
 		{
 			InGameScore.instance.DisableBowlingSide();
 			InGameScore.instance.HandleFieldingButtons(false);
 		}
-		if (BowlerScript.SharedInstance != null)
+		// The camera that follows the run-up starts from the mark of this bowler's type.
+		if (MoveCamForBowler.Instance != null)
 		{
-			BowlerScript.SharedInstance.setCurrentStateTo(BOWLER_STATES.IDLE_TO_RUN_POSE);
+			MoveCamForBowler.Instance.SetCamForBowler();
 		}
 	}
 
@@ -1148,8 +1155,13 @@ public class InGamecontroller : MonoBehaviour
 			return;
 		}
 
-		SetCamera(CAMERA_TYPES.BOWLER_RETURN_BACK);
-		// The fielders go back to their places, which also brings the bowler back from fielding.
+		NextDelivery();
+		if (currentState != INGAME_STATES.BOWLER_RETURN_BACK)
+		{
+			return;
+		}
+		// The fielders go back to their places, which also brings the bowler back from fielding,
+		// and he walks back to his mark.
 		spawnFielders();
 		if (BowlerScript.SharedInstance != null && !GameManager.SharedInstance.isFunMode)
 		{
@@ -1157,7 +1169,7 @@ public class InGamecontroller : MonoBehaviour
 			BowlerScript.SharedInstance.setCurrentStateTo(BOWLER_STATES.BOWLER_RETURN_BACK);
 			BowlerScript.SharedInstance.setCurrentStateTo(BOWLER_STATES.WALKCYCLE);
 		}
-		NextDelivery();
+		SetCamera(CAMERA_TYPES.BOWLER_RETURN_BACK);
 	}
 
 	/// <summary>
@@ -1194,7 +1206,10 @@ public class InGamecontroller : MonoBehaviour
 			return;
 		}
 		isDisplayHud = false;
-		SetCamera(CAMERA_TYPES.EXIT_GROUND_CAMERA);
+		if (BatsmanOutPanel != null)
+		{
+			BatsmanOutPanel.gameObject.SetActive(true);
+		}
 		BatsmanScript batsman = BatsmanScript.SharedInstance;
 		if (batsman != null && batsman.BatsmanObject != null)
 		{
@@ -1207,10 +1222,7 @@ public class InGamecontroller : MonoBehaviour
 				Effects.SharedInstance.DisplayEffect(EFFECTS.DUCK_ANIMATION);
 			}
 		}
-		if (BatsmanOutPanel != null)
-		{
-			BatsmanOutPanel.gameObject.SetActive(true);
-		}
+		SetCamera(CAMERA_TYPES.EXIT_GROUND_CAMERA);
 	}
 
 	/// <summary>
@@ -1233,7 +1245,7 @@ public class InGamecontroller : MonoBehaviour
 
 	/// <summary>
 	/// The next ball: after a change of over the bowler is chosen first (by the player when he
-	/// bowls). Runs taken by running get their effect, which itself moves on to SHOW_PITCH.
+	/// bowls). Runs taken by running get their effect, whose end also moves on to SHOW_PITCH.
 	/// </summary>
 	void NextDelivery()
 	{
@@ -1243,14 +1255,11 @@ public class InGamecontroller : MonoBehaviour
 			setCurrentInGameStateTo(INGAME_STATES.BOWLER_SELECT_SCREEN);
 			return;
 		}
+		setCurrentInGameStateAfter(INGAME_STATES.SHOW_PITCH, NextBallDelay);
 		int runs = BatsmanScript.SharedInstance != null ? BatsmanScript.SharedInstance.RunningRuns : 0;
 		if (!manager.isFunMode && runs >= 1 && runs <= 3 && EffectHandler.SharedInstance != null)
 		{
 			EffectHandler.SharedInstance.StartEffect(runs == 1 ? EFFECTS.EFFECT_1_RUN : runs == 2 ? EFFECTS.EFFECT_2_RUNS : EFFECTS.EFFECT_3_RUNS);
-		}
-		else
-		{
-			setCurrentInGameStateAfter(INGAME_STATES.SHOW_PITCH, NextBallDelay);
 		}
 	}
 
@@ -1471,21 +1480,21 @@ public class InGamecontroller : MonoBehaviour
 		CountDelivery();
 		isDisplayHud = false;
 		GameManager.SharedInstance.OverChange = false;
-		if (Effects.SharedInstance != null)
-		{
-			Effects.SharedInstance.DisplayEffect(EFFECTS.NONE);
-		}
-		if (Banners.SharedInstance != null)
-		{
-			Banners.SharedInstance.DisplayBanner(BANNERS.NONE);
-		}
 		RecordPlayerInnings();
-		CheckInningsAchievements();
 		SaveIngameMatchPrefs();
 		if (!inningSummaryShown)
 		{
 			inningSummaryShown = true;
 			StartCoroutine(ShowInningsSummary(InningsEndDelay));
+		}
+		CheckInningsAchievements();
+		if (Banners.SharedInstance != null)
+		{
+			Banners.SharedInstance.DisplayBanner(BANNERS.NONE);
+		}
+		if (Effects.SharedInstance != null)
+		{
+			Effects.SharedInstance.DisplayEffect(EFFECTS.NONE);
 		}
 	}
 
@@ -1537,14 +1546,6 @@ public class InGamecontroller : MonoBehaviour
 		MatchEnd = true;
 		CountDelivery();
 		isDisplayHud = false;
-		if (Effects.SharedInstance != null)
-		{
-			Effects.SharedInstance.DisplayEffect(EFFECTS.NONE);
-		}
-		if (Banners.SharedInstance != null)
-		{
-			Banners.SharedInstance.DisplayBanner(BANNERS.NONE);
-		}
 		RecordPlayerInnings();
 
 		// The side batting last chased TargetRuns: reaching it wins, one run short ties. Fun mode
@@ -1562,36 +1563,42 @@ public class InGamecontroller : MonoBehaviour
 		manager.m_MatchResultEvent = true;
 		manager.OncePerGameDecision = false;
 
-		CheckInningsAchievements();
-		CheckMatchAchievements();
-
 		if (manager.isPlayingQuickChallenges)
 		{
 			SettleChallenge();
 		}
-		else
+		else if (manager.isPlayingTournament && !manager.isPlayerTeamWin)
 		{
-			if (manager.isPlayerTeamWin)
-			{
-				int band = manager.RunRate <= 5f ? 0 : manager.RunRate <= 10f ? 1 : 2;
-				manager.RunRateCoins = WinCoins[DifficultyIndex * 3 + band];
-				manager.updateTotalcoinsEarned(manager.RunRateCoins);
-			}
-			if (manager.isPlayingTournament && !manager.isPlayerTeamWin)
-			{
-				// A loss that ends the tournament run: the semifinal needs two group wins (unless
-				// the walkover is owned) and the semifinal itself must be won.
-				bool walkover = Store.SharedInstance != null && Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL) && manager.playerTournamentRoundIndex <= 2;
-				int round = manager.playerTournamentRoundIndex;
-				manager.TournamentLoseFlag = !walkover && ((round == 2 && manager.playerTournamentWinCount < 2) || round == 3);
-			}
+			// A loss that ends the tournament run: the semifinal needs two group wins (unless the
+			// walkover is owned) and the semifinal itself must be won.
+			bool walkover = Store.SharedInstance != null && Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL) && manager.playerTournamentRoundIndex <= 2;
+			int round = manager.playerTournamentRoundIndex;
+			manager.TournamentLoseFlag = !walkover && ((round == 2 && manager.playerTournamentWinCount < 2) || round == 3);
 		}
 
-		SetCamera(manager.isPlayerTeamWin ? CAMERA_TYPES.SHOW_CHEERS_GIRLS : CAMERA_TYPES.DISSAPOINTMENT_Camera);
 		SaveIngameMatchPrefs();
 		// A finished match is not offered for resuming.
 		PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 0);
 		manager.setGameStateAfter(GAME_STATE.GAME_DECISION, MatchEndDelay);
+
+		if (!manager.isPlayingQuickChallenges && manager.isPlayerTeamWin)
+		{
+			int band = manager.RunRate <= 5f ? 0 : manager.RunRate <= 10f ? 1 : 2;
+			manager.RunRateCoins = WinCoins[DifficultyIndex * 3 + band];
+			manager.updateTotalcoinsEarned(manager.RunRateCoins);
+		}
+		CheckInningsAchievements();
+		CheckMatchAchievements();
+
+		if (Banners.SharedInstance != null)
+		{
+			Banners.SharedInstance.DisplayBanner(BANNERS.NONE);
+		}
+		if (Effects.SharedInstance != null)
+		{
+			Effects.SharedInstance.DisplayEffect(EFFECTS.NONE);
+		}
+		SetCamera(manager.isPlayerTeamWin ? CAMERA_TYPES.SHOW_CHEERS_GIRLS : CAMERA_TYPES.DISSAPOINTMENT_Camera);
 	}
 
 	/// <summary>
@@ -1677,7 +1684,8 @@ public class InGamecontroller : MonoBehaviour
 
 	UIChallengeInfoData CurrentChallengeData()
 	{
-		DataHandler data = MBSingleton<DataManager>.Instance.dataHandler_Obj;
+		DataManager manager = MBSingleton<DataManager>.Instance;
+		DataHandler data = manager != null ? manager.dataHandler_Obj : null;
 		if (data == null || data.m_UIChallengeData == null)
 		{
 			return null;

@@ -85,7 +85,9 @@ public class LegalAgreement : StateBehaviour
    
     private void HidePopup(GameObject _gameObject)
     {
-        // Turns on the text panel and all three headers off, then only the chosen one back on.
+        // Swaps the list of choices for the text panel, turns all three headers off, then only
+        // the chosen one back on.
+        LegalAgreement_Content.SetActive(false);
         LegalAgreement_Des.SetActive(true);
         m_EulaText.SetActive(false);
         m_PrivacyText.SetActive(false);

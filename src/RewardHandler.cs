@@ -74,7 +74,7 @@ public class RewardHandler : MonoBehaviour
     #region PUBLIC_METHODS
 
     /// <summary>
-    /// The claimed image is not hidden here, so a card reused after CLAIMED keeps showing it.
+    /// The claimed image is hidden, as a card comes round again after CLAIMED when the week wraps.
     /// </summary>
     private void ActivatePanel()
     {
@@ -82,6 +82,7 @@ public class RewardHandler : MonoBehaviour
         m_TopBG.color = m_activateColor;
         m_Daytext.text = "TODAY";
         m_ClaimButton.SetActive(true);
+        m_ClaimedImage.SetActive(false);
     }
     private void DisabledPanel()
     {
@@ -93,13 +94,15 @@ public class RewardHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// The day text is left as is, so it keeps whatever was set before.
+    /// The day text is set by DailyBonus (its day label); the claimed image of an earlier week is
+    /// hidden.
     /// </summary>
     private void WaitingPanel()
     {
         m_CardImage.color = m_disableColor;
         m_TopBG.color = Color.white;
         m_ClaimButton.SetActive(false);
+        m_ClaimedImage.SetActive(false);
     }
     #endregion
 }

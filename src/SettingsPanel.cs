@@ -56,7 +56,8 @@ public class SettingsPanel : MonoBehaviour
         {
             GameManager.SharedInstance.soundCount = 0;
             PlayerPrefs.SetInt("soundON", 0);
-            MySound.playSound(SOUND_CLIP.MAIN_MENU, Camera.main.transform, false);
+            // The menu music loops, as MainMenu1 starts it.
+            MySound.playSound(SOUND_CLIP.MAIN_MENU, Camera.main.transform, true);
             // Music is started again before resuming, since the off branch stopped the clip.
             MySound.SharedInstance.ResumeSound();
         }

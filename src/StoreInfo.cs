@@ -63,7 +63,7 @@ public class StoreInfo : MonoBehaviour
             !GameManager.SharedInstance.store_popup_Not_Succesfull && !GameManager.SharedInstance.store_popup_insufficient_coins)
         {
             //Check for internet connection before opening confirmation popup
-            if (Application.internetReachability != NetworkReachability.NotReachable && GameManager.SharedInstance.isNetworkCheck)
+            if (Application.internetReachability == NetworkReachability.NotReachable && GameManager.SharedInstance.isNetworkCheck)
             {
                 GameManager.SharedInstance.isNetworkCheck = true;
                 StartCoroutine(NetworkPopUp());

@@ -307,7 +307,11 @@ namespace UnityEngine
 		static void SendToRunning(string message)
 		{
 			foreach (Component c in components.ToArray())
-				if (!c.destroyed && c.started && c.enabledSeen) Send(c, message);
+				if (!c.destroyed && c.started && c.enabledSeen)
+				{
+					if (message == "OnGUI") GUI.BeginOnGUI();
+					Send(c, message);
+				}
 		}
 
 		static void SendQuit()
@@ -603,8 +607,16 @@ namespace UnityEngine
 				{
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
-						if (!Object.IsSerialized(f) || !typeof(Object).IsAssignableFrom(f.FieldType)) continue;
-						if (f.GetValue(c) != null) continue;
+						if (!Object.IsSerialized(f) || f.GetValue(c) != null) continue;
+						if (!typeof(Object).IsAssignableFrom(f.FieldType))
+						{
+							// A serializable plain class (UnityEvent, GUIStyle, AnimationCurve...) is always there in Unity.
+							Type ft = f.FieldType;
+							if (ft.IsClass && !ft.IsArray && !ft.IsGenericType && ft != typeof(string) && !typeof(Delegate).IsAssignableFrom(ft)
+								&& (ft.Assembly == engine || ft.IsSerializable) && ft.GetConstructor(Type.EmptyTypes) != null)
+								f.SetValue(c, Activator.CreateInstance(ft));
+							continue;
+						}
 						Object value;
 						if (f.FieldType.Assembly == engine) value = Placeholder(f.FieldType, f.Name);
 						else

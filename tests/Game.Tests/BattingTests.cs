@@ -1,0 +1,111 @@
+// Issue 11: playing a quick match as the batting side, ball by ball.
+using UnityEngine;
+using Xunit;
+
+public class BattingTests
+{
+	static InGamecontroller C => InGamecontroller.SharedInstance;
+	static BatsmanScript Bat => BatsmanScript.SharedInstance;
+
+	/// A batting-only quick match at the batsmen's screen, openers in, the first ball coming.
+	static GameRun Batting()
+	{
+		var game = new GameRun();
+		Random.InitState(11);
+		Match.Setup(game, "INDIA", "AUSTRALIA", 0, 0, 1, Match.Mode.BattingOnly);
+		Match.SelectBatsmen(game);
+		return game;
+	}
+
+	/// One delivery: it pitches, the batsman plays it and what the test gives happens.
+	static void Ball(GameRun game, System.Action<GameRun> after)
+	{
+		Assert.True(Match.ToRelease(game));
+		Match.Pitch();
+		game.Frames(1);
+		after(game);
+		Match.NextBall(game);
+	}
+
+	[Fact]
+	public void AnOverWithASingleAFourASixAndAWicket()
+	{
+		using GameRun game = Batting();
+		Player_Details opener = Bat.BatsmanObject;
+		Player_Details partner = Bat.RunnerObject;
+		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
+
+		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 1); Match.Field(g); });
+		// The single takes the partner to the striker's end.
+		Assert.Same(partner, Bat.BatsmanObject);
+		Ball(game, g => { Match.Shot(g, -1); Match.Boundary(g, false); });
+		Ball(game, g => { Match.Shot(g, 1); Match.Boundary(g, true); });
+		Ball(game, g => Match.Keeper(g));
+		Ball(game, g => Match.Bowled(g));
+		Assert.Equal(INGAME_STATES.BATSMAN_EXIT_GROUND, C.currentState);
+		Assert.True(C.BatsmanOutPanel.gameObject.activeInHierarchy);
+		Match.NextBatsman(game);
+		Player_Details third = Bat.BatsmanObject;
+		Assert.NotSame(opener, third);
+		Assert.NotSame(partner, third);
+		Ball(game, g => Match.Keeper(g));
+
+		Assert.Equal(11, C.CurrentMatchRuns);
+		Assert.Equal(1, C.WicketCount);
+		Assert.Equal(1, C.NoOfOversDone);
+		Assert.Equal(0, C.goodBallCnt);
+		Assert.Equal(6, C.NoOfBallsThrown);
+		Assert.Equal(1, opener.BatsmanRuns);
+		Assert.Equal(1, opener.BallsPlayed);
+		Assert.Equal(10, partner.BatsmanRuns);
+		Assert.Equal(4, partner.BallsPlayed);
+		Assert.Equal(1, partner.Fours);
+		Assert.Equal(1, partner.Sixes);
+		Assert.True(partner.isOut);
+		Assert.Equal("Bowled out", partner.outStatus);
+		Assert.Equal(1, third.BallsPlayed);
+		Assert.Equal(11, bowler.BowlerRuns);
+		Assert.Equal(1, bowler.Wickets);
+		Assert.Equal(1, bowler.OverCount);
+		// A new over: the batsmen change ends and the computer brings on another bowler.
+		Assert.Same(opener, Bat.BatsmanObject);
+		Assert.NotSame(bowler, BowlerScript.SharedInstance.BowlerObject);
+
+		InGameScore hud = InGameScore.instance;
+		game.Until(() => hud.m_panel.activeInHierarchy, 300, "the score panel");
+		Assert.Equal("11", hud.m_Runs.text);
+		Assert.Equal("-1", hud.m_Wicket.text);
+		Assert.Equal("1.0", hud.m_Overs.text);
+	}
+
+	[Fact]
+	public void ABoundaryAfterRunsStartedCountsOnlyTheBoundary()
+	{
+		using GameRun game = Batting();
+		Player_Details striker = Bat.BatsmanObject;
+
+		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 1); Match.Boundary(g, false); });
+
+		Assert.Equal(4, C.CurrentMatchRuns);
+		Assert.Equal(4, striker.BatsmanRuns);
+		Assert.Equal(1, striker.Fours);
+		// The boundary's runs replace the one run, so the strike stays.
+		Assert.Same(striker, Bat.BatsmanObject);
+	}
+
+	[Fact]
+	public void TheStrikeChangesOnOddRunsOnly()
+	{
+		using GameRun game = Batting();
+		Player_Details first = Bat.BatsmanObject;
+		Player_Details second = Bat.RunnerObject;
+
+		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 2); Match.Field(g); });
+		Assert.Same(first, Bat.BatsmanObject);
+		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 3); Match.Field(g); });
+		Assert.Same(second, Bat.BatsmanObject);
+		Assert.Equal(5, first.BatsmanRuns);
+		Assert.Equal(5, C.CurrentMatchRuns);
+		Assert.Equal(5, C.MatchPartnerShip);
+	}
+}

@@ -1,0 +1,230 @@
+// Test helper: drives a quick match through the game's own handlers, one screen and one delivery at a time.
+//   Match.MainMenu(game)                     steps to the main menu (on a fresh install: accepts the agreement at age 25, claims the daily bonus)
+//   Match.Setup(game, p, o, overs, diff, ground, mode)  main menu -> quick match (team names, overs/difficulty/ground index, Mode) -> match at its toss or batsmen screen
+//   Match.Toss(game, bat)                    won: TossWin's bat (bat true) or bowl handler; lost: TossLose's Next; returns whether the player bats
+//   Match.SelectBatsmen(game)                waits for SELECT_BATSMAN and presses its Next (the openers, or the next batsman)
+//   Match.NextBatsman(game)                  after a wicket: the out panel's Next, then SelectBatsmen
+//   Match.ToRelease(game)                    steps (past a tutorial card) until the bowler has let the ball go; false if the innings or match ended
+//   Match.Pitch()                            the ball lands on the ball cursor (its Ball_Cursor trigger); step a frame before Shot
+//   Match.Shot(game, hor)                    shot button -1 bottom left, 0 straight, 1 bottom right, then the ball meets the bat (Bat trigger)
+//   Match.Run(game, n)                       turns the HUD's run toggle on n times, waiting for each run to be completed
+//   Match.Ground()                           the ball lands (Ground collision)
+//   Match.Boundary(game, six)                the ball reaches the rope (StadiumBoundary trigger): bounced first for a four, lands after it for a six
+//   Match.Bowled(game)                       the ball hits the stumps (Stumps collision)
+//   Match.Field(game)                        the ball lands and the bowler, now fielding, picks it up and throws it to the keeper
+//   Match.Keeper(game)                       the ball reaches the keeper's gloves untouched (WK_catchPos trigger)
+//   Match.NextBall(game)                     steps until the next ball is set up, a batsman is out, the bowler screen shows, or the innings/match ends
+//   Match.Ended                              the innings or the match is over
+//   Match.Trigger(component, tag) / Collide(component, tag)  OnTriggerEnter / OnCollisionEnter from a collider with that tag
+//   Match.Panel<T>(state) / Press(parent, name)  a menu state's panel component / presses the named uGUI button under parent
+using System;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public static class Match
+{
+	public enum Mode { BattingOnly, BowlingOnly, BatAndBowl }
+
+	static InGamecontroller C => InGamecontroller.SharedInstance;
+
+	public static void MainMenu(GameRun game)
+	{
+		Func<GAME_STATE, bool> at = state => GameStates.currentState == state && Main.MyUiMenuControl != null
+			&& Main.MyUiMenuControl.CurrentMenuState.ToString() == state.ToString();
+		game.Until(() => at(GAME_STATE.LEGAL_AGREEMENT) || at(GAME_STATE.DAILY_BONUS) || at(GAME_STATE.MAIN_MENU), 3000, "the first screen");
+		if (at(GAME_STATE.LEGAL_AGREEMENT))
+		{
+			// A fresh install: the player gives an age and accepts the agreement.
+			AgeGate.AgeGateManager.Age = 25;
+			Press(Panel<LegalAgreement>(UIState.MState.LEGAL_AGREEMENT).LegalAgreement_Content.transform, "Accept");
+			game.Until(() => at(GAME_STATE.DAILY_BONUS) || at(GAME_STATE.MAIN_MENU), 3000, "the daily bonus");
+		}
+		if (at(GAME_STATE.DAILY_BONUS))
+		{
+			Panel<DailyBonus>(UIState.MState.DAILY_BONUS).m_RewardPanels.Find(r => r.ActivateStatus == RewardHandler.eActivateStatus.CLAIM)
+				.m_ClaimButton.GetComponent<Button>().onClick.Invoke();
+		}
+		game.Until(() => at(GAME_STATE.MAIN_MENU) && HomeScreen.instance.gameObject.activeInHierarchy, 3000, "main menu");
+	}
+
+	public static void Setup(GameRun game, string player, string opponent, int overIndex, int difficulty, int ground, Mode mode)
+	{
+		MainMenu(game);
+		HomeScreen.instance.m_GameModeTypePanelList[0].Button_Panel.onClick.Invoke();
+		QuickMatch qm = Panel<QuickMatch>(UIState.MState.QUICK_MATCH);
+		qm.OnFocusPlayer(qm.transform.Find("PlayerTeams/" + player).gameObject);
+		qm.OnFocusOpponent(qm.transform.Find("OpponentTeams/" + opponent).gameObject);
+		qm.transform.Find("Overs").GetChild(overIndex).GetComponent<Toggle>().isOn = true;
+		qm.transform.Find("Difficulty").GetChild(difficulty).GetComponent<Toggle>().isOn = true;
+		Press(qm.transform, "Next");
+		game.Until(() => Main.MyUiMenuControl.CurrentMenuState == UIState.MState.STADIUM_SELECTION, 300, "stadium selection");
+		StadiumSelection stadium = Panel<StadiumSelection>(UIState.MState.STADIUM_SELECTION);
+		stadium.OnFocusStadium(stadium.transform.Find("Stadiums").GetChild(ground).gameObject);
+		Press(stadium.transform, "Next");
+		Press(Panel<Transform>(UIState.MState.PLAY_MODE), mode.ToString());
+		game.Until(() => C != null && (C.currentState == INGAME_STATES.TOSS_SCREEN || C.currentState == INGAME_STATES.START_BATSMAN_SELECT_SCREEN), 3000, "match scene at its first screen");
+	}
+
+	public static bool Toss(GameRun game, bool bat)
+	{
+		Assert.Equal(INGAME_STATES.TOSS_SCREEN, C.currentState);
+		if (C.TossWinPanel.gameObject.activeInHierarchy)
+		{
+			if (bat) C.TossWinPanel.OnClickBattingButton();
+			else C.TossWinPanel.OnClickBowlingButton();
+		}
+		else
+		{
+			C.TossLosePanel.OnNextButtonClick();
+		}
+		game.Frames(1);
+		return C.isPlayerBatting;
+	}
+
+	public static void SelectBatsmen(GameRun game)
+	{
+		game.Until(() => Main.MyUiMenuControl.CurrentMenuState == UIState.MState.SELECT_BATSMAN, 300, "batsman selection");
+		Panel<SelectBatsman>(UIState.MState.SELECT_BATSMAN).OnNextButtonClick();
+		game.Frames(1);
+	}
+
+	public static void NextBatsman(GameRun game)
+	{
+		game.Until(() => C.BatsmanOutPanel.gameObject.activeInHierarchy, 300, "the out panel");
+		Press(C.BatsmanOutPanel.transform, "Next");
+		SelectBatsmen(game);
+	}
+
+	public static bool ToRelease(GameRun game)
+	{
+		game.Until(() => Ended || Released || IsTutorial, 3000, "the ball released");
+		if (IsTutorial)
+		{
+			((TutorialHandler)UnityEngine.Object.FindObjectOfType(typeof(TutorialHandler))).OnNextButtonClick();
+			game.Until(() => Ended || Released, 3000, "the ball released");
+		}
+		return !Ended;
+	}
+
+	static bool IsTutorial => C.currentState == INGAME_STATES.TUTORIAL_BATTING || C.currentState == INGAME_STATES.TUTORIAL_BOWLING;
+
+	static bool Released => C.currentState == INGAME_STATES.READY_TO_PLAY && BallScript.SharedInstance.useTranslate == 1;
+
+	/// The innings or the match is over.
+	public static bool Ended => C.MatchEnd || C.currentState == INGAME_STATES.INNING_END || C.currentState == INGAME_STATES.MATCH_END;
+
+	public static void Pitch()
+	{
+		Trigger(BallScript.SharedInstance, "Ball_Cursor");
+	}
+
+	public static void Shot(GameRun game, int hor)
+	{
+		BatsmanScript batsman = BatsmanScript.SharedInstance;
+		if (hor < 0) batsman.BottomLeftButton();
+		else if (hor > 0) batsman.BottomRightButton();
+		else batsman.StraightShot();
+		Trigger(BallScript.SharedInstance, "Bat");
+		game.Frames(1);
+	}
+
+	public static void Run(GameRun game, int n)
+	{
+		BatsmanScript batsman = BatsmanScript.SharedInstance;
+		for (int i = 0; i < n; i++)
+		{
+			int before = batsman.RunningRuns;
+			Toggle toggle = InGameScore.instance.m_RunButton.GetComponent<Toggle>();
+			game.Until(() => toggle.gameObject.activeInHierarchy && !toggle.isOn, 300, "the run button");
+			toggle.isOn = true;
+			game.Until(() => batsman.RunningRuns > before, 600, "run " + (i + 1) + " completed");
+		}
+	}
+
+	public static void Ground()
+	{
+		Collide(BallScript.SharedInstance, "Ground");
+	}
+
+	public static void Boundary(GameRun game, bool six)
+	{
+		if (!six) Ground();
+		Trigger(BallScript.SharedInstance, "StadiumBoundary");
+		if (six)
+		{
+			game.Frames(1);
+			Ground();
+		}
+	}
+
+	public static void Bowled(GameRun game)
+	{
+		Collide(BallScript.SharedInstance, "Stumps");
+		game.Frames(1);
+	}
+
+	public static void Field(GameRun game)
+	{
+		GameObject fielder = BowlerScript.SharedInstance.Fielder;
+		Ground();
+		game.Until(() => fielder.activeInHierarchy, 600, "the bowler fielding");
+		fielder.GetComponent<Fielder>().OnTriggerEnter(BallScript.SharedInstance.GetComponent<Collider>());
+	}
+
+	public static void Keeper(GameRun game)
+	{
+		Trigger(BallScript.SharedInstance, "WK_catchPos");
+		game.Frames(1);
+	}
+
+	public static void NextBall(GameRun game)
+	{
+		game.Until(() => Ended || C.currentState == INGAME_STATES.SHOW_PITCH || C.currentState == INGAME_STATES.BATSMAN_EXIT_GROUND
+			|| IsTutorial || C.currentState == INGAME_STATES.BOWLER_SELECT_SCREEN, 3000, "the next ball");
+		game.Frames(1);
+	}
+
+	// ---- engine events and panels ----
+
+	public static void Trigger(Component target, string tag)
+	{
+		Invoke(target, "OnTriggerEnter", Tagged(tag));
+	}
+
+	public static void Collide(Component target, string tag)
+	{
+		Invoke(target, "OnCollisionEnter", new Collision(Tagged(tag)));
+	}
+
+	static void Invoke(Component target, string message, object arg)
+	{
+		MethodInfo m = target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		try { m.Invoke(target, new[] { arg }); }
+		catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+	}
+
+	/// The scene's collider with that tag, or a stand-in object carrying one.
+	static Collider Tagged(string tag)
+	{
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag(tag))
+		{
+			Collider c = go.GetComponent<Collider>();
+			if (c != null) return c;
+		}
+		GameObject stand = new GameObject(tag + " (collider)");
+		stand.tag = tag;
+		return stand.AddComponent<BoxCollider>();
+	}
+
+	public static T Panel<T>(UIState.MState state) where T : Component
+	{
+		return Main.MyUiMenuControl.GetPanelObject<T>(state);
+	}
+
+	public static void Press(Transform parent, string button)
+	{
+		parent.Find(button).GetComponent<Button>().onClick.Invoke();
+	}
+}
