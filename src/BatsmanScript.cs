@@ -436,7 +436,7 @@ public class BatsmanScript : MonoBehaviour {
 		if (InGamecontroller.SharedInstance.isPlayerBatting || isShotPlayed) {
 			return;
 		}
-		int difficulty = Mathf.Clamp(PlayerPrefs.GetInt("DifficultyIndex"), 0, 2);
+		int difficulty = InGamecontroller.SharedInstance.DifficultyIndex;
 		if (UnityEngine.Random.Range(0, 100) < 30 - 10 * difficulty) {
 			isShotPlayed = true;
 			return;

@@ -88,8 +88,7 @@ public class ChallengeInfo : StateBehaviour {
 		Debug.LogError("DestroyBannerAd Banner_ChallengeInfo");
 		if (!_obj.IsLocked) {
 			if(_obj.ChallengeMode==UIChallengeData.eChallengeMode.BEGINNER){
-				// Beginner stores the zero-based number, while the other modes store ChallengeNo +
-				// 1.
+				// Every mode stores the zero-based number, the index of the challenge's data.
 				SwipeScrollableObjects2.currentSelectedOption = _obj.ChallengeNo;
 				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "Beginner", _obj.ChallengeNo+1 + "");
 
@@ -99,7 +98,7 @@ public class ChallengeInfo : StateBehaviour {
 				GUIManager.SharedInstance.ActiveLoadingObjects(true);
 
 			}else if(_obj.ChallengeMode==UIChallengeData.eChallengeMode.PROFESSIONAL){
-				SwipeScrollableObjects3.currentSelectedOption = _obj.ChallengeNo +1;
+				SwipeScrollableObjects3.currentSelectedOption = _obj.ChallengeNo;
 				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "Professional", _obj.ChallengeNo+1 + "");
 
 				GameManager.SharedInstance.isShowSubChallengesScreen_2 = false;
@@ -108,7 +107,7 @@ public class ChallengeInfo : StateBehaviour {
 				GUIManager.SharedInstance.ActiveLoadingObjects(true);
 
 			}else if(_obj.ChallengeMode==UIChallengeData.eChallengeMode.WORLDCLASS ){
-				SwipeScrollableObjects4.currentSelectedOption = _obj.ChallengeNo +1;
+				SwipeScrollableObjects4.currentSelectedOption = _obj.ChallengeNo;
 				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "WorldClass", _obj.ChallengeNo+1 + "");
 
 				GameManager.SharedInstance.isShowSubChallengesScreen_3 = false;
@@ -117,7 +116,7 @@ public class ChallengeInfo : StateBehaviour {
 				GUIManager.SharedInstance.ActiveLoadingObjects(true);
 
 			}else if(_obj.ChallengeMode==UIChallengeData.eChallengeMode.LEGENDARY ){
-				SwipeScrollableObjects5.currentSelectedOption = _obj.ChallengeNo +1;
+				SwipeScrollableObjects5.currentSelectedOption = _obj.ChallengeNo;
 				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "Legendary", _obj.ChallengeNo+1 + "");
 
 				GameManager.SharedInstance.isShowSubChallengesScreen_4 = false;

@@ -54,8 +54,7 @@ public class ChallengeInfoPanel : MonoBehaviour
     [SerializeField]
     private List<DOTweenAnimation> m_AnimationList;
     /// <summary>
-    /// Points at the last card to wake; the video reward callback unlocks through it, not through
-    /// the card clicked.
+    /// Points at the last card to wake.
     /// </summary>
     public static ChallengeInfoPanel instance;
     #endregion PUBLIC_VARIABLES
@@ -234,7 +233,7 @@ public class ChallengeInfoPanel : MonoBehaviour
                 // Reward is granted only when the request succeeded and the ad asks for release.
                 if (callBackObj.IsRequestSuccessfull && callBackObj.ShouldReleaseReward)
                 {
-                    instance.UnlockMode_VideoAd();
+                    UnlockMode_VideoAd();
                     RGPluginsLogs.Log("You have successfully seen the video ad. Here is the reward.");
                 }
             });
@@ -268,7 +267,8 @@ public class ChallengeInfoPanel : MonoBehaviour
               {
                   // Coins are deducted only when the player confirms; the key is then written, and
                   // the lock is re-read to switch panels.
-                  PlayerPrefs.SetInt("TotalCoinsEarned", PlayerPrefs.GetInt("TotalCoinsEarned") - _UIChallengeInfoData.CoinsToUnlock);
+                  GameManager.SharedInstance.TotalCoinsEarned = PlayerPrefs.GetInt("TotalCoinsEarned") - _UIChallengeInfoData.CoinsToUnlock;
+                  PlayerPrefs.SetInt("TotalCoinsEarned", GameManager.SharedInstance.TotalCoinsEarned);
                   UnlockMode(_UIChallengeInfoData);
                   IsLocked = Islocked();
               },
@@ -303,8 +303,8 @@ public class ChallengeInfoPanel : MonoBehaviour
 
     public void UnlockMode_VideoAd()
     {
+        PlayerPrefs.SetInt("Subchallenge_" + ((int)ChallengeMode + 1) + "_" + (ChallengeNo + 1), 1);
         IsLocked = Islocked();
-        PlayerPrefs.SetInt("Subchallenge_1_" + 1, 1);
     }
     #endregion PUBLIC_METHODS
 }

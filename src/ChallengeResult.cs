@@ -116,12 +116,12 @@ public class ChallengeResult : StateBehaviour
 		PlayerPrefs.SetString ("secondaryObj2", "false");
 	}
 	/// <summary>
-	/// Keys are "Subchallenge_&lt;mode+1&gt;_&lt;index&gt;". An index of 5 or more unlocks level 1
-	/// of the next mode instead; for example mode 0, index 5 sets "Subchallenge_2_1".
+	/// Keys are "Subchallenge_&lt;mode+1&gt;_&lt;index+1&gt;" for the zero-based index. An index of 5 or
+	/// more unlocks level 1 of the next mode instead; for example mode 0, index 5 sets "Subchallenge_2_1".
 	/// </summary>
 	private void UnlockNextChallengeMode(int _Mode,int _UnlockChallengeIndex){
 		if (_UnlockChallengeIndex < 5) {
-			PlayerPrefs.SetInt ("Subchallenge_" + (_Mode + 1) + "_" + _UnlockChallengeIndex, 1);
+			PlayerPrefs.SetInt ("Subchallenge_" + (_Mode + 1) + "_" + (_UnlockChallengeIndex + 1), 1);
 		} else {
 			PlayerPrefs.SetInt ("Subchallenge_" + (_Mode + 2) + "_" + 1, 1);
 		}

@@ -42,7 +42,7 @@ public class GPGSPanel : StateBehaviour
     public void OnGPGSBackButtonClick()
     {
         MySound.playSound(SOUND_CLIP.BUTTON_CLICK, GameManager.SharedInstance.transform);
-        gameObject.SetActive(false);
+        Main.MyUiMenuControl.SetMenuState(UIState.MState.MAIN_MENU, true);
         GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
     }
 }

@@ -664,10 +664,10 @@ public partial class GameManager : MonoBehaviour {
 		isCoinsAdded = false;
 		CallWinOnce = false;
 		showWinScreen=false;
+		GameStates.SetCurrent_State_TO(GAME_STATE.NONE);
 		switch(SharedInstance.CurrentChallengeNo)
 		{
 		case 0: 
-			GameStates.SetCurrent_State_TO(GAME_STATE.NONE);
 			Main.MyUiMenuControl.PanelStateObj.Find(delegate (UIState.ObjectRef x) { return x.m_state== UIState.MState.QUICK_CHALLENGE; }).m_object.GetComponent<QuickChallenges>().OnClickChallengeModes(UIChallengeData.eChallengeMode.BEGINNER);
 			// The event is sent before the selection advances, so it reports the challenge that
 			// was just won.

@@ -518,9 +518,11 @@ public partial class GameManager : MonoBehaviour {
         if (PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting") == 0) {
             if (!isbackkey) {
                 // Bowler details are refreshed only in scenes that hold a match, where
-                // BowlerScript is expected to exist.
+                // BowlerScript is expected to exist, and only when his over starts (the innings'
+                // first ball or a change of over): after a wicket mid-over he carries on, his
+                // over's counts kept.
                 if (Application.loadedLevelName == "InGame" || Application.loadedLevelName == "Feroz_Shah_Kotla" || Application.loadedLevelName == "Mohali" || Application.loadedLevelName == "Rajkot") {
-                    if (BowlerScript.SharedInstance != null) {
+                    if (BowlerScript.SharedInstance != null && (OverChange || InGamecontroller.SharedInstance.NoOfBallsThrown == 0)) {
                         BowlerScript.SharedInstance.SetBowlerDetailsObject();
                     }
                 }
@@ -622,9 +624,10 @@ public partial class GameManager : MonoBehaviour {
                         updateTournamentWinCount();
                     }
                 }
-                // Round indexes as used here: below 2 is the group stage, 2 needs at least two
-                // group wins to advance, 3 advances only on a win, and 4 or more ends the
-                // tournament and resets it.
+                // Round indexes as used here: below 2 is the group stage, 2 is the last group
+                // match and needs at least two group wins to advance, 3 advances only on a win,
+                // and 4 or more ends the tournament and resets it. All three group matches go on
+                // the points table.
                 if (playerTournamentRoundIndex < 2) {
                     // Points and round index move on only once per finished match;
                     // setTournamentParameters still runs so the standing screen shows the current
@@ -638,6 +641,7 @@ public partial class GameManager : MonoBehaviour {
                 }
                 else if (playerTournamentWinCount >= 2 && playerTournamentRoundIndex == 2) {
                     if (!b_TournamentWinCountStatus) {
+                        setGroupTablePoints();
                         updateTournamentRoundIndex();
                     }
                     setTournamentParameters();
@@ -660,7 +664,9 @@ public partial class GameManager : MonoBehaviour {
                     Application.LoadLevel("MainMenu");
                 }
                 else {
+                    // Not qualified: the run is over, so the next tournament starts afresh.
                     TournamentLoseFlag = true;
+                    resetTournament();
                     GameStates.SetCurrent_State_TO(GAME_STATE.NONE);
                     Main.MyUiMenuControl.SetMenuState(UIState.MState.MAIN_MENU, true);
                     resetInGameVariables();

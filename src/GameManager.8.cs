@@ -393,7 +393,8 @@ public partial class GameManager : MonoBehaviour
 
                     InGamecontroller.SharedInstance.setOverDetails();
 
-                if (Main.MyUiMenuControl.CurrentMenuState != UIState.MState.MAIN_MENU && Main.MyUiMenuControl.CurrentMenuState != UIState.MState.GROUP_MATCH && Main.MyUiMenuControl.CurrentMenuState != UIState.MState.GROUP_STANDING)
+                // The result's Next has moved on to the match summary, which stays.
+                if (Main.MyUiMenuControl.CurrentMenuState != UIState.MState.MAIN_MENU && Main.MyUiMenuControl.CurrentMenuState != UIState.MState.GROUP_MATCH && Main.MyUiMenuControl.CurrentMenuState != UIState.MState.GROUP_STANDING && Main.MyUiMenuControl.CurrentMenuState != UIState.MState.MATCH_SUMMARY)
                 {   
                    
                     Main.MyUiMenuControl.SetMenuState(UIState.MState.RESULT_SCREEN, false);

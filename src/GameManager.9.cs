@@ -503,16 +503,18 @@ public partial class GameManager : MonoBehaviour {
 		int[] coins = new int[9]{75,100,125,150,175,200,300,350,400};
 		wincoins = 0;
 		float runrate = SharedInstance.RunRate;
+		// A tournament stores its difficulty under its prefix, the other modes without one.
+		string difficultyKey = PlayerPrefs.HasKey(DataPrefix + "DifficultyIndex") ? DataPrefix + "DifficultyIndex" : "DifficultyIndex";
 		if(runrate <= 5.0f) {
-			wincoins=coins[PlayerPrefs.GetInt("DifficultyIndex")*3];
+			wincoins=coins[PlayerPrefs.GetInt(difficultyKey)*3];
 		}
 		else if(runrate > 5.0f && runrate <= 10.0f)
 		{
-			wincoins=coins[PlayerPrefs.GetInt("DifficultyIndex")*3+1];
+			wincoins=coins[PlayerPrefs.GetInt(difficultyKey)*3+1];
 		}
 		else if(runrate > 10.0f)
 		{
-			wincoins=coins[PlayerPrefs.GetInt("DifficultyIndex")*3+2];
+			wincoins=coins[PlayerPrefs.GetInt(difficultyKey)*3+2];
 		}
 	}
 	private void updateTournamentRoundIndex()
@@ -548,6 +550,8 @@ public partial class GameManager : MonoBehaviour {
 		PlayerPrefs.SetInt("playerTournamentWinCount",playerTournamentWinCount);
 		playerTournamentRoundIndex = 3;
 		PlayerPrefs.SetInt("playerTournamentRoundIndex",playerTournamentRoundIndex);
+		// Here too the store item is used up by the jump.
+		Store.SharedInstance.Lock(STORE.JUMP_TO_SEMIFINAL);
 	}
 	void Tournament_Lose_PopUp()
 	{

@@ -618,7 +618,7 @@ public partial class GameManager : MonoBehaviour {
 	public Vector2 Retrypos;
 	public Vector2 RetrySize;
 	public bool showStamp = false;
-	int wincoins =0;
+	internal int wincoins =0;
 	internal bool TournamentLoseFlag = false;
 	public int otherGroupTeam_1;
 	public int otherGroupTeam_2;

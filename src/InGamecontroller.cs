@@ -257,11 +257,6 @@ public class InGamecontroller : MonoBehaviour
 	/// Runs per over, by difficulty, of the target set for a single-innings match.
 	/// </summary>
 	public int[] TargetRunsPerOver = { 6, 8, 10 };
-	/// <summary>
-	/// Coins for a win: three run-rate bands (up to 5, up to 10, above 10) per difficulty, the
-	/// bands GameManager.CalculateWinCoins reports.
-	/// </summary>
-	public int[] WinCoins = { 75, 100, 125, 150, 175, 200, 300, 350, 400 };
 
 	#endregion
 
@@ -521,11 +516,12 @@ public class InGamecontroller : MonoBehaviour
 
 	/// <summary>
 	/// Moves the match to a state and does the state's entry work. Entering the state it is already
-	/// in does nothing.
+	/// in does nothing, and so does any change once the match is over (an umpire's signal that
+	/// ends after the winning ball would otherwise set up another ball).
 	/// </summary>
 	public void setCurrentInGameStateTo(INGAME_STATES state)
 	{
-		if (currentState == state)
+		if (currentState == state || currentState == INGAME_STATES.MATCH_END)
 		{
 			return;
 		}
@@ -1583,8 +1579,9 @@ public class InGamecontroller : MonoBehaviour
 
 		if (!manager.isPlayingQuickChallenges && manager.isPlayerTeamWin)
 		{
-			int band = manager.RunRate <= 5f ? 0 : manager.RunRate <= 10f ? 1 : 2;
-			manager.RunRateCoins = WinCoins[DifficultyIndex * 3 + band];
+			// The win is paid by difficulty and run rate, as GameManager reckons it.
+			manager.CalculateWinCoins();
+			manager.RunRateCoins = manager.wincoins;
 			manager.updateTotalcoinsEarned(manager.RunRateCoins);
 		}
 		CheckInningsAchievements();
@@ -2238,6 +2235,8 @@ public class InGamecontroller : MonoBehaviour
 		PlayerPrefs.SetInt(p + "isBattingOnlySET", manager.isBattingOnly ? 1 : 0);
 		PlayerPrefs.SetInt(p + "isBowlingOnlySET", manager.isBowlingOnly ? 1 : 0);
 		PlayerPrefs.SetInt(p + "isBattingBowlingSET", manager.isBattingBowling ? 1 : 0);
+		// A match saved once may be offered for resuming (GameManager clears the flag with the rest).
+		PlayerPrefs.SetInt(p + "FistSaveData", 1);
 
 		if (manager.isFunMode)
 		{

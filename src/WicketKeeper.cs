@@ -717,21 +717,8 @@ public class WicketKeeper : MonoBehaviour {
 					if (!isOut) {
 						Umpire.SharedInstance.setUmpireDecisionTo (UMPIRE_DECISION.NODDING);
 					} else {
-						// On a run-out, one run is removed when RunningRuns is 3 or more; with 0
-						// to 2 nothing is taken off.
-						int rema = 0;
-						switch (BatsmanScript.SharedInstance.RunningRuns) {
-						case  0:
-						case 1 :
-						case  2:
-							rema = 0;
-							break;
-						default:
-							rema = 1;
-							break;
-						}
-						InGamecontroller.SharedInstance.CurrentMatchRuns -= rema;
-						BatsmanScript.SharedInstance.BatsmanObject.BatsmanRuns-=rema;
+						// The run not completed was never scored (a run counts when the batsman
+						// reaches the crease), so the completed runs all stand.
 						if (!BatsmanScript.SharedInstance.isBatsmanAtKeeperEnd) {
 							BatsmanScript.SharedInstance.StrikeChange();
 						}

@@ -380,8 +380,9 @@ public class BallScript : MonoBehaviour
             ShotPowerDecrease = UnityEngine.Random.Range(Range_Normal.x, Range_Normal.y);
         }
 
-        // Any difficulty outside 0 to 2 leaves shotPowerPercent unchanged from the previous ball.
-        switch (PlayerPrefs.GetInt("DifficultyIndex"))
+        // The match's difficulty as InGamecontroller read it (a tournament's is stored under its
+        // prefix); it is 0 to 2.
+        switch (InGamecontroller.SharedInstance.DifficultyIndex)
         {
             case 0:
                 {

@@ -112,8 +112,14 @@ static class MatchScenes
 			controller.FieldingPositions[i] = layout;
 		}
 		controller.RunPositons = new Transform[4];
+		// The creases the batsmen run between: 0 and 1 at the keeper's end (the batsman's stance),
+		// 2 and 3 at the bowler's end, 22 yards on (44 units, about half a metre each), one lane
+		// either side of the pitch.
 		for (int i = 0; i < controller.RunPositons.Length; i++)
+		{
 			controller.RunPositons[i] = Kit.Child("RunPosition" + i, null).transform;
+			controller.RunPositons[i].position = new Vector3(i % 2 == 0 ? -1f : 1f, 0f, i < 2 ? 0f : 44f);
+		}
 		controller.RunnerEnterPosition = Kit.Child("RunnerEnterPosition", null).transform;
 		controller.BatsmanAnimationClips = new AnimationClip[41];
 		for (int i = 0; i < controller.BatsmanAnimationClips.Length; i++)
@@ -171,7 +177,16 @@ static class MatchScenes
 		Transform zones = Kit.Child("Zones", null).transform;
 		foreach (string tag in new[] { "Ground", "StadiumBoundary", "BackSide", "HideBall", "Wide", "FunRun", "AccuracyZone",
 			"cameraDeadZone", "CameraBoundary", "Fielder_DeadZone", "Run_1", "Run_2" })
-			Kit.Obj(tag, tag, zones, typeof(BoxCollider));
+			// The wide zone behind the batsman is the one BallScript knows by name.
+			Kit.Obj(tag == "Wide" ? "Wide - Collider" : tag, tag, zones, typeof(BoxCollider));
+	}
+
+	/// <summary>
+	/// The StateMachineControl behaviour on a state: it clears parameters by the state's tag.
+	/// </summary>
+	static StateMachineControl Control()
+	{
+		return ScriptableObject.CreateInstance<StateMachineControl>();
 	}
 
 	static AnimationClip Clip(string name)
@@ -205,6 +220,13 @@ static class MatchScenes
 		Transform t = bowler.transform;
 		GameObject model = Kit.Obj("BowlerModel", t, typeof(Animator), typeof(SkinnedMeshRenderer));
 		bowler.Bowler_Animator = model.GetComponent<Animator>();
+		// BowlerAnimation's BowlerType: 0 idle, 1 the pace run-up, 3 the spin run-up
+		// (BowlerScript.idleToRunPose waits for "Idle").
+		var controller = new RuntimeAnimatorController();
+		controller.Add("Idle", null, "BowlerType", 0);
+		controller.Add("Idle To Run", null, "BowlerType", 1);
+		controller.Add("Spin Idle To Run", null, "BowlerType", 3);
+		bowler.Bowler_Animator.runtimeAnimatorController = controller;
 		bowler.SkinMeshRenderer = model.GetComponent<SkinnedMeshRenderer>();
 		bowler.animation_Parent = bowler.GetComponent<Animation>();
 		bowler.animation_Child = Kit.Add<Animation>("BowlerRig", t);
@@ -229,6 +251,13 @@ static class MatchScenes
 	{
 		Fielder f = Kit.Obj(name, "Fielder_Body", parent, typeof(Fielder), typeof(CharacterController), typeof(Animation)).GetComponent<Fielder>();
 		f.Fielder_Animator = Kit.Add<Animator>("FielderModel", f.transform);
+		// FielderAnimation's values: ResetFielder 1 idle (its tag clears the catch, appeal and
+		// throw values), FielderCatch 3 the catch, FielderAppeal 1 the appeal Fielder.appeal waits on.
+		var controller = new RuntimeAnimatorController();
+		controller.Add("Fielder@idle", "ResetFielder", "ResetFielder", 1, null, Control());
+		controller.Add("Fielder@catch", null, "FielderCatch", 3);
+		controller.Add("Fielder@appeal_1", null, "FielderAppeal", 1);
+		f.Fielder_Animator.runtimeAnimatorController = controller;
 		f.animaton = f.GetComponent<Animation>();
 		f._characterController = f.GetComponent<CharacterController>();
 		f.DummyballPosition = Kit.Obj("DummyballPosition", f.transform, typeof(MeshRenderer)).transform;
@@ -248,6 +277,12 @@ static class MatchScenes
 		BatsmanScript batsman = Kit.Add<BatsmanScript>("Batsman", null);
 		Transform t = batsman.transform;
 		batsman.Player = Kit.Add<Animator>("BatsmanModel", t);
+		// BatsmanState takes the BATSMAN_STATES value: the stand between runs (RUNNER_STAND) is
+		// the runner clip InGameScore.OnRunToggle looks at, a run (RUN) leaves it.
+		var controller = new RuntimeAnimatorController();
+		controller.Add("BatsMan@Runner", null, "BatsmanState", (int)BATSMAN_STATES.RUNNER_STAND);
+		controller.Add("BatsMan@Run", null, "BatsmanState", (int)BATSMAN_STATES.RUN);
+		batsman.Player.runtimeAnimatorController = controller;
 		batsman.PlayerBody = Kit.Child("PlayerBody", batsman.Player.transform).transform;
 		batsman.Bat = Kit.Obj("Bat", "Bat", batsman.PlayerBody, typeof(BoxCollider)).transform;
 		batsman.EnterPosition = Kit.Child("BatsmanEnterPosition", null).transform;
@@ -272,6 +307,20 @@ static class MatchScenes
 		GameObject model = Kit.Obj("WicketKeeperModel", t, typeof(Animation), typeof(Animator));
 		keeper.animaton = model.GetComponent<Animation>();
 		keeper.Wicket_Keeper_Animator = model.GetComponent<Animator>();
+		// SwitchAnimation's values: ResetFromStumping 1 idle, WicketKeeperState 4/3 catch right/left,
+		// 6/5 dive right/left, 10/9 stump right/left, 2 appeal, 1 jump catch. A catch, dive or
+		// appeal returns to idle when played; a stumping and the jump catch hold their last frame.
+		var controller = new RuntimeAnimatorController();
+		controller.Add("Idle", "FielderIdle", "ResetFromStumping", 1, null, Control());
+		controller.Add("Catch Right", null, "WicketKeeperState", 4, "Idle");
+		controller.Add("Catch Left", null, "WicketKeeperState", 3, "Idle");
+		controller.Add("Dive Right", null, "WicketKeeperState", 6, "Idle");
+		controller.Add("Dive Left", null, "WicketKeeperState", 5, "Idle");
+		controller.Add("Stump Right", "Stump", "WicketKeeperState", 10, null, Control());
+		controller.Add("Stump Left", "Stump", "WicketKeeperState", 9, null, Control());
+		controller.Add("Appeal", null, "WicketKeeperState", 2, "Idle");
+		controller.Add("Catch Jump", null, "WicketKeeperState", 1);
+		keeper.Wicket_Keeper_Animator.runtimeAnimatorController = controller;
 		keeper.BallPosition = Kit.Obj("BallPosition", model.transform, typeof(MeshRenderer)).transform;
 		// The keeper's body, catching spot and the two sides he dives to, told apart by tag.
 		foreach (string tag in new[] { "Wk_Body", "WK_catchPos", "WK_RightSide", "WK_LeftSide" })
@@ -397,8 +446,30 @@ static class MatchScenes
 		batting.Player = batsman.gameObject;
 		batting.TextToShow = new[] { "MOVE THE BATSMAN WITH THE ARROWS", "TAP LOFT TO HIT THE BALL IN THE AIR", "SWIPE TO PLAY A SHOT", "TAP TO PLAY A SHOT" };
 		batting.cam = Camera.main;
+		// Three tutorial balls: the three scripted deliveries of BallIndicatorScript and the
+		// three shot taps (left, right, straight).
+		batting.MaxTimeToShowTut = 3;
+		// The 3D buttons the player taps (found by name under the tap): the loft hint's Loft, the
+		// tap hint's two shot buttons.
+		batting.LoftTut = Kit.Child("LoftTut", batting.transform, false);
+		Kit.Add<BoxCollider>("Loft", batting.LoftTut.transform);
+		// The hints are hidden until the code shows them.
+		batting.HandTutorial = Kit.Child("HandTutorial", batting.transform, false);
+		batting.MovementTut = Kit.Child("MovementTut", batting.transform, false);
+		batting.TextHolder = Kit.Child("TextHolder", batting.transform, false);
+		batting.TapImage = Kit.Child("TapImage", batting.transform, false);
+		batting.Tap1TutHand = Kit.Child("Tap1TutHand", batting.transform, false);
+		batting.Tap2TutHand = Kit.Child("Tap2TutHand", batting.transform, false);
+		batting.LeftButton = Kit.Add<BoxCollider>("LeftShot", batting.transform);
+		batting.RightButton = Kit.Add<BoxCollider>("RightShot", batting.transform);
+		// The trigger on the bowler's run-up that arms the shot hint as he delivers.
+		Kit.Obj("BatsManTutorial", null, typeof(BoxCollider), typeof(BatsManTutorial));
 		BowlingHandTutorial bowling = Kit.Add<BowlingHandTutorial>("BowlingHandTutorial", null);
 		bowling.textForTut = new[] { "PLACE THE MARKER WHERE THE BALL SHOULD PITCH", "TAP TO SET THE BOWLING SPEED", "SET THE SPIN DIRECTION" };
+		bowling.MaxTimeToShowTut = 3;
+		bowling.MarkerTut = Kit.Child("MarkerTut", bowling.transform, false);
+		bowling.PowerTut = Kit.Child("PowerTut", bowling.transform, false);
+		bowling.DirTut = Kit.Child("DirTut", bowling.transform, false);
 		Kit.Parts = false;
 	}
 }

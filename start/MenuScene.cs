@@ -77,6 +77,11 @@ static class MenuScene
 		root.GetComponent<GUIManager>().Calvebex_lions = canvasTeam.Find("Calvebex_lions").gameObject;
 
 		MenuCanvas(root.transform, gm);
+
+		// The sub-challenge boards of the older flow, each showing its BackGround page; after a
+		// challenge win GameManager shows the tier's board from the match scene.
+		for (int i = 1; i <= 4; i++)
+			Kit.Child("BackGround", Kit.Child("SubChallanges" + i, root.transform).transform, false);
 	}
 
 	/// <summary>
@@ -588,7 +593,10 @@ static class MenuScene
 		PauseMenu pause = Kit.Add<PauseMenu>("m_PauseMenuPanel", popups.transform, false);
 		popups.m_PauseMenuPanel = pause.gameObject;
 		pause.m_HelpPanel = Kit.Child("m_HelpPanel", pause.transform, false);
-		pause.m_ScoreboardPanel = Kit.Child("m_ScoreboardPanel", pause.transform, false);
+		// The scoreboard page is a Scoreboard (batting card, and the bowling card its button shows).
+		Scoreboard board = Kit.Add<Scoreboard>("m_ScoreboardPanel", pause.transform, false);
+		Scoreboard(board);
+		pause.m_ScoreboardPanel = board.gameObject;
 		pause.m_StorePanel = Kit.Child("m_StorePanel", pause.transform, false);
 		Transform tabs = Kit.Child("Tabs", pause.transform).transform;
 		Toggle("Resume", tabs, ToggleHandler.ToggleType.PAUSE_RESUME, 0);

@@ -11,6 +11,7 @@ public class BattingTests
 	static GameRun Batting()
 	{
 		var game = new GameRun();
+		Match.TutorialsSeen();
 		Random.InitState(11);
 		Match.Setup(game, "INDIA", "AUSTRALIA", 0, 0, 1, Match.Mode.BattingOnly);
 		Match.SelectBatsmen(game);
@@ -107,5 +108,37 @@ public class BattingTests
 		Assert.Equal(5, first.BatsmanRuns);
 		Assert.Equal(5, C.CurrentMatchRuns);
 		Assert.Equal(5, C.MatchPartnerShip);
+	}
+
+	[Fact]
+	public void ARunOutRemovesTheRunNotCompleted()
+	{
+		using GameRun game = Batting();
+		Player_Details striker = Bat.BatsmanObject;
+
+		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 3); Match.RunOut(g); });
+
+		// The three runs completed stand; the fourth, cut short, scores nothing.
+		Assert.Equal(3, C.CurrentMatchRuns);
+		Assert.Equal(3, striker.BatsmanRuns);
+		Assert.Equal(1, C.WicketCount);
+		Assert.Equal("Run Out", Bat.BatsmanObject.outStatus);
+	}
+
+	[Fact]
+	public void ACaughtBatsmanScoresNoneOfTheRunsHeRan()
+	{
+		using GameRun game = Batting();
+		Player_Details striker = Bat.BatsmanObject;
+		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
+
+		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 1); Match.Catch(g); });
+
+		Assert.Equal(0, C.CurrentMatchRuns);
+		Assert.Equal(0, striker.BatsmanRuns);
+		Assert.True(striker.isOut);
+		Assert.Equal("Caught Out", striker.outStatus);
+		Assert.Equal(1, C.WicketCount);
+		Assert.Equal(1, bowler.Wickets);
 	}
 }

@@ -4,7 +4,7 @@
 //   Match.Toss(game, bat)                    won: TossWin's bat (bat true) or bowl handler; lost: TossLose's Next; returns whether the player bats
 //   Match.SelectBatsmen(game)                waits for SELECT_BATSMAN and presses its Next (the openers, or the next batsman)
 //   Match.NextBatsman(game)                  after a wicket: the out panel's Next, then SelectBatsmen
-//   Match.ToRelease(game)                    steps (past a tutorial card) until the bowler has let the ball go; false if the innings or match ended
+//   Match.ToRelease(game)                    batting side: steps (past a tutorial card) until the computer has bowled the ball; false if the innings/match ended
 //   Match.Pitch()                            the ball lands on the ball cursor (its Ball_Cursor trigger); step a frame before Shot
 //   Match.Shot(game, hor)                    shot button -1 bottom left, 0 straight, 1 bottom right, then the ball meets the bat (Bat trigger)
 //   Match.Run(game, n)                       turns the HUD's run toggle on n times, waiting for each run to be completed
@@ -17,6 +17,15 @@
 //   Match.Ended                              the innings or the match is over
 //   Match.Trigger(component, tag) / Collide(component, tag)  OnTriggerEnter / OnCollisionEnter from a collider with that tag
 //   Match.Panel<T>(state) / Press(parent, name)  a menu state's panel component / presses the named uGUI button under parent
+//   Match.Click(game, x, y)                  an IMGUI tap at (x, y) of the 960x640 layout: pressed for a frame, then released for a frame
+//   Match.SelectBowler(game, row)            bowling side: waits for SELECT_BOWLER, taps bowler row `row` (-1: none, the chosen one stays), presses Next
+//   Match.Bowl(game, noBall)                 bowling side: steps (past a tutorial card) to the ball cursor, taps the pitch, the speed bar (below 0.14 if noBall) and the spin; waits for the release; false if the innings/match ended
+//   Match.AiShot()                           the ball comes into the accuracy zone: the computer's batsman picks his shot (AccuracyZone trigger)
+//   Match.Wide()                             the ball passes the batsman into the wide zone (the "Wide - Collider" trigger)
+//   Match.TriggerExit(component, tag)        OnTriggerExit from a collider with that tag
+//   Match.TutorialsSeen()                    a player who has been through the first match's tutorials (the prefs they leave); call before the match loads
+//   Match.Catch(game) / RunOut(game) / Stumped(game)  a fielder takes the ball in the air off the bat / the batsman sets off for a run and, out of his ground, the bowler fields and throws it in (Field) / ... past half way, the ball comes to rest with the keeper (HideBall)
+//   Match.Overs(n) / DotsToEnd(game)        a short match: each innings n overs (call before its first ball) / dot balls (through to the keeper) on either side until the innings or match ends
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -226,5 +235,125 @@ public static class Match
 	public static void Press(Transform parent, string button)
 	{
 		parent.Find(button).GetComponent<Button>().onClick.Invoke();
+	}
+
+	// ---- the bowling side ----
+
+	public static void Click(GameRun game, float x, float y)
+	{
+		Input.SetMousePosition(new Vector3(x * Screen.width / 960f, Screen.height - y * Screen.height / 640f, 0f));
+		Input.PressMouse(0);
+		game.Frames(1);
+		Input.ReleaseMouse(0);
+		game.Frames(1);
+	}
+
+	public static void SelectBowler(GameRun game, int row)
+	{
+		game.Until(() => Main.MyUiMenuControl.CurrentMenuState == UIState.MState.SELECT_BOWLER, 300, "bowler selection");
+		SelectBowler panel = Panel<SelectBowler>(UIState.MState.SELECT_BOWLER);
+		if (row >= 0) panel.BowlerInfoContent.transform.GetChild(row).GetComponent<BowlerInfo>().OnButtonClick();
+		panel.OnNextButtonClick();
+		game.Frames(1);
+	}
+
+	public static bool Bowl(GameRun game, bool noBall)
+	{
+		game.Until(() => Ended || C.currentState == INGAME_STATES.SET_BALL_CURSOR || IsTutorial, 3000, "the ball cursor");
+		if (IsTutorial)
+		{
+			game.Until(() => UnityEngine.Object.FindObjectOfType(typeof(TutorialHandler)) != null, 300, "the tutorial card");
+			((TutorialHandler)UnityEngine.Object.FindObjectOfType(typeof(TutorialHandler))).OnNextButtonClick();
+			game.Until(() => Ended || C.currentState == INGAME_STATES.SET_BALL_CURSOR, 3000, "the ball cursor");
+		}
+		if (Ended) return false;
+		int thrown = C.NoOfBallsThrown;
+		Click(game, 500f, 300f);
+		// The speed is the bar's value in the frame of the tap, a frame after it is seen here.
+		BallIndicatorScript bar = BallIndicatorScript.SharedInstance;
+		if (noBall) game.Until(() => bar.indicatorCurrentValue < 0.07f, 300, "a slow speed");
+		else game.Until(() => bar.indicatorCurrentValue > 0.3f && bar.indicatorCurrentValue < 0.8f, 300, "a good speed");
+		Click(game, 500f, 300f);
+		Click(game, 500f, 300f);
+		game.Until(() => C.NoOfBallsThrown > thrown, 600, "the ball released");
+		return true;
+	}
+
+	public static void AiShot()
+	{
+		Trigger(BallScript.SharedInstance, "AccuracyZone");
+	}
+
+	public static void Wide()
+	{
+		Invoke(BallScript.SharedInstance, "OnTriggerEnter", GameObject.Find("Wide - Collider").GetComponent<Collider>());
+	}
+
+	public static void TriggerExit(Component target, string tag)
+	{
+		Invoke(target, "OnTriggerExit", Tagged(tag));
+	}
+
+	public static void TutorialsSeen()
+	{
+		PlayerPrefs.SetInt("showBattingtutorial", 1);
+		PlayerPrefs.SetInt("showBowlingTutorial", 1);
+		PlayerPrefs.SetInt("NoOfTutorialBallsHit", 3);
+		PlayerPrefs.SetInt("NoOfBallTutorial", 3);
+	}
+
+	// ---- catches, run outs, stumpings ----
+
+	public static void Catch(GameRun game)
+	{
+		// The ball still in the air reaches an outfielder (the bowler's own fielder is not one).
+		Fielder fielder = Array.Find(C.Fielders, f => f.Bowler == null && f.gameObject.activeInHierarchy);
+		fielder.OnTriggerEnter(BallScript.SharedInstance.GetComponent<Collider>());
+		game.Frames(1);
+	}
+
+	public static void RunOut(GameRun game)
+	{
+		OutOfGround(game);
+		Field(game);
+		game.Frames(1);
+	}
+
+	public static void Stumped(GameRun game)
+	{
+		OutOfGround(game);
+		// The keeper taking the ball turns him back (the run button goes off): he is too far to make it.
+		game.Until(() => !BatsmanScript.SharedInstance.isBatsmanAtKeeperEnd, 300, "the batsman past half way");
+		Trigger(BallScript.SharedInstance, "HideBall");
+		game.Frames(1);
+	}
+
+	/// The batsman sets off for one more run and is past his crease.
+	static void OutOfGround(GameRun game)
+	{
+		Toggle toggle = InGameScore.instance.m_RunButton.GetComponent<Toggle>();
+		game.Until(() => toggle.gameObject.activeInHierarchy && !toggle.isOn, 300, "the run button");
+		toggle.isOn = true;
+		game.Until(() => !BatsmanScript.SharedInstance.insideCrease, 300, "the batsman out of his ground");
+	}
+
+	// ---- short matches ----
+
+	public static void Overs(int n)
+	{
+		C.TotalOversToPlay = n;
+	}
+
+	public static void DotsToEnd(GameRun game)
+	{
+		while (!Ended)
+		{
+			if (C.currentState == INGAME_STATES.BOWLER_SELECT_SCREEN) SelectBowler(game, -1);
+			if (!(C.isPlayerBatting ? ToRelease(game) : Bowl(game, false))) break;
+			Pitch();
+			game.Frames(1);
+			Keeper(game);
+			NextBall(game);
+		}
 	}
 }

@@ -64,7 +64,8 @@ public class QualityAndCameraTests
 		bool spin = BowlerScript.SharedInstance.bowlerType == BOWLER_TYPE.SPIN_BOWLER;
 		Assert.Equal(anchor.position + (spin ? follow.OffsetForCamPosSlow : follow.OffsetForCamPosFast), cam.position);
 
-		// The shot: the ball flies off the pitch and leaves the camera's dead zone.
+		// The shot: the ball flies off the pitch (put where its flight takes it) and leaves the
+		// camera's dead zone.
 		Match.Pitch();
 		game.Frames(1);
 		Match.Shot(game, 0);
@@ -76,7 +77,8 @@ public class QualityAndCameraTests
 		Assert.Equal(CAMERA_TYPES.SMOOTH_FOLLOW_BALL, manager.cameraType);
 		Assert.Equal(shots.OffsetForCamPos, cam.position);
 		AssertLooksAt(cam, ball.transform.position);
-		// A target well behind the camera: the FOV eases toward the framing angle less 0.5.
+		// Ball and camera on opposite sides of the ground: the FOV eases toward the framing angle
+		// less 0.5 (and no bowler-follow takes it over).
 		Assert.Equal(Mathf.Lerp(fov, system.FovAngle - 0.5f, Program.FrameTime), view.fieldOfView, 3);
 
 		// Fielding starts, the ball lands and crosses the camera boundary: the camera just looks at it.

@@ -158,7 +158,7 @@ public class StoreTests
 		// The spring bat bought in the store and won again at spin to win.
 		PlayerPrefs.SetInt("SPRING BAT", 1);
 		PlayerPrefs.SetString("Powers", "0");
-		PlayerPrefs.SetInt("showBattingtutorial", 1);
+		Match.TutorialsSeen();
 		Returning(game, 1000);
 		Store.SharedInstance.StoreBattingUnLockList.Add(STORE.SPRING_BAT);   // as spin to win's ShowImage(0) adds it
 		Match.Setup(game, "INDIA", "AUSTRALIA", 0, 0, 0, Match.Mode.BattingOnly);

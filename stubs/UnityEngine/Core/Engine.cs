@@ -128,6 +128,7 @@ namespace UnityEngine
 			quitSent = false;
 			Time.Reset();
 			Input.Reset();
+			Physics.HitForTest = null;
 			Screen.Reset();
 			SystemInfo.Reset();
 			Cursor.visible = true;

@@ -1,0 +1,155 @@
+// Issue 12: playing a quick match as the bowling side, ball by ball.
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class BowlingTests
+{
+	// The bowler the player picks: the last row of India's list, a bowler.
+	const int BowlerRow = 10;
+
+	static InGamecontroller C => InGamecontroller.SharedInstance;
+	static BatsmanScript Bat => BatsmanScript.SharedInstance;
+
+	/// A bowling-only quick match (3 overs, a bowler may bowl 1), the computer's openers in, the
+	/// player's bowler chosen.
+	static GameRun Bowling()
+	{
+		var game = new GameRun();
+		Random.InitState(12);
+		Match.Setup(game, "INDIA", "AUSTRALIA", 0, 0, 1, Match.Mode.BowlingOnly);
+		Match.SelectBatsmen(game);
+		Match.SelectBowler(game, BowlerRow);
+		return game;
+	}
+
+	/// One delivery: bowled (a no-ball if slow), what the test gives happens, the next ball comes.
+	static void Ball(GameRun game, bool noBall, System.Action<GameRun> after)
+	{
+		Assert.True(Match.Bowl(game, noBall));
+		after(game);
+		Match.NextBall(game);
+	}
+
+	static void Pitched(GameRun game, System.Action<GameRun> then)
+	{
+		Match.Pitch();
+		game.Frames(1);
+		then(game);
+	}
+
+	[Fact]
+	public void AnOverWithAWideANoBallAWicketAndRunsAddsUp()
+	{
+		using GameRun game = Bowling();
+		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
+		Assert.Same(GameManager.SharedInstance.PlayerTeam[BowlerRow], bowler);
+
+		Ball(game, false, g => Pitched(g, x => Match.Wide()));
+		Ball(game, true, g => Pitched(g, Match.Keeper));
+		Assert.True(C.isFreeHit);
+		// The free hit: the computer plays it and runs while the ball is loose.
+		int runs = 0;
+		Ball(game, false, g =>
+		{
+			Match.AiShot();
+			Pitched(g, x => Match.Trigger(BallScript.SharedInstance, "Bat"));
+			Match.TriggerExit(BallScript.SharedInstance, "Fielder_DeadZone");
+			g.Until(() => C.AIRunDecision && Bat.RunningRuns > 0, 300, "the computer running");
+			g.Frames(30);
+			Match.Field(g);
+			runs = Bat.RunningRuns;
+		});
+		Assert.False(C.isFreeHit);
+		Player_Details striker = Bat.BatsmanObject;
+		Ball(game, false, g => Pitched(g, Match.Bowled));
+		Assert.Equal(INGAME_STATES.BATSMAN_EXIT_GROUND, C.currentState);
+		Match.NextBatsman(game);
+		// Mid-over the bowler carries on.
+		Match.SelectBowler(game, -1);
+		Assert.Same(bowler, BowlerScript.SharedInstance.BowlerObject);
+		for (int i = 0; i < 4; i++)
+			Ball(game, false, g => Pitched(g, Match.Keeper));
+
+		Assert.InRange(runs, 1, 3);
+		Assert.Equal(2 + runs, C.CurrentMatchRuns);
+		Assert.Equal(2, C.TotalGameExtras);
+		Assert.Equal(1, C.WicketCount);
+		Assert.Equal(8, C.NoOfBallsThrown);
+		Assert.Equal(1, C.NoOfOversDone);
+		Assert.Equal(0, C.goodBallCnt);
+		Assert.Equal(new List<BALL_TYPE> { BALL_TYPE.WIDE_BALL, BALL_TYPE.NO_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL,
+			BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL, BALL_TYPE.GOOD_BALL }, C.BallsTypeList);
+		Assert.Equal(1, bowler.OverCount);
+		Assert.Equal(1, bowler.Overs);
+		Assert.Equal(2 + runs, bowler.BowlerRuns);
+		Assert.Equal(2, bowler.BowlerExtras);
+		Assert.Equal(1, bowler.Wickets);
+		Assert.Equal(0, bowler.Maidens);
+		// The wide and the no-ball are not balls faced; the free hit and the wicket ball are.
+		Assert.True(striker.isOut);
+		Assert.Equal("Bowled out", striker.outStatus);
+		// The batsmen's runs are the runs off the bat; the wide and the no-ball are not balls faced.
+		int batted = 0, faced = 0;
+		foreach (Player_Details p in GameManager.SharedInstance.OpponentTeam) { batted += p.BatsmanRuns; faced += p.BallsPlayed; }
+		Assert.Equal(runs, batted);
+		Assert.Equal(6, faced);
+
+		// The over is his limit: at the new over his row can't be picked, and another bowls.
+		Assert.Equal(1, GameManager.SharedInstance.OverLimit);
+		Assert.False(bowler.isBowlerAvailable);
+		Match.SelectBowler(game, BowlerRow);
+		Assert.NotEqual(bowler.PlayerId, GameManager.SharedInstance.BowlerIndex);
+		Assert.NotSame(bowler, BowlerScript.SharedInstance.BowlerObject);
+		Assert.True(Match.Bowl(game, false));
+		Assert.Equal(1, bowler.OverCount);
+	}
+
+	[Fact]
+	public void ANoBallHitForFourGivesFiveAndAFreeHitOnWhichTheBatsmanIsNotOut()
+	{
+		using GameRun game = Bowling();
+		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
+		Player_Details striker = Bat.BatsmanObject;
+
+		Ball(game, true, g =>
+		{
+			Match.AiShot();
+			Pitched(g, x => Match.Trigger(BallScript.SharedInstance, "Bat"));
+			Match.Boundary(g, false);
+		});
+		// One for the no-ball and four off the bat; not a ball faced, not a legal ball.
+		Assert.Equal(5, C.CurrentMatchRuns);
+		Assert.Equal(1, C.TotalGameExtras);
+		Assert.Equal(5, bowler.BowlerRuns);
+		Assert.Equal(1, bowler.BowlerExtras);
+		Assert.Equal(4, striker.BatsmanRuns);
+		Assert.Equal(1, striker.Fours);
+		Assert.Equal(0, striker.BallsPlayed);
+		Assert.Equal(0, C.goodBallCnt);
+		Assert.True(C.isFreeHit);
+
+		// Bowled on the free hit: not out, and the free hit is used up.
+		Ball(game, false, g => Pitched(g, Match.Bowled));
+		Assert.Equal(0, C.WicketCount);
+		Assert.False(striker.isOut);
+		Assert.Equal(1, C.goodBallCnt);
+		Assert.False(C.isFreeHit);
+
+		// Three wickets in the over: the next three balls bowl three batsmen.
+		for (int i = 0; i < 3; i++)
+		{
+			Ball(game, false, g => Pitched(g, Match.Bowled));
+			Assert.Equal(INGAME_STATES.BATSMAN_EXIT_GROUND, C.currentState);
+			if (i < 2)
+			{
+				Match.NextBatsman(game);
+				Match.SelectBowler(game, -1);
+			}
+		}
+		Assert.Equal(3, C.WicketCount);
+		Assert.Equal(3, bowler.Wickets);
+		Assert.True(striker.isOut);
+		Assert.True(Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.THE_DESOLATOR));
+	}
+}
