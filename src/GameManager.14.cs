@@ -599,8 +599,9 @@ public partial class GameManager : MonoBehaviour {
 
     public void OnMatchSummaryNextButtonClick() {
         // Totals are computed before any tournament state changes, since the later steps may reset
-        // the in-game variables.
-        GetTotalRuns();
+        // the in-game variables; GameDecision has already added them when it ran for this match.
+        if (!OncePerGameDecision)
+            GetTotalRuns();
 
         OncePerGameDecision = false;
         // Reloads the guard from PlayerPrefs rather than trusting the field, because the field may

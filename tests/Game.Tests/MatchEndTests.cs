@@ -75,9 +75,12 @@ public class MatchEndTests
 		Assert.Equal("INDIA WON BY 10 WICKETS ", summary.winningText.text);
 		Assert.Equal(C.CurrentMatchRuns + "-0", summary.m_playerTeamRuns.text);
 
+		int runs = C.CurrentMatchRuns;
 		Match.Press(summary.transform, "Next");
 		game.Until(() => HomeScreen.instance != null && HomeScreen.instance.gameObject.activeInHierarchy && C == null, 600, "the main menu");
 		Assert.Equal(UIState.MState.MAIN_MENU, Menu);
+		// The match's runs go into the career total once.
+		Assert.Equal(runs, PlayerPrefs.GetInt("Total_Runs"));
 		Assert.Equal(coins + paid, Coins);
 		Assert.Equal((coins + paid).ToString(), HomeScreen.instance.CurrentCoins.text);
 		Assert.Equal(0, PlayerPrefs.GetInt("QisShowGameSaveDataPopup"));
