@@ -7,18 +7,17 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Builds a scene's objects the way a saved Unity scene has them. A component made here gets,
-/// at the end of the build (Finish), what Unity's deserializer gives every serialized field:
-/// a list or array is never null (empty unless the table sizes it), a string is never null (""),
-/// a field of a [Serializable] class holds an instance. With parts on, a still empty engine
-/// object field (GameObject, Text, Button, Transform ...) gets a child object named after the
-/// field, as a panel's own text or button is a child of the panel; a Button child carries the
-/// Image it draws with. With parts off such fields are left to the engine, which gives them a
-/// blank object at the scene's root.
+/// Builds a scene's objects the way a saved Unity scene has them (the engine gives a component's
+/// lists, arrays, strings and serializable classes their deserialized defaults when it is added).
+/// With parts on, a component made here gets, at the end of the build (Finish), a child object
+/// named after each still empty engine object field (GameObject, Text, Button, Transform ...), as
+/// a panel's own text or button is a child of the panel; a Button child carries the Image it
+/// draws with. With parts off such fields are left to the engine, which gives them a blank object
+/// at the scene's root.
 /// </summary>
 static class Kit
 {
-	static readonly List<KeyValuePair<Component, bool>> made = new List<KeyValuePair<Component, bool>>();
+	static readonly List<Component> made = new List<Component>();
 
 	/// <summary>
 	/// Whether the components made from now on get their engine parts as children.
@@ -35,14 +34,10 @@ static class Kit
 		GameObject go = Engine.Create(name, tag, types);
 		if (parent != null)
 			go.transform.SetParent(parent, false);
-		foreach (Type t in types)
-		{
-			Component c = go.GetComponent(t);
-			// Lists, arrays and strings right away (the table fills the lists it sizes), the
-			// engine parts at Finish, after the table set the ones it wires.
-			Fill(c, false);
-			made.Add(new KeyValuePair<Component, bool>(c, Parts));
-		}
+		// The engine parts at Finish, after the table set the ones it wires.
+		if (Parts)
+			foreach (Type t in types)
+				made.Add(go.GetComponent(t));
 		return go;
 	}
 
@@ -111,82 +106,38 @@ static class Kit
 	}
 
 	/// <summary>
-	/// Gives every component made since the last Finish its serialized defaults (see above).
+	/// Gives every component made with parts since the last Finish its engine parts (see above).
 	/// Called at the end of each scene build.
 	/// </summary>
 	public static void Finish()
 	{
-		var todo = new List<KeyValuePair<Component, bool>>(made);
+		var todo = new List<Component>(made);
 		made.Clear();
-		foreach (var entry in todo)
-			Fill(entry.Key, entry.Value);
+		foreach (Component c in todo)
+			Fill(c);
 	}
 
 	static readonly Assembly engine = typeof(UnityEngine.Object).Assembly;
 
-	static bool IsSerialized(FieldInfo f)
-	{
-		if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
-		if (typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
-		if (f.IsPublic) return true;
-		foreach (object a in f.GetCustomAttributes(false))
-			if (a.GetType().Name == "SerializeField") return true;
-		return false;
-	}
-
-	static void Fill(Component c, bool parts)
+	static void Fill(Component c)
 	{
 		if (c == null) return;
 		for (Type t = c.GetType(); t != null && t.Assembly != engine; t = t.BaseType)
 		{
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
-				if (!IsSerialized(f) || f.GetValue(c) != null) continue;
 				Type ft = f.FieldType;
-				if (typeof(UnityEngine.Object).IsAssignableFrom(ft))
-				{
-					if (parts && ft.Assembly == engine && !ft.IsAbstract)
-					{
-						if (ft == typeof(GameObject))
-							f.SetValue(c, Child(f.Name, c.transform));
-						else if (ft == typeof(Transform))
-							f.SetValue(c, Child(f.Name, c.transform).transform);
-						else if (ft == typeof(Button))
-							f.SetValue(c, Button(f.Name, c.transform));
-						else if (typeof(Component).IsAssignableFrom(ft))
-							f.SetValue(c, Obj(f.Name, c.transform, ft).GetComponent(ft));
-					}
-					continue;
-				}
-				object value = Default(ft, 0);
-				if (value != null) f.SetValue(c, value);
+				if (!Engine.IsSerialized(f) || ft.Assembly != engine || ft.IsAbstract || !typeof(Component).IsAssignableFrom(ft) && ft != typeof(GameObject)
+					|| f.GetValue(c) != null) continue;
+				if (ft == typeof(GameObject))
+					f.SetValue(c, Child(f.Name, c.transform));
+				else if (ft == typeof(Transform))
+					f.SetValue(c, Child(f.Name, c.transform).transform);
+				else if (ft == typeof(Button))
+					f.SetValue(c, Button(f.Name, c.transform));
+				else
+					f.SetValue(c, Obj(f.Name, c.transform, ft).GetComponent(ft));
 			}
 		}
-	}
-
-	/// <summary>
-	/// What Unity's deserializer puts in a serialized field of a plain type that the scene left
-	/// empty; null for what it doesn't serialize.
-	/// </summary>
-	static object Default(Type ft, int depth)
-	{
-		if (ft == typeof(string)) return "";
-		if (ft.IsArray)
-			return ft.GetArrayRank() == 1 ? Array.CreateInstance(ft.GetElementType(), 0) : null;
-		if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
-			return Activator.CreateInstance(ft);
-		if (depth < 4 && ft.IsClass && !ft.IsAbstract && ft.Assembly != engine && ft.Assembly != typeof(object).Assembly
-			&& ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null)
-		{
-			object o = Activator.CreateInstance(ft);
-			foreach (FieldInfo f in ft.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-			{
-				if (!IsSerialized(f) || f.GetValue(o) != null || typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)) continue;
-				object v = Default(f.FieldType, depth + 1);
-				if (v != null) f.SetValue(o, v);
-			}
-			return o;
-		}
-		return null;
 	}
 }

@@ -78,6 +78,9 @@ namespace UnityEngine
 
 		public static void RegisterAsset(string path, Func<Object> make) { Resources.registered[path] = make; }
 
+		/// Whether Unity's serializer keeps a field (public or [SerializeField], not static or [NonSerialized]).
+		public static bool IsSerialized(FieldInfo f) { return Object.IsSerialized(f); }
+
 		public static void LoadScene(string name) { DoLoad(name, false); }
 
 		public static GameObject Create(string name, string tag, params Type[] components)
@@ -608,16 +611,8 @@ namespace UnityEngine
 				{
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
-						if (!Object.IsSerialized(f) || f.GetValue(c) != null) continue;
-						if (!typeof(Object).IsAssignableFrom(f.FieldType))
-						{
-							// A serializable plain class (UnityEvent, GUIStyle, AnimationCurve...) is always there in Unity.
-							Type ft = f.FieldType;
-							if (ft.IsClass && !ft.IsArray && !ft.IsGenericType && ft != typeof(string) && !typeof(Delegate).IsAssignableFrom(ft)
-								&& (ft.Assembly == engine || ft.IsSerializable) && ft.GetConstructor(Type.EmptyTypes) != null)
-								f.SetValue(c, Activator.CreateInstance(ft));
-							continue;
-						}
+						if (!Object.IsSerialized(f) || !typeof(Object).IsAssignableFrom(f.FieldType)) continue;
+						if (f.GetValue(c) != null) continue;
 						Object value;
 						if (f.FieldType.Assembly == engine) value = Placeholder(f.FieldType, f.Name);
 						else

@@ -72,6 +72,7 @@ namespace UnityEngine
 			if (componentType == typeof(RectTransform) && m_transform is RectTransform) return m_transform;
 			var c = (Component)Activator.CreateInstance(componentType, true);
 			c.m_gameObject = this;
+			FillPlainDefaults(c);
 			if (c is Transform)
 			{
 				// A RectTransform replaces the plain Transform in place.

@@ -121,6 +121,41 @@ namespace UnityEngine
 			return false;
 		}
 
+		/// What Unity's deserializer gives a game object's serialized fields of plain types that hold
+		/// null: "" for a string, an empty list or array, an instance of a serializable class
+		/// (UnityEvent, GUIStyle, AnimationCurve, the game's [Serializable] classes), whose own
+		/// plain fields get the same.
+		internal static void FillPlainDefaults(object o, int depth = 0)
+		{
+			for (Type t = o.GetType(); t != null && t.Assembly != typeof(Object).Assembly && t != typeof(object); t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (!IsSerialized(f) || typeof(Object).IsAssignableFrom(f.FieldType) || f.GetValue(o) != null) continue;
+					object v = PlainDefault(f.FieldType, depth);
+					if (v != null) f.SetValue(o, v);
+				}
+			}
+		}
+
+		static object PlainDefault(Type ft, int depth)
+		{
+			if (ft == typeof(string)) return "";
+			if (ft.IsArray)
+				return ft.GetArrayRank() == 1 ? Array.CreateInstance(ft.GetElementType(), 0) : null;
+			if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+				return Activator.CreateInstance(ft);
+			if (depth < 4 && ft.IsClass && !ft.IsAbstract && !ft.IsGenericType && ft.Assembly != typeof(object).Assembly
+				&& (ft.Assembly == typeof(Object).Assembly || ft.IsDefined(typeof(SerializableAttribute), false))
+				&& ft.GetConstructor(Type.EmptyTypes) != null)
+			{
+				object v = Activator.CreateInstance(ft);
+				FillPlainDefaults(v, depth + 1);
+				return v;
+			}
+			return null;
+		}
+
 		/// Instance fields copied by a clone: for engine (stub) types all their own fields, for game
 		/// types the serialized ones (public or [SerializeField]), as Unity's serializer does.
 		internal static IEnumerable<FieldInfo> CopiedFields(Type t)
