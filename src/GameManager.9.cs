@@ -495,6 +495,14 @@ public partial class GameManager : MonoBehaviour {
 		m_MatchResultEvent = false;
 	}
 
+	/// <summary>
+	/// A tournament stores its difficulty under its prefix, the other modes without one.
+	/// </summary>
+	public static string DifficultyKey(string prefix)
+	{
+		return PlayerPrefs.HasKey(prefix + "DifficultyIndex") ? prefix + "DifficultyIndex" : "DifficultyIndex";
+	}
+
 	public void CalculateWinCoins(){
 		// Rewards are laid out as three run-rate bands per difficulty, read at index
 		// DifficultyIndex*3 + band. Band 0 is a run rate up to 5, band 1 is above 5 up to 10, band
@@ -503,8 +511,7 @@ public partial class GameManager : MonoBehaviour {
 		int[] coins = new int[9]{75,100,125,150,175,200,300,350,400};
 		wincoins = 0;
 		float runrate = SharedInstance.RunRate;
-		// A tournament stores its difficulty under its prefix, the other modes without one.
-		string difficultyKey = PlayerPrefs.HasKey(DataPrefix + "DifficultyIndex") ? DataPrefix + "DifficultyIndex" : "DifficultyIndex";
+		string difficultyKey = DifficultyKey(DataPrefix);
 		if(runrate <= 5.0f) {
 			wincoins=coins[PlayerPrefs.GetInt(difficultyKey)*3];
 		}

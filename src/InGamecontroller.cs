@@ -365,9 +365,7 @@ public class InGamecontroller : MonoBehaviour
 		{
 			TotalOversToPlay = manager.overs[0];
 		}
-		// A tournament stores its difficulty under its prefix, the other modes without one.
-		string difficultyKey = PlayerPrefs.HasKey(DataPrefix + "DifficultyIndex") ? DataPrefix + "DifficultyIndex" : "DifficultyIndex";
-		DifficultyIndex = Mathf.Clamp(PlayerPrefs.GetInt(difficultyKey), 0, 2);
+		DifficultyIndex = Mathf.Clamp(PlayerPrefs.GetInt(GameManager.DifficultyKey(DataPrefix)), 0, 2);
 
 		bool restored = manager.IngameFlag && PlayerPrefs.GetInt(DataPrefix + "FistSaveData") == 1 && RestoreIngameMatchPrefs();
 		// The flag only marks the load that GetData started.
