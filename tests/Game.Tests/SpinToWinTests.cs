@@ -31,11 +31,7 @@ public class SpinToWinTests
 	/// A tap in the middle of an IMGUI rect given on the game's 960x640 layout.
 	static void Tap(GameRun game, float x, float y, float w, float h)
 	{
-		Input.SetMousePosition(new Vector3((x + w / 2f) * Screen.width / 960f, Screen.height - (y + h / 2f) * Screen.height / 640f, 0f));
-		Input.PressMouse(0);
-		game.Frames(1);
-		Input.ReleaseMouse(0);
-		game.Frames(1);
+		Match.Click(game, x + w / 2f, y + h / 2f);
 	}
 
 	/// The Spin and Win card, a ball pack (0: 5 balls for 500 ... 5: 50 balls for 3000), Continue.
