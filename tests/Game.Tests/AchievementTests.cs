@@ -33,16 +33,6 @@ public class AchievementTests
 
 	static int Reports(string id) => Play.ReportedProgress.Count(p => p.Key == id && p.Value == 100.0);
 
-	/// One delivery of the batting side: pitched, hit, and what the test gives happens.
-	static void Ball(GameRun game, Action<GameRun> after)
-	{
-		Assert.True(Match.ToRelease(game));
-		Match.Pitch();
-		game.Frames(1);
-		after(game);
-		Match.NextBall(game);
-	}
-
 	[Fact]
 	public void AnOverOfMoreThanTwentyRunsUnlocksBallBlasterOnceAndItShowsUnlocked()
 	{
@@ -56,19 +46,19 @@ public class AchievementTests
 			Assert.True(Social.localUser.authenticated);
 
 			for (int i = 0; i < 3; i++)
-				Ball(game, g => { Match.Shot(g, 1); Match.Boundary(g, true); });
+				Match.Ball(game, g => { Match.Shot(g, 1); Match.Boundary(g, true); });
 			Assert.Equal(18, C.CurrentMatchRuns);
 			Assert.Equal(0, PlayerPrefs.GetInt("BALL BLASTER"));
 			// Three sixes in the over.
 			Assert.Equal(1, PlayerPrefs.GetInt("POWER HITTER"));
 			Assert.Equal(1, Reports("ACHIEVEMENT_ID_03"));
 
-			Ball(game, g => { Match.Shot(g, -1); Match.Boundary(g, false); });
+			Match.Ball(game, g => { Match.Shot(g, -1); Match.Boundary(g, false); });
 			Assert.Equal(22, C.CurrentMatchRuns);
 			Assert.Equal(1, PlayerPrefs.GetInt("BALL BLASTER"));
 			Assert.Equal(1, Reports("ACHIEVEMENT_ID_05"));
 			// More runs in the same over unlock nothing again; 26 is not more than 30.
-			Ball(game, g => { Match.Shot(g, -1); Match.Boundary(g, false); });
+			Match.Ball(game, g => { Match.Shot(g, -1); Match.Boundary(g, false); });
 			Assert.Equal(26, C.CurrentMatchRuns);
 			Assert.Equal(1, Reports("ACHIEVEMENT_ID_05"));
 			Assert.Equal(1, Reports("ACHIEVEMENT_ID_03"));

@@ -18,16 +18,6 @@ public class BattingTests
 		return game;
 	}
 
-	/// One delivery: it pitches, the batsman plays it and what the test gives happens.
-	static void Ball(GameRun game, System.Action<GameRun> after)
-	{
-		Assert.True(Match.ToRelease(game));
-		Match.Pitch();
-		game.Frames(1);
-		after(game);
-		Match.NextBall(game);
-	}
-
 	[Fact]
 	public void AnOverWithASingleAFourASixAndAWicket()
 	{
@@ -36,20 +26,20 @@ public class BattingTests
 		Player_Details partner = Bat.RunnerObject;
 		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
 
-		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 1); Match.Field(g); });
+		Match.Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 1); Match.Field(g); });
 		// The single takes the partner to the striker's end.
 		Assert.Same(partner, Bat.BatsmanObject);
-		Ball(game, g => { Match.Shot(g, -1); Match.Boundary(g, false); });
-		Ball(game, g => { Match.Shot(g, 1); Match.Boundary(g, true); });
-		Ball(game, g => Match.Keeper(g));
-		Ball(game, g => Match.Bowled(g));
+		Match.Ball(game, g => { Match.Shot(g, -1); Match.Boundary(g, false); });
+		Match.Ball(game, g => { Match.Shot(g, 1); Match.Boundary(g, true); });
+		Match.Ball(game, g => Match.Keeper(g));
+		Match.Ball(game, g => Match.Bowled(g));
 		Assert.Equal(INGAME_STATES.BATSMAN_EXIT_GROUND, C.currentState);
 		Assert.True(C.BatsmanOutPanel.gameObject.activeInHierarchy);
 		Match.NextBatsman(game);
 		Player_Details third = Bat.BatsmanObject;
 		Assert.NotSame(opener, third);
 		Assert.NotSame(partner, third);
-		Ball(game, g => Match.Keeper(g));
+		Match.Ball(game, g => Match.Keeper(g));
 
 		Assert.Equal(11, C.CurrentMatchRuns);
 		Assert.Equal(1, C.WicketCount);
@@ -85,7 +75,7 @@ public class BattingTests
 		using GameRun game = Batting();
 		Player_Details striker = Bat.BatsmanObject;
 
-		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 1); Match.Boundary(g, false); });
+		Match.Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 1); Match.Boundary(g, false); });
 
 		Assert.Equal(4, C.CurrentMatchRuns);
 		Assert.Equal(4, striker.BatsmanRuns);
@@ -101,9 +91,9 @@ public class BattingTests
 		Player_Details first = Bat.BatsmanObject;
 		Player_Details second = Bat.RunnerObject;
 
-		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 2); Match.Field(g); });
+		Match.Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 2); Match.Field(g); });
 		Assert.Same(first, Bat.BatsmanObject);
-		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 3); Match.Field(g); });
+		Match.Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 3); Match.Field(g); });
 		Assert.Same(second, Bat.BatsmanObject);
 		Assert.Equal(5, first.BatsmanRuns);
 		Assert.Equal(5, C.CurrentMatchRuns);
@@ -116,7 +106,7 @@ public class BattingTests
 		using GameRun game = Batting();
 		Player_Details striker = Bat.BatsmanObject;
 
-		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 3); Match.RunOut(g); });
+		Match.Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 3); Match.RunOut(g); });
 
 		// The three runs completed stand; the fourth, cut short, scores nothing.
 		Assert.Equal(3, C.CurrentMatchRuns);
@@ -132,7 +122,7 @@ public class BattingTests
 		Player_Details striker = Bat.BatsmanObject;
 		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
 
-		Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 1); Match.Catch(g); });
+		Match.Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 1); Match.Catch(g); });
 
 		Assert.Equal(0, C.CurrentMatchRuns);
 		Assert.Equal(0, striker.BatsmanRuns);

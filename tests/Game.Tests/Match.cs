@@ -13,6 +13,7 @@
 //   Match.Bowled(game)                       the ball hits the stumps (Stumps collision)
 //   Match.Field(game)                        the ball lands and the bowler, now fielding, picks it up and throws it to the keeper
 //   Match.Keeper(game)                       the ball reaches the keeper's gloves untouched (WK_catchPos trigger)
+//   Match.Ball(game, after)                  one delivery as the batting side: released, pitched, then `after` (the shot and what follows), then NextBall
 //   Match.NextBall(game)                     steps until the next ball is set up, a batsman is out, the bowler screen shows, or the innings/match ends
 //   Match.Ended                              the innings or the match is over
 //   Match.Trigger(component, tag) / Collide(component, tag)  OnTriggerEnter / OnCollisionEnter from a collider with that tag
@@ -186,6 +187,15 @@ public static class Match
 	{
 		Trigger(BallScript.SharedInstance, "WK_catchPos");
 		game.Frames(1);
+	}
+
+	public static void Ball(GameRun game, Action<GameRun> after)
+	{
+		Assert.True(ToRelease(game));
+		Pitch();
+		game.Frames(1);
+		after(game);
+		NextBall(game);
 	}
 
 	public static void NextBall(GameRun game)

@@ -24,16 +24,15 @@ public class MatchEndTests
 	/// The player bats one ball: a six, a four, or (0) it goes through to the keeper.
 	static void Hit(GameRun game, int runs)
 	{
-		Assert.True(Match.ToRelease(game));
-		Match.Pitch();
-		game.Frames(1);
-		if (runs == 0) Match.Keeper(game);
-		else
+		Match.Ball(game, g =>
 		{
-			Match.Shot(game, 0);
-			Match.Boundary(game, runs == 6);
-		}
-		Match.NextBall(game);
+			if (runs == 0) Match.Keeper(g);
+			else
+			{
+				Match.Shot(g, 0);
+				Match.Boundary(g, runs == 6);
+			}
+		});
 	}
 
 	static ResultScreen Result(GameRun game)
