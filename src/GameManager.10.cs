@@ -281,9 +281,11 @@ public partial class GameManager : MonoBehaviour
         }
         // Back key handling runs in order: screens that block back, the challenge result, in-game
         // play, then the generic previous-state or popup path. Each earlier branch returns so
-        // later ones never run for the same press.
+        // later ones never run for the same press. The press is used up here, but on the main menu
+        // with no pop-up, where it is left to GUIManager's exit pop-up.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
+            gui.isBackKeyPressed = Main.MyUiMenuControl.CurrentMenuState == UIState.MState.MAIN_MENU && !PopUpManager.IsPopUpActive;
             if (Main.MyUiMenuControl.CurrentMenuState == UIState.MState.LEGAL_AGREEMENT ||
                 Main.MyUiMenuControl.CurrentMenuState == UIState.MState.SELECT_BATSMAN ||
                 Main.MyUiMenuControl.CurrentMenuState == UIState.MState.SELECT_BOWLER ||

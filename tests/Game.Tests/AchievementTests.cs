@@ -21,7 +21,7 @@ public class AchievementTests
 	}
 
 	/// What the game logs (Debug.Log, the plug-ins' log lines) while it does something.
-	static string Logged(Action action)
+	internal static string Logged(Action action)
 	{
 		TextWriter before = Console.Out;
 		var log = new StringWriter();
