@@ -222,6 +222,9 @@ public partial class GameManager : MonoBehaviour {
     {
         if (Application.loadedLevelName == "MainMenu")
         {
+            // The main menu may have stayed shown under the gacha scene, so its OnEnable did not
+            // read the balance again.
+            HomeScreen.instance.CurrentCoins.text = PlayerPrefs.GetInt ("TotalCoinsEarned") + "";
             if(backfromgacha)
             {
                 GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);

@@ -200,10 +200,11 @@ static class MenuScene
 	/// A menu tab or option toggle: Toggle, its Image and ToggleHandler on one object with the
 	/// label as a child; turning it on calls OnValueChange with the option's index.
 	/// </summary>
-	static ToggleHandler Toggle(string name, Transform parent, ToggleHandler.ToggleType type, int index)
+	static ToggleHandler Toggle(string name, Transform parent, ToggleHandler.ToggleType type, int index, ToggleGroup group = null)
 	{
 		ToggleHandler handler = Kit.Obj(name, parent, typeof(Toggle), typeof(Image), typeof(ToggleHandler)).GetComponent<ToggleHandler>();
 		handler.m_toggletype = type;
+		handler.GetComponent<Toggle>().group = group;
 		handler.text = Kit.Text("Label", handler.transform);
 		handler.GetComponent<Toggle>().onValueChanged.AddListener(on => handler.OnValueChange(index));
 		return handler;
@@ -322,16 +323,21 @@ static class MenuScene
 	}
 
 	/// <summary>
-	/// The team cards of a team scroller; the focused card's name is what the panel reads
+	/// The team cards of a team carousel; the focused card's name is what the panel reads
 	/// (GameManager.TEAMS of the countries branch).
 	/// </summary>
 	static readonly string[] Teams = { "INDIA", "PAKISTAN", "AUSTRALIA", "NEW ZEALAND", "ZIMBABWE", "SRI LANKA", "SOUTH AFRICA", "WEST INDIES", "ENGLAND", "BANGLADESH" };
 
-	static void TeamCards(string name, Transform parent)
+	/// <summary>
+	/// A carousel (RolloutGroup) of cards of the stand-in's RectTransform size; a drag brings a card
+	/// to the centre, and its OnFocus gives the panel's handler the card in focus.
+	/// </summary>
+	static void Carousel(string name, Transform parent, string[] cards, UnityEngine.Events.UnityAction<GameObject> onFocus)
 	{
-		Transform list = Kit.Child(name, parent).transform;
-		foreach (string team in Teams)
-			Kit.Child(team, list);
+		RolloutGroup carousel = Kit.Obj(name, parent, typeof(RectTransform), typeof(RolloutGroup)).GetComponent<RolloutGroup>();
+		carousel.OnFocus.AddListener(onFocus);
+		foreach (string card in cards)
+			Kit.Obj(card, carousel.transform, typeof(RectTransform));
 	}
 
 	/// <summary>
@@ -340,28 +346,28 @@ static class MenuScene
 	/// </summary>
 	static void MatchOptions(Transform panel, out ToggleHandler defaultOver, out ToggleHandler defaultDifficulty)
 	{
-		Transform overs = Kit.Child("Overs", panel).transform;
+		ToggleGroup overs = Kit.Add<ToggleGroup>("Overs", panel);
 		string[] overNames = { "Overs_3", "Overs_5", "Overs_10", "Overs_20" };
 		defaultOver = null;
 		for (int i = 0; i < overNames.Length; i++)
 		{
-			ToggleHandler t = Toggle(overNames[i], overs, ToggleHandler.ToggleType.OVERS, i);
+			ToggleHandler t = Toggle(overNames[i], overs.transform, ToggleHandler.ToggleType.OVERS, i, overs);
 			if (i == 0) defaultOver = t;
 		}
-		Transform difficulty = Kit.Child("Difficulty", panel).transform;
+		ToggleGroup difficulty = Kit.Add<ToggleGroup>("Difficulty", panel);
 		string[] levels = { "Easy", "Medium", "Hard" };
 		defaultDifficulty = null;
 		for (int i = 0; i < levels.Length; i++)
 		{
-			ToggleHandler t = Toggle(levels[i], difficulty, ToggleHandler.ToggleType.DIFFICULTY, i);
+			ToggleHandler t = Toggle(levels[i], difficulty.transform, ToggleHandler.ToggleType.DIFFICULTY, i, difficulty);
 			if (i == 0) defaultDifficulty = t;
 		}
 	}
 
 	static void QuickMatch(QuickMatch qm)
 	{
-		TeamCards("PlayerTeams", qm.transform);
-		TeamCards("OpponentTeams", qm.transform);
+		Carousel("PlayerTeams", qm.transform, Teams, qm.OnFocusPlayer);
+		Carousel("OpponentTeams", qm.transform, Teams, qm.OnFocusOpponent);
 		MatchOptions(qm.transform, out qm.m_DefaultOver, out qm.m_DefaultDifficulty);
 		Buttons(qm.transform, ("Next", qm.OnNextButtonClick));
 	}
@@ -369,15 +375,13 @@ static class MenuScene
 	static void StadiumSelection(StadiumSelection stadium)
 	{
 		// The ground cards, named as GameManager.GROUND.
-		Transform list = Kit.Child("Stadiums", stadium.transform).transform;
-		foreach (string ground in new[] { "BRIT OVAL", "EDGBASTON", "SWALEC" })
-			Kit.Child(ground, list);
+		Carousel("Stadiums", stadium.transform, new[] { "BRIT OVAL", "EDGBASTON", "SWALEC" }, stadium.OnFocusStadium);
 		Buttons(stadium.transform, ("Next", stadium.OnNextButtonClick));
 	}
 
 	static void Tournament(Tournament tour)
 	{
-		TeamCards("Teams", tour.transform);
+		Carousel("Teams", tour.transform, Teams, tour.OnFocus);
 		MatchOptions(tour.transform, out tour.m_DefaultOver, out tour.m_DefaultDifficulty);
 		Buttons(tour.transform, ("Next", tour.OnNextButtonClick));
 	}
@@ -496,14 +500,24 @@ static class MenuScene
 		Buttons(select.transform, ("Next", select.OnNextButtonClick));
 	}
 
+	/// <summary>
+	/// The row prefabs: a tap on the row's button picks its player (the prefab's own listener, which
+	/// each row made from it keeps).
+	/// </summary>
 	static BatsmanInfo BatsmanRow(Transform prefabs)
 	{
-		return Kit.Add<BatsmanInfo>("BatsmanRow", prefabs);
+		BatsmanInfo row = Kit.Add<BatsmanInfo>("BatsmanRow", prefabs);
+		row.m_Button = Kit.Button("m_Button", row.transform);
+		UnityEditor.Events.UnityEventTools.AddPersistentListener(row.m_Button.onClick, row.OnButtonClick);
+		return row;
 	}
 
 	static BowlerInfo BowlerRow(Transform prefabs)
 	{
-		return Kit.Add<BowlerInfo>("BowlerRow", prefabs);
+		BowlerInfo row = Kit.Add<BowlerInfo>("BowlerRow", prefabs);
+		row.m_Button = Kit.Button("m_Button", row.transform);
+		UnityEditor.Events.UnityEventTools.AddPersistentListener(row.m_Button.onClick, row.OnButtonClick);
+		return row;
 	}
 
 	static void Scoreboard(Scoreboard board)
@@ -528,6 +542,8 @@ static class MenuScene
 		board.Bowling_Total = Kit.Text("Bowling_Total", bowl);
 		board.BowlerInfoContent = Kit.Child("BowlerInfoContent", bowl);
 		board.BowlerInfo_obj = BowlerRow(prefabs);
+		// The batting/bowling switch, its label m_ScoreboardButtonText.
+		Buttons(t, ("Switch", board.OnClick));
 	}
 
 	/// <summary>

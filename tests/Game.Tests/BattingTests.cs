@@ -35,8 +35,10 @@ public class BattingTests
 		Match.Ball(game, g => Match.Bowled(g));
 		Assert.Equal(INGAME_STATES.BATSMAN_EXIT_GROUND, C.currentState);
 		Assert.True(C.BatsmanOutPanel.gameObject.activeInHierarchy);
-		Match.NextBatsman(game);
+		// The player taps the sixth batsman's row rather than taking the next in the order.
+		Match.NextBatsman(game, 5);
 		Player_Details third = Bat.BatsmanObject;
+		Assert.Same(GameManager.SharedInstance.PlayerTeam[5], third);
 		Assert.NotSame(opener, third);
 		Assert.NotSame(partner, third);
 		Match.Ball(game, g => Match.Keeper(g));

@@ -1,9 +1,10 @@
 // Test helper: drives a quick match through the game's own handlers, one screen and one delivery at a time.
 //   Match.MainMenu(game)                     steps to the main menu (on a fresh install: accepts the agreement at age 25, claims the daily bonus)
-//   Match.Setup(game, p, o, overs, diff, ground, mode)  main menu -> quick match (team names, overs/difficulty/ground index, Mode) -> match at its toss or batsmen screen
+//   Match.Setup(game, p, o, overs, diff, ground, mode)  main menu -> quick match (teams and ground dragged into focus, overs/difficulty toggles, Mode) -> match at its toss or batsmen screen
+//   Match.Drag(game, carousel, card)         waits out the carousel's opening spin, then drags the named card to its centre
 //   Match.Toss(game, bat)                    won: TossWin's bat (bat true) or bowl handler; lost: TossLose's Next; returns whether the player bats
-//   Match.SelectBatsmen(game)                waits for SELECT_BATSMAN and presses its Next (the openers, or the next batsman)
-//   Match.NextBatsman(game)                  after a wicket: the out panel's Next, then SelectBatsmen
+//   Match.SelectBatsmen(game, rows)          waits for SELECT_BATSMAN, taps the given rows, presses its Next (the openers, or the next batsman)
+//   Match.NextBatsman(game, rows)            after a wicket: the out panel's Next, then SelectBatsmen
 //   Match.ToRelease(game)                    batting side: steps (past a tutorial card) until the computer has bowled the ball; false if the innings/match ended
 //   Match.Pitch()                            the ball lands on the ball cursor (its Ball_Cursor trigger); step a frame before Shot
 //   Match.Shot(game, hor)                    shot button -1 bottom left, 0 straight, 1 bottom right, then the ball meets the bat (Bat trigger)
@@ -64,17 +65,32 @@ public static class Match
 		MainMenu(game);
 		HomeScreen.instance.m_GameModeTypePanelList[0].Button_Panel.onClick.Invoke();
 		QuickMatch qm = Panel<QuickMatch>(UIState.MState.QUICK_MATCH);
-		qm.OnFocusPlayer(qm.transform.Find("PlayerTeams/" + player).gameObject);
-		qm.OnFocusOpponent(qm.transform.Find("OpponentTeams/" + opponent).gameObject);
+		Drag(game, qm.transform.Find("PlayerTeams"), player);
+		Drag(game, qm.transform.Find("OpponentTeams"), opponent);
 		qm.transform.Find("Overs").GetChild(overIndex).GetComponent<Toggle>().isOn = true;
 		qm.transform.Find("Difficulty").GetChild(difficulty).GetComponent<Toggle>().isOn = true;
 		Press(qm.transform, "Next");
 		game.Until(() => Main.MyUiMenuControl.CurrentMenuState == UIState.MState.STADIUM_SELECTION, 300, "stadium selection");
 		StadiumSelection stadium = Panel<StadiumSelection>(UIState.MState.STADIUM_SELECTION);
-		stadium.OnFocusStadium(stadium.transform.Find("Stadiums").GetChild(ground).gameObject);
+		Drag(game, stadium.transform.Find("Stadiums"), stadium.transform.Find("Stadiums").GetChild(ground).name);
 		Press(stadium.transform, "Next");
 		Press(Panel<Transform>(UIState.MState.PLAY_MODE), mode.ToString());
 		game.Until(() => C != null && (C.currentState == INGAME_STATES.TOSS_SCREEN || C.currentState == INGAME_STATES.START_BATSMAN_SELECT_SCREEN), 3000, "match scene at its first screen");
+	}
+
+	public static void Drag(GameRun game, Transform carousel, string card)
+	{
+		game.Frames(30);
+		var e = new UnityEngine.EventSystems.PointerEventData(null) { delta = new Vector2(-carousel.Find(card).localPosition.x, 0f) };
+		RolloutGroup drag = carousel.GetComponent<RolloutGroup>();
+		((UnityEngine.EventSystems.IBeginDragHandler)drag).OnBeginDrag(e);
+		((UnityEngine.EventSystems.IDragHandler)drag).OnDrag(e);
+		game.Frames(1);
+		// The finger stops before it lifts: no throw.
+		e.delta = Vector2.zero;
+		((UnityEngine.EventSystems.IDragHandler)drag).OnDrag(e);
+		((UnityEngine.EventSystems.IEndDragHandler)drag).OnEndDrag(e);
+		game.Frames(1);
 	}
 
 	public static bool Toss(GameRun game, bool bat)
@@ -93,18 +109,20 @@ public static class Match
 		return C.isPlayerBatting;
 	}
 
-	public static void SelectBatsmen(GameRun game)
+	public static void SelectBatsmen(GameRun game, params int[] rows)
 	{
 		game.Until(() => Main.MyUiMenuControl.CurrentMenuState == UIState.MState.SELECT_BATSMAN, 300, "batsman selection");
-		Panel<SelectBatsman>(UIState.MState.SELECT_BATSMAN).OnNextButtonClick();
+		SelectBatsman panel = Panel<SelectBatsman>(UIState.MState.SELECT_BATSMAN);
+		foreach (int row in rows) panel.BatsmanInfoContent.transform.GetChild(row).GetComponent<BatsmanInfo>().m_Button.onClick.Invoke();
+		Press(panel.transform, "Next");
 		game.Frames(1);
 	}
 
-	public static void NextBatsman(GameRun game)
+	public static void NextBatsman(GameRun game, params int[] rows)
 	{
 		game.Until(() => C.BatsmanOutPanel.gameObject.activeInHierarchy, 300, "the out panel");
 		Press(C.BatsmanOutPanel.transform, "Next");
-		SelectBatsmen(game);
+		SelectBatsmen(game, rows);
 	}
 
 	public static bool ToRelease(GameRun game)
@@ -262,8 +280,8 @@ public static class Match
 	{
 		game.Until(() => Main.MyUiMenuControl.CurrentMenuState == UIState.MState.SELECT_BOWLER, 300, "bowler selection");
 		SelectBowler panel = Panel<SelectBowler>(UIState.MState.SELECT_BOWLER);
-		if (row >= 0) panel.BowlerInfoContent.transform.GetChild(row).GetComponent<BowlerInfo>().OnButtonClick();
-		panel.OnNextButtonClick();
+		if (row >= 0) panel.BowlerInfoContent.transform.GetChild(row).GetComponent<BowlerInfo>().m_Button.onClick.Invoke();
+		Press(panel.transform, "Next");
 		game.Frames(1);
 	}
 

@@ -165,7 +165,7 @@ public class MatchEndTests
 		Assert.Equal(striker.Name, board.Striker.m_PlayerName.text);
 		Assert.Equal("10", board.Striker.m_PlayerRuns.text);
 		Assert.Equal(BatsmanScript.SharedInstance.RunnerObject.Name, board.NonStriker.m_PlayerName.text);
-		board.OnClick();
+		Match.Press(board.transform, "Switch");
 		Assert.Equal("AUSTRALIA", board.Bowling_TeamName.text);
 		Assert.Equal("OVERS : 0.2(3)", board.Bowling_Overs.text);
 		pause.OnResumeClicked();

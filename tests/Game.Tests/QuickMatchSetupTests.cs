@@ -1,5 +1,6 @@
-// Issue 10: setting up a quick match from the main menu and loading the match scene.
+// Issue 10: setting up a quick match from the main menu and loading the match scene; issue 24: the carousels and the overs toggles.
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class QuickMatchSetupTests
@@ -47,8 +48,8 @@ public class QuickMatchSetupTests
 		Match.MainMenu(game);
 		HomeScreen.instance.m_GameModeTypePanelList[0].Button_Panel.onClick.Invoke();
 		QuickMatch qm = Match.Panel<QuickMatch>(UIState.MState.QUICK_MATCH);
-		qm.OnFocusPlayer(qm.transform.Find("PlayerTeams/INDIA").gameObject);
-		qm.OnFocusOpponent(qm.transform.Find("OpponentTeams/INDIA").gameObject);
+		Match.Drag(game, qm.transform.Find("PlayerTeams"), "AUSTRALIA");
+		Match.Drag(game, qm.transform.Find("OpponentTeams"), "AUSTRALIA");
 		Match.Press(qm.transform, "Next");
 		game.Frames(30);
 
@@ -56,5 +57,19 @@ public class QuickMatchSetupTests
 		Assert.Contains("Both teams cannot be same", PopUpManager.instance.m_OneButtonMessage.text);
 		Assert.Equal(UIState.MState.QUICK_MATCH, Main.MyUiMenuControl.CurrentMenuState);
 		Assert.False(PlayerPrefs.HasKey("opponentTeamIndex"));
+	}
+
+	[Fact]
+	public void TheOversTogglesAreOneChoice()
+	{
+		using var game = new GameRun();
+		Match.MainMenu(game);
+		HomeScreen.instance.m_GameModeTypePanelList[0].Button_Panel.onClick.Invoke();
+		Transform overs = Match.Panel<QuickMatch>(UIState.MState.QUICK_MATCH).transform.Find("Overs");
+		overs.Find("Overs_20").GetComponent<Toggle>().isOn = true;
+		overs.Find("Overs_3").GetComponent<Toggle>().isOn = true;
+
+		Assert.False(overs.Find("Overs_20").GetComponent<Toggle>().isOn);
+		Assert.Equal(0, GameManager.SharedInstance.OverIndex);
 	}
 }

@@ -109,6 +109,7 @@ public class SpinToWinTests
 		Tap(game, 194f, 369f, 159f, 80f);
 		game.Until(() => Application.loadedLevelName == "MainMenu" && GameStates.currentState == GAME_STATE.MAIN_MENU, 300, "the main menu");
 		Assert.Equal(2050, GameManager.SharedInstance.TotalCoinsEarned);
+		Assert.Equal("2050", HomeScreen.instance.CurrentCoins.text);
 	}
 
 	[Fact]

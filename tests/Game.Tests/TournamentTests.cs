@@ -145,7 +145,7 @@ public class TournamentTests
 		TournamentButton(game);
 		Assert.Equal(UIState.MState.TOURNAMENT, Menu);
 		Tournament tour = Match.Panel<Tournament>(UIState.MState.TOURNAMENT);
-		tour.OnFocus(tour.transform.Find("Teams/INDIA").gameObject);
+		Match.Drag(game, tour.transform.Find("Teams"), "INDIA");
 		tour.transform.Find("Difficulty/Hard").GetComponent<Toggle>().isOn = true;
 		Match.Press(tour.transform, "Next");
 		game.Until(() => Menu == UIState.MState.GROUP_STANDING, 300, "the standings");
@@ -273,7 +273,7 @@ public class TournamentTests
 		using GameRun game = Returning(() => PlayerPrefs.SetInt("WALKOVER TO SEMI's", 1));
 		TournamentButton(game);
 		Tournament tour = Match.Panel<Tournament>(UIState.MState.TOURNAMENT);
-		tour.OnFocus(tour.transform.Find("Teams/INDIA").gameObject);
+		Match.Drag(game, tour.transform.Find("Teams"), "INDIA");
 		Match.Press(tour.transform, "Next");
 		game.Until(() => Menu == UIState.MState.GROUP_MATCH, 300, "the semifinal");
 		Assert.Equal(3, PlayerPrefs.GetInt("playerTournamentRoundIndex"));

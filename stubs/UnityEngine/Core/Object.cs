@@ -179,7 +179,11 @@ namespace UnityEngine
 				object v = f.GetValue(from);
 				if (v != null && !(v is Object) && !(v is string) && !(v is IList) && !f.FieldType.IsValueType
 					&& (f.DeclaringType.Assembly == typeof(Object).Assembly || IsEvent(v.GetType())))
-					continue; // an engine object's own helper (an event, a style...): the clone keeps its fresh one
+				{
+					// an engine object's own helper (an event, a style...): the clone keeps its fresh one, with the persistent calls
+					if (v is Events.UnityEvent) ((Events.UnityEvent)f.GetValue(to)).m_PersistentCalls.AddRange(((Events.UnityEvent)v).m_PersistentCalls);
+					continue;
+				}
 				if (v is Array)
 					v = ((Array)v).Clone();
 				else if (v is IList && v.GetType().IsGenericType)
@@ -206,6 +210,13 @@ namespace UnityEngine
 				object v = f.GetValue(o);
 				Object mapped;
 				if (v is Object && map.TryGetValue((Object)v, out mapped)) f.SetValue(o, mapped);
+				else if (v is Events.UnityEvent)
+				{
+					List<Events.UnityAction> calls = ((Events.UnityEvent)v).m_PersistentCalls;
+					for (int i = 0; i < calls.Count; i++)
+						if (calls[i].Target is Object && map.TryGetValue((Object)calls[i].Target, out mapped))
+							calls[i] = (Events.UnityAction)Delegate.CreateDelegate(typeof(Events.UnityAction), mapped, calls[i].Method);
+				}
 				else if (v is IList && (v is Array || v.GetType().IsGenericType))
 				{
 					var list = (IList)v;

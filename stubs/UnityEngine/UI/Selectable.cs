@@ -1,4 +1,5 @@
-// Stands in for uGUI's controls (UnityEngine.UI Selectable, Button, Toggle, Scrollbar): state and events; a run presses a Button with onClick.Invoke() and a Toggle by setting isOn.
+// Stands in for uGUI's controls (UnityEngine.UI Selectable, Button, Toggle, ToggleGroup, Scrollbar): state and events; a run presses a Button with onClick.Invoke() and a Toggle by setting isOn.
+using System.Collections.Generic;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -34,7 +35,16 @@ namespace UnityEngine.UI
 
 		bool m_IsOn;
 
+		ToggleGroup m_Group;
+
+		public ToggleGroup group
+		{
+			get { return m_Group; }
+			set { m_Group?.toggles.Remove(this); m_Group = value; m_Group?.toggles.Add(this); }
+		}
+
 		// Setting a new value fires onValueChanged with it; setting the same value does nothing.
+		// Turned on in a group, it first turns the group's other toggles off.
 		public bool isOn
 		{
 			get { return m_IsOn; }
@@ -43,9 +53,17 @@ namespace UnityEngine.UI
 				if (m_IsOn == value)
 					return;
 				m_IsOn = value;
+				if (m_IsOn && m_Group != null)
+					foreach (Toggle other in m_Group.toggles.ToArray())
+						if (other != this) other.isOn = false;
 				onValueChanged.Invoke(m_IsOn);
 			}
 		}
+	}
+
+	public class ToggleGroup : UIBehaviour
+	{
+		internal readonly List<Toggle> toggles = new List<Toggle>();
 	}
 
 	public class Scrollbar : Selectable

@@ -1,4 +1,4 @@
-// Stands in for UnityEngine.Events (UnityEvent, UnityEvent<T0>, UnityAction): runtime listeners only, no inspector (persistent) listeners.
+// Stands in for UnityEngine.Events (UnityEvent, UnityEvent<T0>, UnityAction) and UnityEditor.Events.UnityEventTools: runtime listeners, and inspector (persistent) ones that a clone keeps.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -9,6 +9,9 @@ namespace UnityEngine.Events
 	public class UnityEvent
 	{
 		readonly List<UnityAction> m_Calls = new List<UnityAction>();
+		// Set as the inspector sets them: saved with the object, so Instantiate gives the copy them,
+		// aimed at its own components.
+		internal readonly List<UnityAction> m_PersistentCalls = new List<UnityAction>();
 
 		public void AddListener(UnityAction call)
 		{
@@ -28,6 +31,8 @@ namespace UnityEngine.Events
 		// Listeners added or removed while invoking take effect from the next Invoke.
 		public void Invoke()
 		{
+			foreach (UnityAction call in m_PersistentCalls.ToArray())
+				call();
 			foreach (UnityAction call in m_Calls.ToArray())
 				call();
 		}
@@ -56,6 +61,17 @@ namespace UnityEngine.Events
 		{
 			foreach (UnityAction<T0> call in m_Calls.ToArray())
 				call(arg0);
+		}
+	}
+}
+
+namespace UnityEditor.Events
+{
+	public static class UnityEventTools
+	{
+		public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction call)
+		{
+			unityEvent.m_PersistentCalls.Add(call);
 		}
 	}
 }
