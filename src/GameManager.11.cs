@@ -97,6 +97,7 @@ public partial class GameManager : MonoBehaviour
 			isPlayingTournament = (PlayerPrefs.GetInt ("isPlayingTournamentSET") == 0 || DataPrefix.Equals ("T") == false) ? false : true;
 			playerTeamIndex = PlayerPrefs.GetInt (DataPrefix + "playerTeamIndexSET");
 			opponentTeamIndex = PlayerPrefs.GetInt (DataPrefix + "opponentTeamIndexSET");
+			GroundIndex = PlayerPrefs.GetInt (DataPrefix + "GroundIndexSET");
 			PlayerTeam = GetTeamInfo (playerTeamIndex);
 			OpponentTeam = GetTeamInfo (opponentTeamIndex);
 

@@ -615,6 +615,7 @@ public partial class GameManager : MonoBehaviour {
 
         if (isBattingBowling) {
             if (isPlayingTournament) {
+                GameStates.SetCurrent_State_TO(GAME_STATE.NONE);
                 // With the semifinal jump unlocked, rounds 0 to 2 go straight to the semifinal
                 // setup and the normal win count update is skipped for this match.
                 if (Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL) && playerTournamentRoundIndex <= 2) {

@@ -62,7 +62,7 @@ public class MatchSummary : StateBehaviour
                 // Margin is in runs when the player batted and lost, or bowled and won; otherwise
                 // in wickets left out of ten, e.g. 3 down gives "7 WICKETS".
                 if (GameManager.SharedInstance.isPlayerBatting == true)
-                    winningText.text = winningText.text + (GameManager.SharedInstance.TargetRuns - GameManager.SharedInstance.CurrentMatchRuns).ToString() + " RUNS ";
+                    winningText.text = winningText.text + (GameManager.SharedInstance.TargetRuns - 1 - GameManager.SharedInstance.CurrentMatchRuns).ToString() + " RUNS ";
                 else
                     winningText.text = winningText.text + (10 - GameManager.SharedInstance.WicketCount).ToString() + " WICKETS ";
             }
@@ -72,7 +72,7 @@ public class MatchSummary : StateBehaviour
                 if (GameManager.SharedInstance.isPlayerBatting == true)
                     winningText.text = winningText.text + (10 - GameManager.SharedInstance.WicketCount).ToString() + " WICKETS ";
                 else
-                    winningText.text = winningText.text + (GameManager.SharedInstance.TargetRuns - GameManager.SharedInstance.CurrentMatchRuns).ToString() + " RUNS ";
+                    winningText.text = winningText.text + (GameManager.SharedInstance.TargetRuns - 1 - GameManager.SharedInstance.CurrentMatchRuns).ToString() + " RUNS ";
             }
         }
 
@@ -88,7 +88,7 @@ public class MatchSummary : StateBehaviour
         else
         {
             GameManager.SharedInstance.OnMatchSummaryUI(GameManager.SharedInstance.PlayerTeam, GameManager.SharedInstance.OpponentTeam);
-            m_playerTeamRuns.text = CalculateTeamRuns().ToString() + "-" + InGameScore._PlayerWicketFall.ToString();
+            m_playerTeamRuns.text = CalculateTeamRuns().ToString() + "-" + GameManager.SharedInstance.playerSortedBattingTeamList.FindAll(p => p.isOut).Count;
             TP_TeamName.text = ScriptLocalization.Get(m_UICountryDataList[GameManager.SharedInstance.playerTeamIndex].CountryName);
         }
 

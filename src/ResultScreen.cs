@@ -100,9 +100,9 @@ public class ResultScreen : StateBehaviour
             }
             if (GameManager.SharedInstance.isPlayerBatting)
             {
-                // The player batted second and fell short, so the margin is target minus runs,
-                // e.g. 180 - 172 = "8 RUNS".
-                m_winningStats.text = (GameManager.SharedInstance.TargetRuns - GameManager.SharedInstance.CurrentMatchRuns).ToString() + " RUNS ";
+                // The player batted second and fell short, so the margin is the first innings'
+                // runs (target less one) minus his, e.g. 180 - 1 - 172 = "7 RUNS".
+                m_winningStats.text = (GameManager.SharedInstance.TargetRuns - 1 - GameManager.SharedInstance.CurrentMatchRuns).ToString() + " RUNS ";
             }
             else
             {
@@ -130,7 +130,7 @@ public class ResultScreen : StateBehaviour
             }
             else
             {
-                m_winningStats.text = (GameManager.SharedInstance.TargetRuns - GameManager.SharedInstance.CurrentMatchRuns).ToString() + " RUNS ";
+                m_winningStats.text = (GameManager.SharedInstance.TargetRuns - 1 - GameManager.SharedInstance.CurrentMatchRuns).ToString() + " RUNS ";
             }
         }
 
