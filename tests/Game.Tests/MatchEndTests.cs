@@ -93,14 +93,16 @@ public class MatchEndTests
 		Match.SelectBatsmen(game);
 		Hit(game, 6);
 		Hit(game, 4);
+		Match.Ball(game, Match.Bowled);
+		Match.NextBatsman(game);
 		Match.DotsToEnd(game);
 		Assert.Equal(INGAME_STATES.INNING_END, C.currentState);
 
 		game.Until(() => Menu == UIState.MState.INNING_SUMMARY, 300, "the innings summary");
 		InningsSummary summary = Match.Panel<InningsSummary>(UIState.MState.INNING_SUMMARY);
-		Assert.Equal("10/0 IN 1 OVERS", summary.m_stats.text);
+		Assert.Equal("10/1 IN 1 OVERS", summary.m_stats.text);
 		Assert.Equal("AUSTRALIA NEEDS 11 RUNS TO WIN THE MATCH IN 1 OVERS \nREQUIRED RUN RATE 11.0 RUNS PER OVER.", summary.m_SummaryText.text);
-		Assert.Equal("10(6)", summary.m_BatsmanStats[0].text);
+		Assert.Equal("10(3)", summary.m_BatsmanStats[0].text);
 		int coins = Coins;
 
 		Match.Press(summary.transform, "Next");
@@ -115,11 +117,17 @@ public class MatchEndTests
 
 		ResultScreen result = Result(game);
 		Assert.Equal("INDIA WON BY ", result.m_TeamName.text);
-		// The game's margin is the target less the chasers' runs.
-		Assert.Equal("11 RUNS ", result.m_winningStats.text);
+		// The margin is the first innings' runs less the chasers' (10 - 0), not the target's 11.
+		Assert.Equal("10 RUNS ", result.m_winningStats.text);
 		Assert.True(M.isPlayerTeamWin);
 		// The player's own innings sets the run rate: 10 an over, the second band, 100 coins.
 		Assert.Equal(coins + 100, Coins);
+		// The summary shows the same margin, and the player's own innings with its one wicket.
+		Match.Press(result.transform, "Next");
+		game.Frames(10);
+		MatchSummary card = Match.Panel<MatchSummary>(UIState.MState.MATCH_SUMMARY);
+		Assert.Equal("INDIA WON BY 10 RUNS ", card.winningText.text);
+		Assert.Equal("10-1", card.m_playerTeamRuns.text);
 	}
 
 	[Fact]
@@ -139,6 +147,23 @@ public class MatchEndTests
 		Assert.Equal("IT'S A TIE.", result.m_TeamName.text);
 		Assert.Equal(string.Empty, result.m_winningStats.text);
 		Assert.Equal(coins, Coins);
+	}
+
+	[Fact]
+	public void AChaseThatFallsShortLosesByTheFirstInningsLessItsRuns()
+	{
+		using GameRun game = OneOver(Match.Mode.BattingOnly);
+		C.TargetRuns = 20;
+		Match.SelectBatsmen(game);
+		Hit(game, 6);
+		Match.DotsToEnd(game);
+
+		ResultScreen result = Result(game);
+		Assert.Equal("INDIA LOSE BY ", result.m_TeamName.text);
+		Assert.Equal("13 RUNS ", result.m_winningStats.text);
+		Match.Press(result.transform, "Next");
+		game.Frames(10);
+		Assert.Equal("INDIA LOSE BY 13 RUNS ", Match.Panel<MatchSummary>(UIState.MState.MATCH_SUMMARY).winningText.text);
 	}
 
 	[Fact]
@@ -179,11 +204,14 @@ public class MatchEndTests
 		Match.MainMenu(game);
 		Assert.Equal(10, PlayerPrefs.GetInt("QCurrentMatchRunsSET"));
 
-		// Quick match offers the saved match; Yes restores it.
+		// After a restart, quick match offers the saved match; Yes restores it on its own ground.
+		game.Start();
+		Match.MainMenu(game);
 		HomeScreen.instance.m_GameModeTypePanelList[0].Button_Panel.onClick.Invoke();
 		Assert.True(PopUpManager.instance.m_TwoButtonPanel.activeSelf);
 		PopUpManager.instance.m_TwoButtonOk.onClick.Invoke();
 		game.Until(() => C != null && C.currentState == INGAME_STATES.START_BATSMAN_SELECT_SCREEN, 3000, "the restored match");
+		Assert.Equal("Rajkot", Application.loadedLevelName);
 		Assert.Equal(10, C.CurrentMatchRuns);
 		Assert.Equal(2, C.goodBallCnt);
 		Assert.Equal(3, C.TotalOversToPlay);
