@@ -46,18 +46,25 @@ public class TournamentTests
 		game.Frames(1);
 	}
 
-	/// The group standings' Next and the group match's Next, then the stadium's Next: the match at
-	/// its toss, which the player wins.
+	/// The group standings' Next and the group match's Next, then the stadium's Next, each screen
+	/// shown for a while as a player reads it: the match at its toss, which the player wins.
 	static void ToMatch(GameRun game)
 	{
-		if (Menu == UIState.MState.GROUP_STANDING) Match.Press(Match.Panel<GroupStanding>(UIState.MState.GROUP_STANDING).transform, "Next");
-		Assert.Equal(UIState.MState.GROUP_MATCH, Menu);
-		Match.Press(Match.Panel<GroupMatch>(UIState.MState.GROUP_MATCH).transform, "Next");
-		Assert.Equal(UIState.MState.STADIUM_SELECTION, Menu);
+		if (Menu == UIState.MState.GROUP_STANDING) Next(game, UIState.MState.GROUP_STANDING, UIState.MState.GROUP_MATCH);
+		Next(game, UIState.MState.GROUP_MATCH, UIState.MState.STADIUM_SELECTION);
 		Random.InitState(1);
 		Match.Press(Match.Panel<StadiumSelection>(UIState.MState.STADIUM_SELECTION).transform, "Next");
 		game.Until(() => C != null && C.currentState == INGAME_STATES.TOSS_SCREEN, 3000, "the toss");
 		Assert.True(C.TossWinPanel.gameObject.activeInHierarchy);
+	}
+
+	/// Presses the Next of the screen `at` and steps some frames: the screen `to` shows and stays.
+	static void Next(GameRun game, UIState.MState at, UIState.MState to)
+	{
+		Assert.Equal(at, Menu);
+		Match.Press(Match.Panel<Transform>(at), "Next");
+		game.Frames(15);
+		Assert.Equal(to, Menu);
 	}
 
 	/// The player's side bowls (past the batsmen and bowler screens) one ball.
@@ -168,8 +175,7 @@ public class TournamentTests
 		ToSummary(game);
 		Assert.Equal("400", Match.Panel<MatchSummary>(UIState.MState.MATCH_SUMMARY).MatchCompletionReward.text);
 
-		Match.Panel<MatchSummary>(UIState.MState.MATCH_SUMMARY).OnNextButtonClick();
-		Assert.Equal(UIState.MState.GROUP_STANDING, Menu);
+		Next(game, UIState.MState.MATCH_SUMMARY, UIState.MState.GROUP_STANDING);
 		string[] rows = Rows(game);
 		Assert.Equal("INDIA 1 0 0 2", rows[0]);
 		Assert.Equal("NEW ZEALAND 0 1 0 0", rows[3]);
@@ -183,8 +189,10 @@ public class TournamentTests
 		Assert.Equal(1, PlayerPrefs.GetInt("playerTournamentRoundIndex"));
 		Assert.Equal(1, PlayerPrefs.GetInt("playerTournamentWinCount"));
 		Assert.Equal(2, PlayerPrefs.GetInt("GroupTable03"));
-		Match.Press(Match.Panel<GroupStanding>(UIState.MState.GROUP_STANDING).transform, "Next");
+		Next(game, UIState.MState.GROUP_STANDING, UIState.MState.GROUP_MATCH);
 		Assert.Equal("ZIMBABWE", Opponent);
+		// The player goes on, a screen at a time, to the second group match's toss.
+		ToMatch(game);
 	}
 
 	static string[] GroupB => new[] { "SRI LANKA", "SOUTH AFRICA", "WEST INDIES", "ENGLAND" };
@@ -201,7 +209,7 @@ public class TournamentTests
 		ToMatch(game);
 		Play(game, true);
 		ToSummary(game);
-		Match.Panel<MatchSummary>(UIState.MState.MATCH_SUMMARY).OnNextButtonClick();
+		Next(game, UIState.MState.MATCH_SUMMARY, UIState.MState.GROUP_MATCH);
 
 		// The third group match goes on the table too (ZIMBABWE, on INDIA's points, can't win).
 		Assert.Equal(new[] { 2, 1, 0, 4 }, new[] { GM.GroupTable[0, 0], GM.GroupTable[0, 1], GM.GroupTable[0, 2], GM.GroupTable[0, 3] });
@@ -209,7 +217,6 @@ public class TournamentTests
 		Assert.Equal(new[] { 2, 1, 0, 4 }, new[] { GM.GroupTable[4, 0], GM.GroupTable[4, 1], GM.GroupTable[4, 2], GM.GroupTable[4, 3] });
 		Assert.Equal(4, PlayerPrefs.GetInt("GroupTable03"));
 		// The semifinal: one of the first four of group B, on ground 0 for the first two, 2 for the others.
-		Assert.Equal(UIState.MState.GROUP_MATCH, Menu);
 		Assert.Equal(3, PlayerPrefs.GetInt("playerTournamentRoundIndex"));
 		int semi = PlayerPrefs.GetInt("SemiFinalTeamIndex");
 		Assert.Equal(GroupB[semi], Opponent);
