@@ -194,6 +194,7 @@ public class BatsManHandTutorial : MonoBehaviour {
 				CountToTouch = 0;
 				TappinfCount++;
 				GameWaspaused = false;
+				ReadyToball = false;
 				BatsmanScript.SharedInstance.BottomLeftButton ();
 			}
 			if (hit.transform.name == "RightShot" && Input.GetMouseButtonDown (0)) {
@@ -210,6 +211,7 @@ public class BatsManHandTutorial : MonoBehaviour {
 				CountToTouch = 0;
 				TappinfCount++;
 				GameWaspaused = false;
+				ReadyToball = false;
 				// The first right tap plays BottomRightButton; every later right tap plays a
 				// straight shot.
 				if(TappinfCount >1)

@@ -276,6 +276,9 @@ public class CameraManager : MonoBehaviour
 
     public void DisabledAllCameras()
     {
+        foreach (Camera cam in new[] { EntireGroundViewCamera, UmpireDecisionCamera, WK_RH_StumpingCamera, WK_LH_StumpingCamera, DissapointCamera, ExitCamera,
+            BatsmanEnteringCamera, CheerGirlsCamera, TossCamera, FieldViewCamera, BatsManRunningCamera, BowlerReturnBackCamera, ShotAccuracyCamera, EndCamera })
+            cam.enabled = false;
     }
 
     public void showEntireGroundView()

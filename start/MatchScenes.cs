@@ -19,7 +19,21 @@ static class MatchScenes
 	{
 		Kit.Parts = false;
 		Kit.Add<LoadGameLogicScene>("LoadGameLogicScene", null);
-		Kit.Obj("Directional Light", null, typeof(Light));
+		// The time-of-day light: the sun, the ambient and the floodlights' emission by the hour, four
+		// settings a day (the starts TimeOfDay.UpdateTOD's example uses) that it blends between.
+		TimeOfDay tod = Kit.Add<TimeOfDay>("TimeOfDay", null);
+		tod.m_fSunLight = Kit.Obj("Directional Light", null, typeof(Light)).GetComponent<Light>();
+		tod.todParams = new List<TimeOfDay.TODParams>();
+		for (int h = 0; h < 24; h += 6)
+		{
+			// The sun climbs 15 degrees an hour from below the horizon at midnight; the
+			// floodlights are lit at night (midnight and from 18).
+			Color lit = h % 18 == 0 ? Color.white : Color.black;
+			tod.todParams.Add(new TimeOfDay.TODParams { m_fTimeStart = h, m_fSunAngle = 15f * (h - 6), m_fSunIntensity = h == 0 ? 0f : 1f,
+				m_cSunColor = Color.white, m_cSkyColor = Color.white, m_cEquatorColor = Color.white, m_cGroundColor = Color.white,
+				m_cHorizonColor = Color.white, m_cZenithColor = Color.white, m_fGradientFallOff = 1f, m_EmissionColor = lit,
+				m_cCloudDiffuseColor = Color.white, m_cCloudAmbientColor = Color.white });
+		}
 		// The ground's cameras, found by tag: CameraManager keeps them for the nearest-camera
 		// views (StadiumCamera) and the side views (sideCamera).
 		for (int i = 0; i < 4; i++)
@@ -46,6 +60,11 @@ static class MatchScenes
 		Kit.Obj("Ball - Shadow", null, typeof(MeshRenderer));
 		Kit.Child("FireBallHitPoint", null);
 		GameObject cursor = Kit.Obj("Ball_Cursor", "Ball_Cursor", null, typeof(BallCursor), typeof(Rigidbody), typeof(BoxCollider));
+		// The cursor lies on the pitch (it is moved, not fallen); the player drags it within x -1
+		// to 0.4 (initCursorPos's spread about a length mark) and z 5 to the shortest length mark.
+		cursor.GetComponent<Rigidbody>().isKinematic = true;
+		cursor.GetComponent<BallCursor>().xLimit = 1f;
+		cursor.GetComponent<BallCursor>().yLimit = 22f;
 		Kit.Obj("CursorMark", cursor.transform, typeof(MeshRenderer), typeof(Ball_Cursor_Animate));
 
 		// ---- the ball ----
@@ -65,6 +84,9 @@ static class MatchScenes
 		Transform accuracy = Kit.Child("ShotAccuracy", null).transform;
 		ball.shotAccuracyTypes = new[] { Kit.Child("EARLY", accuracy).transform, Kit.Child("PERFECT", accuracy).transform, Kit.Child("LATE", accuracy).transform };
 		ball.Accuracy_Ball = Kit.Child("Accuracy_Ball", accuracy).transform;
+		// The shot power factor, normal and lofted: the 0.5 of setShortPercentForNormalMode's example.
+		ball.Range_Normal = new Vector2(0.5f, 0.5f);
+		ball.Range_Loft = new Vector2(0.5f, 0.5f);
 
 		// ---- the players ----
 		BowlerScript bowler = Bowler(ballObject.transform);
@@ -101,14 +123,16 @@ static class MatchScenes
 		all.Add(bowlerFielder);
 		controller.Fielders = all.ToArray();
 		// Two spots per fielding layout (right-hand batsman, left-hand batsman), one child spot
-		// per fielder.
+		// per fielder: a ring 60 units (30 m) round the middle of the pitch, 40 degrees apart,
+		// mirrored for a left-hand batsman.
 		controller.FieldingPositions = new Transform[controller.FieldingType.Length * 2];
 		Transform layouts = Kit.Child("FieldingPositions", null).transform;
 		for (int i = 0; i < controller.FieldingPositions.Length; i++)
 		{
 			Transform layout = Kit.Child(controller.FieldingType[i / 2] + (i % 2 == 0 ? "_RH" : "_LH"), layouts).transform;
 			for (int f = 0; f < fielders.Count; f++)
-				Kit.Child("Spot" + (f + 1), layout);
+				Kit.Child("Spot" + (f + 1), layout).transform.position = new Vector3((i % 2 == 0 ? 60f : -60f) * Mathf.Sin(f * 40f * Mathf.Deg2Rad),
+					0f, 22f + 60f * Mathf.Cos(f * 40f * Mathf.Deg2Rad));
 			controller.FieldingPositions[i] = layout;
 		}
 		controller.RunPositons = new Transform[4];
@@ -202,11 +226,11 @@ static class MatchScenes
 		return clips;
 	}
 
-	static Transform[] Spots(string name, Transform parent, int count)
+	static Transform[] Spots(string name, Transform parent, int count, params Type[] types)
 	{
 		var spots = new Transform[count];
 		for (int i = 0; i < count; i++)
-			spots[i] = Kit.Child(name + i, parent).transform;
+			spots[i] = Kit.Obj(name + i, parent, types).transform;
 		return spots;
 	}
 
@@ -369,9 +393,11 @@ static class MatchScenes
 		system.CamPos.Add(shots);
 		system.Targets.Add(ball.GetComponent<TargetType>());
 		system.Targets.Add(pitch.GetComponent<TargetType>());
-		system.EastSideCam = Spots("EastSideCam", anchors, 2);
-		system.WestSideCam = Spots("WestSideCam", anchors, 2);
-		system.BowlerPitchCam = Spots("BowlerPitchCam", anchors, 2);
+		// The side and bowler-pitch anchors become Cur_CamPos too, which must carry a PossitionType
+		// (the one shot slot).
+		system.EastSideCam = Spots("EastSideCam", anchors, 2, typeof(PossitionType));
+		system.WestSideCam = Spots("WestSideCam", anchors, 2, typeof(PossitionType));
+		system.BowlerPitchCam = Spots("BowlerPitchCam", anchors, 2, typeof(PossitionType));
 		system.WicketPos = keeper.StumpPosition;
 		system.Bowler = bowler.transform;
 		system.Center = pitch;
@@ -417,7 +443,17 @@ static class MatchScenes
 	{
 		BallIndicatorScript indicator = Kit.Add<BallIndicatorScript>("BallIndicator", null);
 		Transform t = indicator.transform;
+		// The five lengths (BALL_LENGTH_TYPES: 0 and 1 short, 4 the yorker) 4 units (2 m) apart
+		// up the pitch from the batsman's crease (z 0): the yorker at 6, within the cursor's z
+		// from 5, the shortest at 22, half way.
 		indicator.BallLengthTypes = Spots("BallLength", t, 5);
+		for (int i = 0; i < 5; i++)
+			indicator.BallLengthTypes[i].position = new Vector3(0f, 0f, 22f - 4f * i);
+		// The speed bar's range ("max 150 and min 110", GetBowlingspeed); the spin sweep turns
+		// one radian a second.
+		indicator.bowlingMaxSpeed = 150;
+		indicator.bowlingMinSpeed = 110;
+		indicator.Speed_1 = 1f;
 		indicator.BallCursorTrans = cursor;
 		indicator.Pos = Spots("Pos", t, 5);
 		indicator.MainPos = indicator.Pos[0];
