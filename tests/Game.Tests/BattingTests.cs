@@ -131,4 +131,20 @@ public class BattingTests
 		Assert.Equal(1, C.WicketCount);
 		Assert.Equal(1, bowler.Wickets);
 	}
+
+	[Fact]
+	public void ACatchAfterABallTheBowlerFieldedPlaysOn()
+	{
+		using GameRun game = Batting();
+		Player_Details striker = Bat.BatsmanObject;
+
+		// The bowler fields the first ball (the camera watches his throw from a pitch anchor); the
+		// second is caught, and the match goes on to the next batsman.
+		Match.Ball(game, g => { Match.Shot(g, 0); Match.Field(g); });
+		Match.Ball(game, g => { Match.Shot(g, 0); Match.Catch(g); });
+		Match.NextBatsman(game);
+
+		Assert.Equal("Caught Out", striker.outStatus);
+		Assert.NotSame(striker, Bat.BatsmanObject);
+	}
 }

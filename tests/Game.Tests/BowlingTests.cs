@@ -13,9 +13,10 @@ public class BowlingTests
 
 	/// A bowling-only quick match (3 overs, a bowler may bowl 1), the computer's openers in, the
 	/// player's bowler chosen.
-	static GameRun Bowling()
+	static GameRun Bowling(bool tutorialsSeen = false)
 	{
 		var game = new GameRun();
+		if (tutorialsSeen) Match.TutorialsSeen();
 		Random.InitState(12);
 		Match.Setup(game, "INDIA", "AUSTRALIA", 0, 0, 1, Match.Mode.BowlingOnly);
 		Match.SelectBatsmen(game);
@@ -151,5 +152,66 @@ public class BowlingTests
 		Assert.Equal(3, bowler.Wickets);
 		Assert.True(striker.isOut);
 		Assert.True(Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.THE_DESOLATOR));
+	}
+
+	/// The player bowls: a finger drags the ball cursor onto length mark `length` and taps there,
+	/// the speed bar is tapped at a good speed, the spin when the sweep is straight (or near its edge).
+	static void BowlAt(GameRun game, int length, bool straight)
+	{
+		BallIndicatorScript bar = BallIndicatorScript.SharedInstance;
+		game.Until(() => C.currentState == INGAME_STATES.SET_BALL_CURSOR, 3000, "the ball cursor");
+		Vector3 at = Camera.main.WorldToScreenPoint(bar.BallLengthTypes[length].position);
+		Input.SetMousePosition(at);
+		Input.SetTouches(new Touch { fingerId = 0, position = at, phase = TouchPhase.Began, tapCount = 1 });
+		game.Frames(1);
+		Input.SetTouches(new Touch { fingerId = 0, position = at, phase = TouchPhase.Moved, tapCount = 1 });
+		Match.Click(game, at.x * 960f / Screen.width, 640f - at.y * 640f / Screen.height);
+		Input.SetTouches();
+		game.Until(() => bar.indicatorCurrentValue > 0.3f && bar.indicatorCurrentValue < 0.8f, 300, "a good speed");
+		Match.Click(game, 500f, 300f);
+		game.Until(() => straight ? Mathf.Abs(bar.angle) < 3f : Mathf.Abs(bar.angle) > 22f, 600, "the spin");
+		int thrown = C.NoOfBallsThrown;
+		Match.Click(game, 500f, 300f);
+		game.Until(() => C.NoOfBallsThrown > thrown, 600, "the ball released");
+		Assert.Equal((BALL_LENGTH_TYPES)length, bar.ballLenghtType);
+	}
+
+	[Fact]
+	public void TheComputerPlaysTheLengthTheBowlerPitched_AtTheBarsSpeed_AndTheSpinTurnsTheBall()
+	{
+		using GameRun game = Bowling(true);
+		BallIndicatorScript bar = BallIndicatorScript.SharedInstance;
+		BallScript ball = BallScript.SharedInstance;
+
+		// A short straight ball is pulled; the ball goes at the speed the bar gives (the ball took
+		// it at its start, the bar at 0: the top of 110 to 150), pushed on off the pitch by it
+		// (times the bounce, 1.05).
+		BowlAt(game, 0, true);
+		Assert.Equal(0, bar.ballSpinDirection);
+		Assert.InRange(bar.GetBowlingspeed(), 110, 150);
+		Assert.Equal(150, ball.bowlingSpeed);
+		Match.AiShot();
+		Assert.Equal(BATSMAN_STATES.PULL, Bat.currentState);
+		Vector3 before = ball.m_ballRigidbody.velocity;
+		Pitched(game, g => Assert.InRange((ball.m_ballRigidbody.velocity - before).magnitude, 157f, 158f));
+		// The shot's power (its factor times the bowling speed) sends the ball off the bat.
+		Match.Trigger(ball, "Bat");
+		game.Frames(1);
+		Assert.True(ball.m_ballRigidbody.velocity.magnitude > 10f);
+		Match.Boundary(game, false);
+		Match.NextBall(game);
+
+		// A full straight ball is driven.
+		BowlAt(game, 3, true);
+		Match.AiShot();
+		Assert.Equal(BATSMAN_STATES.STRAIGHT_DRIVE, Bat.currentState);
+		Pitched(game, Match.Keeper);
+		Match.NextBall(game);
+
+		// Tapped off the middle of the sweep, the ball spins, and turns that way off the pitch.
+		BowlAt(game, 2, false);
+		Assert.NotEqual(0, bar.ballSpinDirection);
+		before = ball.m_ballRigidbody.velocity;
+		Pitched(game, g => Assert.Equal(System.Math.Sign(bar.ballSpinDirection), System.Math.Sign((ball.m_ballRigidbody.velocity - before).x)));
 	}
 }

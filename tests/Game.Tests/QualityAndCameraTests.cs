@@ -1,4 +1,5 @@
 // Job 20: boot-time quality detection, and the match's cameras as the game's code computes them.
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -88,5 +89,19 @@ public class QualityAndCameraTests
 		game.Frames(1);
 		Assert.Equal(CAMERA_TYPES.JUST_LOOK_AT_BALL, manager.cameraType);
 		AssertLooksAt(cam, ball.transform.position);
+	}
+
+	[Fact]
+	public void ACameraTypeLeavesOnlyItsOwnViewCameraOn()
+	{
+		using var game = new GameRun();
+		Match.Setup(game, "INDIA", "AUSTRALIA", 0, 0, 1, Match.Mode.BatAndBowl);
+		CameraManager manager = CameraManager.SharedInstance;
+
+		Assert.Equal(CAMERA_TYPES.TOSS_CAMERA, manager.cameraType);
+		// Of the view cameras below the main camera only the toss view is on; the main camera is off.
+		Assert.Equal("TossCamera", string.Join(",", Enumerable.Range(0, manager.transform.childCount)
+			.Select(i => manager.transform.GetChild(i).GetComponent<Camera>()).Where(c => c != null && c.enabled).Select(c => c.name)));
+		Assert.False(manager.GetComponent<Camera>().enabled);
 	}
 }

@@ -30,6 +30,30 @@ public class TutorialTests
 		game.Frames(1);
 	}
 
+	/// A tutorial ball's first two hints, each tapped away.
+	static void ArrowsAndLoft(GameRun game)
+	{
+		// The arrows hint stops the match until the player taps.
+		game.Until(() => Hand.MovementTut.activeSelf, 600, "the arrows hint");
+		INGAME_STATES state = C.currentState;
+		float time = Time.time;
+		game.Frames(30);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(time, Time.time);
+		Assert.Equal(state, C.currentState);
+		Assert.Equal(1, PlayerPrefs.GetInt("ShowingHandTutorial"));
+		Tap(game);
+		Assert.False(Hand.MovementTut.activeSelf);
+
+		// The loft hint waits for a tap on its Loft button.
+		game.Until(() => Hand.LoftTut.activeSelf, 60, "the loft hint");
+		Tap(game);
+		Assert.True(Hand.LoftTut.activeSelf);
+		Tap(game, Hand.LoftTut.transform.Find("Loft").GetComponent<Collider>());
+		Assert.False(Hand.LoftTut.activeSelf);
+		Assert.True(Hand.ActivateLoft);
+	}
+
 	[Fact]
 	public void TheBattingTutorialGoesFromItsCardThroughThreeBallsToNormalPlay()
 	{
@@ -51,26 +75,8 @@ public class TutorialTests
 		int[] spins = { -1, 1, 0 };
 		for (int ball = 0; ball < 3; ball++)
 		{
-			// The arrows hint stops the match until the player taps.
-			game.Until(() => Hand.MovementTut.activeSelf, 600, "the arrows hint");
+			ArrowsAndLoft(game);
 			Assert.Equal(spins[ball], BallIndicatorScript.SharedInstance.ballSpinDirection);
-			INGAME_STATES state = C.currentState;
-			float time = Time.time;
-			game.Frames(30);
-			Assert.Equal(0f, Time.timeScale);
-			Assert.Equal(time, Time.time);
-			Assert.Equal(state, C.currentState);
-			Assert.Equal(1, PlayerPrefs.GetInt("ShowingHandTutorial"));
-			Tap(game);
-			Assert.False(Hand.MovementTut.activeSelf);
-
-			// The loft hint waits for a tap on its Loft button.
-			game.Until(() => Hand.LoftTut.activeSelf, 60, "the loft hint");
-			Tap(game);
-			Assert.True(Hand.LoftTut.activeSelf);
-			Tap(game, Hand.LoftTut.transform.Find("Loft").GetComponent<Collider>());
-			Assert.False(Hand.LoftTut.activeSelf);
-			Assert.True(Hand.ActivateLoft);
 
 			// The bowler delivers: the hand shows where to swipe, and the swipe plays the shot.
 			Match.Trigger(GameRun.Find<BatsManTutorial>(), "Bowler");
@@ -164,5 +170,40 @@ public class TutorialTests
 		Assert.False(Hand.StartTutorial);
 		Assert.False(Hand.MovementTut.activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("ShowingHandTutorial"));
+	}
+
+	[Fact]
+	public void TheTapControlTutorialCountsOneBallPerDelivery()
+	{
+		// A player who chose tap controls in the settings.
+		using var game = new GameRun(boot: false);
+		PlayerPrefs.SetInt("controlCount", 1);
+		game.Start();
+		Random.InitState(19);
+		Match.Setup(game, "INDIA", "AUSTRALIA", 0, 0, 1, Match.Mode.BattingOnly);
+		Match.SelectBatsmen(game);
+		game.Until(() => C.currentState == INGAME_STATES.TUTORIAL_BATTING, 300, "the batting tutorial card");
+		game.Frames(1);
+		Match.Press(InGameScore.instance.m_TutorialPanel.transform, "Continue");
+
+		for (int ball = 0; ball < 3; ball++)
+		{
+			ArrowsAndLoft(game);
+			// As the bowler delivers, the tap hint stops the match; the shot button it shows (left
+			// first, then right) plays the shot, and the match goes on.
+			Match.Trigger(GameRun.Find<BatsManTutorial>(), "Bowler");
+			game.Until(() => Hand.TapImage.activeSelf && Time.timeScale == 0f, 60, "the tap hint");
+			Tap(game, ball == 0 ? Hand.LeftButton : Hand.RightButton);
+			game.Frames(5);
+			Assert.Equal(1f, Time.timeScale);
+			Assert.False(Hand.TapImage.activeSelf);
+			Assert.Equal(ball + 1, PlayerPrefs.GetInt("NoOfTutorialBallsHit"));
+			Match.Pitch();
+			game.Frames(1);
+			Match.Trigger(BallScript.SharedInstance, "Bat");
+			Match.Field(game);
+			Match.NextBall(game);
+		}
+		Assert.False(Hand.StartTutorial);
 	}
 }
