@@ -8,10 +8,11 @@ using UnityEngine.UI;
 /// <summary>
 /// GameManager.LoadLevel("InGame") loads the stadium of GroundIndex; the stadium's
 /// LoadGameLogicScene loads "InGame" on top of it (additive). The stadium holds the ground's own
-/// objects (its cameras by tag, the cheer girls, the light); InGame holds the match: the
+/// objects (its cameras by tag, the cheer girls, the time-of-day light); InGame holds the match: the
 /// controller, the players, the ball, the cameras' logic, the effects and the match's own canvas
 /// (toss, batsman out, target). The HUD and the selection screens are the kept menu Canvas's
-/// (MenuScene). The 3D parts not wired here (positions, art) are the engine's blank objects.
+/// (MenuScene). The 3D parts not wired here (art, and the positions no rule reads) are the
+/// engine's blank objects.
 /// </summary>
 static class MatchScenes
 {
@@ -27,7 +28,7 @@ static class MatchScenes
 		for (int h = 0; h < 24; h += 6)
 		{
 			// The sun climbs 15 degrees an hour from below the horizon at midnight; the
-			// floodlights are lit at night (midnight and from 18).
+			// floodlights' emission is lit at midnight and from 18, blended in between.
 			Color lit = h % 18 == 0 ? Color.white : Color.black;
 			tod.todParams.Add(new TimeOfDay.TODParams { m_fTimeStart = h, m_fSunAngle = 15f * (h - 6), m_fSunIntensity = h == 0 ? 0f : 1f,
 				m_cSunColor = Color.white, m_cSkyColor = Color.white, m_cEquatorColor = Color.white, m_cGroundColor = Color.white,
