@@ -491,6 +491,7 @@ public class BowlerScript : MonoBehaviour {
 
             if (BallScript.SharedInstance != null) {
                 BallScript.SharedInstance.useTranslate = 1;
+                BallScript.SharedInstance.bowlingSpeed = BallIndicatorScript.SharedInstance.GetBowlingspeed();
                 BallScript.SharedInstance.transform.LookAt(BallScript.SharedInstance.target);
                 BallScript.SharedInstance.setRendererON();
             }

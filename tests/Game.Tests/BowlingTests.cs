@@ -183,17 +183,16 @@ public class BowlingTests
 		BallIndicatorScript bar = BallIndicatorScript.SharedInstance;
 		BallScript ball = BallScript.SharedInstance;
 
-		// A short straight ball is pulled; the ball goes at the speed the bar gives (the ball took
-		// it at its start, the bar at 0: the top of 110 to 150), pushed on off the pitch by it
-		// (times the bounce, 1.05).
+		// A short straight ball is pulled; the ball goes at the speed the bar was tapped at (in 110
+		// to 150), pushed on off the pitch by it (times the bounce, 1.05).
 		BowlAt(game, 0, true);
 		Assert.Equal(0, bar.ballSpinDirection);
-		Assert.InRange(bar.GetBowlingspeed(), 110, 150);
-		Assert.Equal(150, ball.bowlingSpeed);
+		Assert.InRange(ball.bowlingSpeed, 111, 149);
+		Assert.Equal(bar.GetBowlingspeed(), ball.bowlingSpeed);
 		Match.AiShot();
 		Assert.Equal(BATSMAN_STATES.PULL, Bat.currentState);
 		Vector3 before = ball.m_ballRigidbody.velocity;
-		Pitched(game, g => Assert.InRange((ball.m_ballRigidbody.velocity - before).magnitude, 157f, 158f));
+		Pitched(game, g => Assert.InRange((ball.m_ballRigidbody.velocity - before).magnitude, ball.bowlingSpeed * 1.05f - 1f, ball.bowlingSpeed * 1.05f + 1f));
 		// The shot's power (its factor times the bowling speed) sends the ball off the bat.
 		Match.Trigger(ball, "Bat");
 		game.Frames(1);
