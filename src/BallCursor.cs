@@ -25,7 +25,7 @@ public class BallCursor : MonoBehaviour
 	int                          lastFingerId  = -1;
 
 	int                          PedalFingerId;
-	int                          mousecount = 0;
+	int                          mousecount = -1;
 	public static BallCursor SharedInstance {
 		get {
 			if (_instance == null) {
@@ -94,8 +94,8 @@ public class BallCursor : MonoBehaviour
 
 		int mycount =  Input.touchCount;
 		
-		// mousecount starts at 0, so a drag can run before the first press. A press is accepted
-		// only after a release has set it to -1.
+		// mousecount starts at -1, so a drag runs only after a press has begun it. A press is
+		// accepted only after a release has set it back to -1.
 		if(mousecount == -1 && Input.GetMouseButtonDown(0))
 		{
 			mousecount = 0;

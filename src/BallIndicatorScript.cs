@@ -128,7 +128,7 @@ public class BallIndicatorScript : MonoBehaviour
 				PowerIndicator.SetActive(true);
 				BallDirectionObj.SetActive(true);
 			}
-		}else{
+		}else if(InGamecontroller.SharedInstance != null){
 			// The StartBlinking check keeps this branch from re-showing HideObj on every frame,
 			// which would undo the blink.
 			if(InGamecontroller.SharedInstance.currentState == INGAME_STATES.SHOW_PITCH && StartBlinking == false){
@@ -294,9 +294,8 @@ public class BallIndicatorScript : MonoBehaviour
 			
 		Dif = Indicator.localPosition - MainPos.localPosition;
 		Angle = -Quaternion.FromToRotation(Vector3.up,Dif).eulerAngles.z;
-		// Indicator.localRotation.z is a quaternion component, not an angle in degrees, so this is
-		// only a near-zero starting rotation when the tilt is small.
-		Quaternion curr = Quaternion.Euler(0,0,Indicator.localRotation.z);
+		// The slerp starts from the indicator's present tilt about z, in degrees.
+		Quaternion curr = Quaternion.Euler(0,0,Indicator.localEulerAngles.z);
 		Indicator.localRotation =  Quaternion.Slerp(curr, Quaternion.Euler(0,0,Angle), Speed_1);
 	}
 	
@@ -486,10 +485,9 @@ public class BallIndicatorScript : MonoBehaviour
 					maxValue = UnityEngine.Random.Range(0.40f,0.92f);
 				}
 			}
-				// The lerp factor uses total time since startup, not a per-frame delta. Once 2 *
-				// indicatorSpeed * Time.time reaches 1, the value jumps straight to maxValue in
-				// one call.
-				indicatorCurrentValue = Mathf.Lerp(indicatorCurrentValue, maxValue,2.0f * indicatorSpeed * Time.time);
+				// The value fills toward maxValue at 2 * indicatorSpeed a second and stops on it,
+				// so the check below then moves on.
+				indicatorCurrentValue = Mathf.MoveTowards(indicatorCurrentValue, maxValue,2.0f * indicatorSpeed * Time.deltaTime);
 			
 			
 			if(indicatorCurrentValue >= maxValue)
@@ -506,7 +504,7 @@ public class BallIndicatorScript : MonoBehaviour
 			// moment of the tap becomes the delivery speed.
 			indicatorCurrentValue = Mathf.PingPong(Time.time, 1.0f); 
 			if(gui.Button(0, 0, 865, 479 , string.Empty, GUIStyle.none)||gui.Button(0, 475, 960, 166 , string.Empty, GUIStyle.none)){
-				if(BowlingHandTutorial.instance.IstutorialOn()){
+				if(BowlingHandTutorial.instance != null && BowlingHandTutorial.instance.IstutorialOn()){
 						RGAnalyticsManager.SendEvent("FTUE", BowlingHandTutorial.instance.NoOfTimeTut.ToString(), "SET_BOWLING_SPEED", string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty,
 						string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
 				}

@@ -447,6 +447,8 @@ public class BowlerScript : MonoBehaviour {
     }
 
     void DelayBowlerToFielder() {
+        // throwBall queued one of these each frame until the first ran; the rest are dropped.
+        CancelInvoke("DelayBowlerToFielder");
         setCurrentStateTo(BOWLER_STATES.BODY_SETTLEMENT_1);
     }
 

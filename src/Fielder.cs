@@ -125,6 +125,7 @@ public class Fielder : MonoBehaviour
 		{
 		case FIELDER_STATES.IDLE:
 			_currentState = new CurrentState(idle);
+			CancelInvoke("EffectDelayWait");
 			animationSpeed = idleAnimationSpeed;
                 DummyballPosition.GetComponent<Renderer>().enabled = false;
                 followBall = false;
@@ -193,8 +194,8 @@ public class Fielder : MonoBehaviour
             _currentState = new CurrentState(appeal);
             animationSpeed = 1f;
             transform.LookAt(Umpire.SharedInstance.transform);
-            // This repeats every 0.1 seconds with an empty body, and nothing shown here cancels
-            // it.
+            // This repeats every 0.1 seconds with an empty body until the fielder is set back to
+            // idle.
             InvokeRepeating("EffectDelayWait", 0, 0.1f);
                 break;
 
@@ -409,11 +410,10 @@ public class Fielder : MonoBehaviour
             BallScript.SharedInstance.transform.GetComponent<Rigidbody>().isKinematic = true;
         }
 
-        // The jump to APPEAL happens on the first frame the clip is below 85 percent, which is
-        // usually the first frame of this state.
+        // The jump to APPEAL happens once the catch clip has played past 85 percent.
         if (Fielder_Animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1)
         {
-            if (Fielder_Animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 0.85f)
+            if (Fielder_Animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.85f)
             {
                 setCurrentStateTo(FIELDER_STATES.APPEAL);
             }
@@ -446,7 +446,7 @@ public class Fielder : MonoBehaviour
 
         if (Fielder_Animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1)
         {
-            if (Fielder_Animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 0.85f)
+            if (Fielder_Animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.85f)
             {
                 setCurrentStateTo(FIELDER_STATES.APPEAL);
                 once = false;
@@ -629,7 +629,8 @@ public class Fielder : MonoBehaviour
         TimerAtWhichBallHasBeenPicked += Time.deltaTime;
 
         // Val must hold at least four entries. Val[0] ends the pick-up slide, Val[1] releases the
-        // throw, and Val[3] to Val[2] is the window where the dummy ball is shown in the hand.
+        // throw, and Val[3] to Val[2] is the window where the dummy ball is shown in the hand
+        // until the release.
         if (!ballPick && TimerAtWhichBallHasBeenPicked <= Val[0])
         {
             float p1 = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
@@ -655,7 +656,7 @@ public class Fielder : MonoBehaviour
             BallScript.SharedInstance.setNearLobTrajectoryVariables(1f, 5f);
             CameraManager.SharedInstance.setCurrentCameraTypeTo(CAMERA_TYPES.SMOOTH_FOLLOW_BALL);
         }
-       else if(TimerAtWhichBallHasBeenPicked >= Val[3] && TimerAtWhichBallHasBeenPicked <= Val[2])
+       else if(!BallScript.SharedInstance.isBallThrownAtWeeketKeeper && TimerAtWhichBallHasBeenPicked >= Val[3] && TimerAtWhichBallHasBeenPicked <= Val[2])
         {
             DummyballPosition.GetComponent<Renderer>().enabled = true;
 
@@ -672,8 +673,8 @@ public class Fielder : MonoBehaviour
         TimerAtWhichBallHasBeenPicked += Time.deltaTime;
 
         // The timings scale with DelayBy. The pick-up runs up to 0.3, the dummy ball is shown from
-        // 0.3 to 0.4, and the release comes at 0.39. For example, with DelayBy 2 the release is at
-        // 0.78 seconds.
+        // 0.3 until the release at 0.39. For example, with DelayBy 2 the release is at 0.78
+        // seconds.
         if (!ballPick && TimerAtWhichBallHasBeenPicked <= 0.3f*DelayBy)
         {
             float p1 = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
@@ -713,7 +714,7 @@ public class Fielder : MonoBehaviour
             }
             CameraManager.SharedInstance.setCurrentCameraTypeTo(CAMERA_TYPES.SMOOTH_FOLLOW_BALL);
         }
-        else if (TimerAtWhichBallHasBeenPicked >= 0.3f * DelayBy && TimerAtWhichBallHasBeenPicked <= 0.4f * DelayBy)
+        else if (!BallScript.SharedInstance.isBallThrownAtWeeketKeeper && TimerAtWhichBallHasBeenPicked >= 0.3f * DelayBy && TimerAtWhichBallHasBeenPicked <= 0.4f * DelayBy)
         {
             DummyballPosition.GetComponent<Renderer>().enabled = true;
 

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System;
 
 /// <summary>
-/// Only the first Awake builds the shared list of tagged joysticks, so one finger drives only one
-/// stick.
+/// The first Awake of a scene builds the shared list of tagged joysticks, so one finger drives
+/// only one stick.
 /// </summary>
 [RequireComponent(typeof(GUITexture))]
 public class Joystick : MonoBehaviour
@@ -35,8 +35,8 @@ public class Joystick : MonoBehaviour
 	private int	lastFingerId = -1;			 //Finger last used for this joystick
 	
 	/// <summary>
-	/// Shared by every Joystick and filled once, by whichever Awake runs first; joysticks created
-	/// later are not added.
+	/// Shared by every Joystick and filled by whichever Awake runs first; a destroyed joystick
+	/// clears enumeratedJoysticks, so the next scene's joysticks fill it again.
 	/// </summary>
 	private static List<Joystick> joysticks;			//A list of active joysticks, used to determine latches based on finger position
 	private static bool 	      enumeratedJoysticks = false;
@@ -141,6 +141,11 @@ void Awake()
 		guiBoundary.min.y = defaultRect.y - guiTouchOffset.y;
 		guiBoundary.max.y = defaultRect.y + guiTouchOffset.y;
 	}
+}
+
+void OnDestroy()
+{
+	enumeratedJoysticks = false;
 }
 
 //Reenables your joystick graphic and input

@@ -58,7 +58,9 @@ public class MoveAround : MonoBehaviour
 
 			rotatevariable = true;
 
-			controller.SimpleMove (directionVector.normalized * Time.deltaTime*400);
+			// SimpleMove takes a speed a second and applies the frame time itself; 400 / 30 is the
+			// walk the game had at its 30 frames a second.
+			controller.SimpleMove (directionVector.normalized * 400 / 30f);
 
 			// The left stick only sets facing while the right stick is not aiming.
 			if(RightJoystick.MovePlayer == false)

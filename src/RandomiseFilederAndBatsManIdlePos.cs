@@ -81,9 +81,9 @@ public class RandomiseFilederAndBatsManIdlePos : MonoBehaviour
     {
         for (int i = arr.Length - 1; i > 0; i--)
         {
-            // j runs from 0 to i-1, so each slot swaps with an earlier one. With four entries, i=3
-            // swaps with 0–2.
-            int j = UnityEngine.Random.Range(0, i);
+            // j runs from 0 to i, so each slot swaps with itself or an earlier one. With four
+            // entries, i=3 swaps with 0–3.
+            int j = UnityEngine.Random.Range(0, i + 1);
 
             int temp = arr[i];
             arr[i] = arr[j];

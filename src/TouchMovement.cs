@@ -189,7 +189,7 @@ public class TouchMovement : MonoBehaviour
                         {
                             StartCoroutine(CheckForSingleTap(0.5f));
                         }
-                        else if (touch.tapCount <= 1 && checkTap)
+                        else if (touch.tapCount == 2 && checkTap)
                         {
                             StartCoroutine(CheckForDoubleTap(0.2f));
                         }

@@ -158,15 +158,15 @@ public class WicketKeeper : MonoBehaviour {
 			_currentState = catchLeft;
 			animationSpeed = 0.5f;
 			CameraManager.SharedInstance.setCurrentCameraTypeTo (CAMERA_TYPES.STEADY);
-			// Unlike CATCH_RIGHT, startPoint and dist are updated here only for a thrown ball, so
-			// a caught delivery keeps the dist of an earlier catch.
+			// As for CATCH_RIGHT, startPoint and dist are taken for every catch, after a thrown
+			// ball has put the keeper at the stumps.
 			if (BallScript.SharedInstance.isBallThrownAtWeeketKeeper) {
 				this.transform.position = StumpPosition.position;
 				this.transform.LookAt (fielder);
 				CameraManager.SharedInstance.setCurrentCameraTypeTo (CAMERA_TYPES.STEADY);
-				startPoint = BallScript.SharedInstance.transform.position;
-				dist = Vector3.Distance (this.transform.localPosition, startPoint);
 			}
+			startPoint = BallScript.SharedInstance.transform.position;
+			dist = Vector3.Distance (this.transform.localPosition, startPoint);
 			break;
 		case WICKET_KEEPER_STATES.DIVE_RIGHT:
 			_currentState = diveRight;
@@ -320,11 +320,10 @@ public class WicketKeeper : MonoBehaviour {
 		}
 	}
 	void RunTowardsStump(){
-		// The target has y set to 0, so the equality test with StumpPosition.position holds only
-		// when the stump marker also sits at y = 0. Otherwise the keeper stays in this state after
-		// arriving.
+		// The target is the stump marker on the ground (y 0), whatever the marker's height; the
+		// keeper is back to idle once he stands on it.
 		transform.position = Vector3.MoveTowards (transform.position, new Vector3 (StumpPosition.position.x, 0, StumpPosition.position.z), RunSpeeed * Time.deltaTime);
-		if (transform.position == StumpPosition.position) {
+		if (transform.position == new Vector3 (StumpPosition.position.x, 0, StumpPosition.position.z)) {
 			setCurrentStateTo (WICKET_KEEPER_STATES.IDLE);
 		}
 	}

@@ -142,12 +142,12 @@ public class BallScript : MonoBehaviour
 			InGamecontroller.SharedInstance.AIRunDecision = false;
 		}
 		// In the idle state with the fire-ball power active, the ball is pulled to its hit point
-		// at 0.8 units per frame, so the speed depends on frame rate.
+		// at 24 units a second (0.8 a frame at the game's 30 frames a second).
 		if (this.useTranslate == -1)
 		{
 			if (InGamecontroller.SharedInstance.use_Power_FireBall)
 			{
-				base.transform.position = Vector3.MoveTowards(base.transform.position, this.FireBallHitPoint.position, 0.8f);
+				base.transform.position = Vector3.MoveTowards(base.transform.position, this.FireBallHitPoint.position, 24f * Time.deltaTime);
 			}
 		}
 		// State 0 is a one-shot launch. It runs for a single frame and then drops back to -1 at
@@ -296,8 +296,7 @@ public class BallScript : MonoBehaviour
     private void setBallAtWKeeper()
     {
         moveAccuracyBall = false;
-        // StopCoroutine by name only stops coroutines started by that string. AIRunDelay is
-        // started here through the IEnumerator instead.
+        // StopCoroutine by name only stops coroutines started by that string, as AIRunDelay is.
         StopCoroutine("AIRunDelay");
         InGamecontroller.SharedInstance.AIRunDecision = false;
         if (!isBallThrownAtWeeketKeeper && !isBallAtWicketKeeper)
@@ -716,7 +715,7 @@ public class BallScript : MonoBehaviour
 				InGamecontroller.SharedInstance.takeRunDecision = true;
 				if (!InGamecontroller.SharedInstance.AIRunDecision)
 				{
-					StartCoroutine(this.AIRunDelay());
+					StartCoroutine("AIRunDelay");
 				}
 				if (InGamecontroller.SharedInstance.use_Power_VampireBatsMan)
 				{
@@ -729,10 +728,11 @@ public class BallScript : MonoBehaviour
 					if (BatsmanScript.SharedInstance._currentState == new BatsmanScript.CurrentState(BatsmanScript.SharedInstance.idle))
 					{
 						// A temporary GameObject only supplies a random backward heading between
-						// 110 and 250 degrees. It is created each time and never destroyed here.
+						// 110 and 250 degrees, and is destroyed right after.
 						GameObject gameObject = new GameObject();
 						gameObject.transform.rotation = Quaternion.Euler(0f, (float)UnityEngine.Random.Range(110, 250), 0f);
 						this.m_ballRigidbody.AddForce(num2 * gameObject.transform.forward, ForceMode.Acceleration);
+						Destroy(gameObject);
 					}
 					else
 					{
@@ -1093,7 +1093,7 @@ public class BallScript : MonoBehaviour
                     }
 					if (!InGamecontroller.SharedInstance.AIRunDecision)
 					{
-						StartCoroutine(this.AIRunDelay());
+						StartCoroutine("AIRunDelay");
 					}
 				}
 				Fielder.fieldingActivated = true;
@@ -1174,11 +1174,11 @@ public class BallScript : MonoBehaviour
     }
 
 	/// <summary>
-	/// Only the height is applied here. The Speed argument is not read, so speed keeps whatever
-	/// value it had before.
+	/// Sets the throw's speed and height.
 	/// </summary>
 	public void setNearLobTrajectoryVariables(float Speed, float TrajectoryHeight)
 	{
+		speed = Speed;
 		trajectoryHeight = TrajectoryHeight;
 	}
 

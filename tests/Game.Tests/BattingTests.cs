@@ -124,7 +124,17 @@ public class BattingTests
 		Player_Details striker = Bat.BatsmanObject;
 		Player_Details bowler = BowlerScript.SharedInstance.BowlerObject;
 
-		Match.Ball(game, g => { Match.Shot(g, 0); Match.Run(g, 1); Match.Catch(g); });
+		Match.Ball(game, g =>
+		{
+			Match.Shot(g, 0);
+			Match.Run(g, 1);
+			Match.Catch(g);
+			// The catcher's clip (1 s) plays past 85 percent before he appeals.
+			Fielder catcher = System.Array.Find(C.Fielders, f => f.currentState == FIELDER_STATES.CATCH_BOWLER || f.currentState == FIELDER_STATES.APPEAL);
+			g.Frames(20);
+			Assert.Equal(FIELDER_STATES.CATCH_BOWLER, catcher.currentState);
+			g.Until(() => catcher.currentState == FIELDER_STATES.APPEAL, 10, "the appeal");
+		});
 
 		Assert.Equal(0, C.CurrentMatchRuns);
 		Assert.Equal(0, striker.BatsmanRuns);
@@ -148,5 +158,47 @@ public class BattingTests
 
 		Assert.Equal("Caught Out", striker.outStatus);
 		Assert.NotSame(striker, Bat.BatsmanObject);
+	}
+
+	[Fact]
+	public void TheBowlersTimedThrowLeavesNoBallInHisHand()
+	{
+		using GameRun game = Batting();
+		// His pick-up and throw take time (DelayBy 2: the release at 0.78 s), on a device that runs
+		// 120 frames a second.
+		Fielder bowler = BowlerScript.SharedInstance.Fielder.GetComponent<Fielder>();
+		bowler.DelayBy = 2f;
+		Renderer inHand = bowler.DummyballPosition.GetComponent<Renderer>();
+		bool shown = false;
+
+		Match.Ball(game, g =>
+		{
+			Match.Shot(g, 0);
+			Match.Field(g);
+			for (int i = 0; i < 120 && !BallScript.SharedInstance.isBallThrownAtWeeketKeeper; i++)
+			{
+				Engine.Step(1f / 120f);
+				shown |= inHand.enabled;
+			}
+			for (int i = 0; i < 3; i++)
+			{
+				Engine.Step(1f / 120f);
+				Assert.False(inHand.enabled);
+			}
+		});
+		Assert.True(shown);
+	}
+
+	[Fact]
+	public void TheKeeperRunsToAStumpMarkAboveTheGroundAndStumpsTheBatsman()
+	{
+		using GameRun game = Batting();
+		// The ground's stump mark stands at the bails' height; the keeper runs to the spot below it.
+		WicketKeeper.SharedInstance.StumpPosition.position = new Vector3(0f, 0.7f, 0f);
+
+		Match.Ball(game, g => { Match.Shot(g, 0); Match.Stumped(g); });
+
+		Assert.Equal(1, C.WicketCount);
+		Assert.Equal("Run Out", Bat.BatsmanObject.outStatus);
 	}
 }

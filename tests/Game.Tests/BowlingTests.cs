@@ -154,6 +154,40 @@ public class BowlingTests
 		Assert.True(Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.THE_DESOLATOR));
 	}
 
+	[Fact]
+	public void TheFirstPressOnTheBallCursorLeavesItWhereItLies()
+	{
+		using GameRun game = Bowling(true);
+		BallIndicatorScript bar = BallIndicatorScript.SharedInstance;
+		game.Until(() => C.currentState == INGAME_STATES.SET_BALL_CURSOR, 3000, "the ball cursor");
+		Vector3 before = bar.BallCursorTrans.position;
+
+		// The mouse presses on the cursor itself and lets go: the pitch is chosen where it lies,
+		// nearest the yorker's mark.
+		Vector3 at = Camera.main.WorldToScreenPoint(before);
+		Match.Click(game, at.x * 960f / Screen.width, 640f - at.y * 640f / Screen.height);
+		Assert.Equal(INGAME_STATES.SET_BOWLING_SPEED, C.currentState);
+		Assert.Equal(before, bar.BallCursorTrans.position);
+		Assert.Equal(BALL_LENGTH_TYPES.YORKER, bar.ballLenghtType);
+	}
+
+	[Fact]
+	public void ABallOffThePadsThatTheKeeperTakesIsNotRun()
+	{
+		using GameRun game = Bowling(true);
+
+		Ball(game, false, g => Pitched(g, x =>
+		{
+			// The ball is loose off the pads for a moment, then in the keeper's gloves.
+			Match.Collide(BallScript.SharedInstance, "BatsMan");
+			x.Frames(12);
+			Match.Keeper(x);
+			x.Until(() => Bat.currentState == BATSMAN_STATES.RUN || C.currentState != INGAME_STATES.READY_TO_PLAY, 300, "the ball dead");
+			Assert.NotEqual(BATSMAN_STATES.RUN, Bat.currentState);
+		}));
+		Assert.Equal(0, C.CurrentMatchRuns);
+	}
+
 	/// The player bowls: a finger drags the ball cursor onto length mark `length` and taps there,
 	/// the speed bar is tapped at a good speed, the spin when the sweep is straight (or near its edge).
 	static void BowlAt(GameRun game, int length, bool straight)
