@@ -42,7 +42,7 @@ public class Banners : MonoBehaviour {
 	public void BannersGUI ()
 	{
 		//player plate
-		if (_currentBanner != null && currentBanner != BANNERS.NONE && !upsideflag) {
+		if (_currentBanner != null && currentBanner != BANNERS.NONE && !upsideflag && !GameManager.SharedInstance.isInsufficientBal) {
 			
 			// The group's top edge is 640 minus the offset, so the strip rises by however far
 			// updateBanner has advanced it.
@@ -61,7 +61,7 @@ public class Banners : MonoBehaviour {
 
 
 		//opponent plate
-		if (_currentBanner != null && currentBanner != BANNERS.NONE && upsideflag) {
+		if (_currentBanner != null && currentBanner != BANNERS.NONE && upsideflag && !GameManager.SharedInstance.isInsufficientBal) {
 
 			// This plate sits 30 units lower than the other one, and it rises up to PlateMovement1
 			// (120) rather than 85.
@@ -73,8 +73,7 @@ public class Banners : MonoBehaviour {
 			gui.EndGroup ();
 			updateBanner2 ();
 		}
-		// This check does not exclude the two checks above, so when the balance flag is set the
-		// popup is drawn and animated along with one plate.
+		// While the balance flag is set this popup is drawn and animated instead of either plate.
 		if(_currentBanner != null && currentBanner != BANNERS.NONE && GameManager.SharedInstance.isInsufficientBal){
 			
 			gui.BeginGroup ((210f), 640f - playerPlateOffset, 530f, 124f);

@@ -212,9 +212,9 @@ public class BatsManHandTutorial : MonoBehaviour {
 				TappinfCount++;
 				GameWaspaused = false;
 				ReadyToball = false;
-				// The first right tap plays BottomRightButton; every later right tap plays a
-				// straight shot.
-				if(TappinfCount >1)
+				// The first right tap (the count already includes it and the left tap) plays
+				// BottomRightButton; every later right tap plays a straight shot.
+				if(TappinfCount >2)
 				{
 					BatsmanScript.SharedInstance.StraightShot();
 				}

@@ -186,9 +186,9 @@ public class ChallengeInfoPanel : MonoBehaviour
     {
         UIChallengeInfoData.UnlockMode _unlockMode = _UIChallengeInfoData.m_unlockMode;
         IsLocked = Islocked();
-        // Without a "Free_Coins" video the mode is forced to COINS, so the card never offers an
-        // unplayable video.
-        bool adsEnable = RGAdSupportManager.IsVideoAvailable("Free_Coins");
+        // Without a "Challenges" video (the placement the video button plays) the mode is forced
+        // to COINS, so the card never offers an unplayable video.
+        bool adsEnable = RGAdSupportManager.IsVideoAvailable("Challenges");
         if (!adsEnable)
         {
             _unlockMode = UIChallengeInfoData.UnlockMode.COINS;

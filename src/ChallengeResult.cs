@@ -65,7 +65,7 @@ public class ChallengeResult : StateBehaviour
 		switch (GameManager.SharedInstance.CurrentChallengeNo) {
 		case 0:
 			UnlockNextChallengeMode (GameManager.SharedInstance.CurrentChallengeNo, SwipeScrollableObjects2.currentSelectedOption+1);
-			RGAnalyticsManager.SendEvent ("Challenges_Match_Result", "Beginner", SwipeScrollableObjects2.currentSelectedOption+"" , "win" , "Next Match" ,  "" , ""  , ""  , ""  , "" ,  "" , "Sorce" ,  "1" , GameManager.SharedInstance.challengerewardcoins  + "" , GameManager.SharedInstance.Total_Coins.ToString() );
+			RGAnalyticsManager.SendEvent ("Challenges_Match_Result", "Beginner", SwipeScrollableObjects2.currentSelectedOption+"" , "win" , "Next Match" ,  "" , ""  , ""  , ""  , "" , "Sorce" ,  "1" , GameManager.SharedInstance.challengerewardcoins  + "" , GameManager.SharedInstance.Total_Coins.ToString() ,"");
 			break;
 		case 1:
 			UnlockNextChallengeMode (GameManager.SharedInstance.CurrentChallengeNo, SwipeScrollableObjects3.currentSelectedOption+1);

@@ -21,7 +21,7 @@ public class CubeRotate : MonoBehaviour {
 
 	void Update ()
 	{
-		if(roundedrestseconds >=0)
+		if(roundedrestseconds >0)
 		{
 			// Shows the text built last frame, so the display lags the count by one frame.
 			val.GetComponent<TextMesh>().text = text;
@@ -30,7 +30,7 @@ public class CubeRotate : MonoBehaviour {
 			roundedrestseconds = Mathf.CeilToInt(restseconds);
 			text = string.Format("{0}",roundedrestseconds);
 
-			// Once it hits zero the label is destroyed, and the next frame sees -1 and stops
+			// Once it hits zero the label is destroyed, and the next frame sees 0 and stops
 			// touching it.
 			if (roundedrestseconds == 0) {
 				Destroy (val);

@@ -157,6 +157,7 @@ public class GPGSManager : MBSingleton<GPGSManager>
 
     public void IncrementAchievement(string m_id, int steps)
     {
+#if UNITY_ANDROID
         PlayGamesPlatform.Instance.IncrementAchievement(m_id, steps, (bool success) =>
         {
            if (success)
@@ -168,6 +169,7 @@ public class GPGSManager : MBSingleton<GPGSManager>
                 DebugUtils.Log1("IncrementAchievement failed with id " + m_id, 0, DebugCategory.ALL);
            }                           
         });
+#endif
     }
 
     public void ShowLeaderBoard()
@@ -193,14 +195,12 @@ public class GPGSManager : MBSingleton<GPGSManager>
         string currentScore = "Score" + LeaderboardId;
         if (!PlayerPrefs.HasKey(currentScore))
         {
-            PlayerPrefs.SetString(currentScore, score.ToString());
             isSendScore = true;
         }
         else
         {
             if (score > long.Parse(PlayerPrefs.GetString(currentScore)))
             {
-                PlayerPrefs.SetString(currentScore, score.ToString());
                 isSendScore = true;
             }
         }
@@ -211,6 +211,8 @@ public class GPGSManager : MBSingleton<GPGSManager>
             {
                 if(success)
                 {
+                    // Kept as sent only once the leaderboard has it, so a failed post is tried again.
+                    PlayerPrefs.SetString(currentScore, score.ToString());
                     DebugUtils.Log1("IncrementAchievement success with id " + LeaderboardId+score, 0, DebugCategory.ALL);
                 }
                 else
@@ -234,7 +236,9 @@ public class GPGSManager : MBSingleton<GPGSManager>
 
     public void Logout()
     {
+#if UNITY_ANDROID
         PlayGamesPlatform.Instance.SignOut();
+#endif
         PlayerPrefs.SetInt("DontAskForLogin", 1);
     }
 }

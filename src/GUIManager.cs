@@ -68,6 +68,7 @@ public class GUIManager : MonoBehaviour
 				PlayerPrefs.SetInt ("isPlayingTournamentSET", 0);
 				PlayerPrefs.SetInt ("isFunModeSET", 0);
 			}
+			PlayerPrefs.Save ();
 			System.Diagnostics.Process.GetCurrentProcess ().Kill ();
 		}
 		
@@ -86,7 +87,7 @@ public class GUIManager : MonoBehaviour
 		// The text advances after more than 0.1 s of accumulated frame time.
 		if (secToLoad > 0.1f) {
 			Debug.LogError ("here");
-			if (Count < 2) {
+			if (Count < 3) {
 				switch (Count) {
 				case 0:
 					LoadingText = "LOADING.";

@@ -230,11 +230,11 @@ public class GachaManager : MonoBehaviour
 
             TimeSpan ts = GACHAUnbiasedTimerEndTimeStamp - UnbiasedTime.Instance.Now();
 
-            // A positive difference means the cooldown from the last claim is still running, so
-            // the spin stays locked.
+            // Out of balls the spin stays locked; OnGUI grants the free ball once the cooldown
+            // from the last spin has run out.
             DifferenceInTime = (float)ts.TotalSeconds;
 
-            if (DifferenceInTime > 0)
+            if (totalBalls == 0)
             {
                 GachaLock = true;
             }
@@ -592,8 +592,9 @@ public class GachaManager : MonoBehaviour
                 // read.
                 if (Prob <= 5)
                 {
-                    // This band leaves gachaOutput and PowerUp as the previous spin set them.
+                    // This band leaves gachaOutput as the previous spin set it.
                     totlaRunsGains = Coins[6];
+                    PowerUp = false;
                     GameObject.Find("left_Eye").GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/coins");
                     GameObject.Find("middle_Eye").GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/coins");
                     GameObject.Find("right_Eye").GetComponent<Renderer>().material.mainTexture = (Texture2D)Resources.Load("TEXTURES/coins");

@@ -172,9 +172,10 @@ public class GachaPowerUps : MonoBehaviour {
 	void RefillAvailablePowerUps ()
 	 {
 		 
-		  // An empty save means nothing won, so all six ids become available.
+		  // An empty save means nothing won, so the pool is all six ids, once each.
 		  if(powerUpsPresent==string.Empty)
 			 {
+				 AvailablePowerUps.Clear();
 				 for(int i=0;i<6;i++)
 				  {
 					  AvailablePowerUps.Add(i+string.Empty);

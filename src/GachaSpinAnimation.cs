@@ -34,8 +34,8 @@ public class GachaSpinAnimation : MonoBehaviour {
     void FixedUpdate()
     {
 
-        float index = Time.time * framesPerSecond;
-        // Wraps to 0 to 3, so the check against 12 below never triggers with these values.
+        float index = Mathf.Floor(Time.time * framesPerSecond);
+        // Wraps to 0, 1 or 2, so the check against 12 below never triggers with these values.
         index = index % (uvAnimationTileX1 * uvAnimationTileY);
 
 
@@ -48,7 +48,7 @@ public class GachaSpinAnimation : MonoBehaviour {
         
         //split into horizontal and vertical index
         float uIndex = index% uvAnimationTileX1;
-        // Float division leaves vIndex fractional, so the offset slides between rows.
+        // The index is whole, so vIndex steps whole rows.
         float vIndex = index / uvAnimationTileX1;
         
         // build offset

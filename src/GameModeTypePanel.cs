@@ -52,6 +52,7 @@ public class GameModeTypePanel : MonoBehaviour
     {
         BgImage.color = _colorBgImage;
         PanelText.text = _PanelText;
+        BackPanelText.text = PanelText.text;
         MainImage.sprite = _MainImage;
     }
 

@@ -28,8 +28,13 @@ static class MiniGameScenes
 		Kit.Obj("TEX_BG", null, typeof(MeshRenderer));
 		foreach (string eye in new[] { "left_Eye", "middle_Eye", "right_Eye" })
 			Kit.Obj(eye, null, typeof(MeshRenderer));
+		// The spinning reels: each steps through a sheet of one column of three frames.
 		foreach (string reel in new[] { "SPRITE_REEL_L", "SPRITE_REEL_M", "SPRITE_REEL_R" })
-			Kit.Obj(reel, null, typeof(MeshRenderer), typeof(GachaSpinAnimation));
+		{
+			GachaSpinAnimation sheet = Kit.Obj(reel, null, typeof(MeshRenderer), typeof(GachaSpinAnimation)).GetComponent<GachaSpinAnimation>();
+			sheet.numberOfColumns = 1;
+			sheet.numberOfRows = 3;
+		}
 		gacha.FreeSpin = Kit.Obj("FreeSpin", null, typeof(SpriteRenderer));
 		gacha.FreeSpinClick = Kit.Child("FreeSpinClick", null);
 		gacha.LockGacha = Kit.Child("LockGacha", null);

@@ -184,6 +184,16 @@ public class AchievementTests
 				Play.ReportedScores.Select(s => (s.Key, s.Value)));
 			Assert.Equal("150", PlayerPrefs.GetString("ScoreYOUR_LEADERBOARD_ID"));
 			Assert.Equal("10", PlayerPrefs.GetString("ScoreOTHER_BOARD"));
+
+			// Signed out, a higher score fails and is not kept as sent; signed in again, it goes up.
+			Match.Press(Panel.transform, "SignOut");
+			gpgs.PostScore("YOUR_LEADERBOARD_ID", 200);
+			Assert.Equal(3, Play.ReportedScores.Count);
+			Assert.Equal("150", PlayerPrefs.GetString("ScoreYOUR_LEADERBOARD_ID"));
+			Panel.OnAchievementBtnClick();
+			gpgs.PostScore("YOUR_LEADERBOARD_ID", 200);
+			Assert.Equal(("YOUR_LEADERBOARD_ID", 200L), (Play.ReportedScores[3].Key, Play.ReportedScores[3].Value));
+			Assert.Equal("200", PlayerPrefs.GetString("ScoreYOUR_LEADERBOARD_ID"));
 		}
 		finally { PlayGamesLocalUser.SignInAccountForTest = null; }
 	}

@@ -1,4 +1,6 @@
 // Job 17: spin to win: buy balls with coins, spin the wheel, claim the reward, wait out the cooldown.
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -69,8 +71,30 @@ public class SpinToWinTests
 	{
 		ToMainMenu(game);
 		BuyPack(game, 0);
+		InGacha(game);
+	}
+
+	static void InGacha(GameRun game)
+	{
 		game.Until(() => Gacha != null && Application.loadedLevelName == "MINI_GAME_GECHA", 300, "the gacha scene");
 		game.Frames(2);
+	}
+
+	/// From the main menu: the Spin and Win card, where the pack bought before is still ticked; Continue buys it again.
+	static void BuyAgain(GameRun game)
+	{
+		HomeScreen.instance.m_GameModeTypePanelList[3].Button_Panel.onClick.Invoke();
+		game.Frames(1);
+		Tap(game, 847f, 572f, 96f, 68f);
+		InGacha(game);
+	}
+
+	/// Back, then Yes: the main menu.
+	static void BackToMenu(GameRun game)
+	{
+		Tap(game, 19f, 572f, 96f, 68f);
+		Tap(game, 194f, 369f, 159f, 80f);
+		game.Until(() => Application.loadedLevelName == "MainMenu" && GameStates.currentState == GAME_STATE.MAIN_MENU, 300, "the main menu");
 	}
 
 	[Fact]
@@ -105,9 +129,7 @@ public class SpinToWinTests
 		Assert.Equal(3, PlayerPrefs.GetInt("totalBalls"));
 
 		// Back, then Yes: the main menu with the new balance.
-		Tap(game, 19f, 572f, 96f, 68f);
-		Tap(game, 194f, 369f, 159f, 80f);
-		game.Until(() => Application.loadedLevelName == "MainMenu" && GameStates.currentState == GAME_STATE.MAIN_MENU, 300, "the main menu");
+		BackToMenu(game);
 		Assert.Equal(2050, GameManager.SharedInstance.TotalCoinsEarned);
 		Assert.Equal("2050", HomeScreen.instance.CurrentCoins.text);
 	}
@@ -150,6 +172,67 @@ public class SpinToWinTests
 		Assert.Contains("VAMPIRE BATSMAN", Shown());
 		Claim(game);
 		Assert.Equal(1450, Coins);
+
+		// The lowest coin band next: its one run at 100 coins is shown and paid, not the power-up.
+		Random.InitState(19);
+		Spin(game);
+		Assert.False(Gacha.PowerUp);
+		game.Frames(1);
+		Assert.Contains("100 Coins", Shown());
+		Assert.DoesNotContain("VAMPIRE BATSMAN", Shown());
+		Claim(game);
+		Assert.Equal(1550, Coins);
+	}
+
+	[Fact]
+	public void APowerUpUsedInAMatch_ComesBackToTheDrawOnlyOnce()
+	{
+		using var game = new GameRun();
+		Match.TutorialsSeen();
+		ToGacha(game);
+		Random.InitState(1);
+		Spin(game);
+		Claim(game);
+		Random.InitState(3);
+		Spin(game);
+		Assert.Equal("VAMPIRE BATSMAN", Gacha.Prize_Power);
+		Claim(game);
+		BackToMenu(game);
+
+		// The vampire batsman is used in a quick match: no won power is left saved.
+		Match.Setup(game, "INDIA", "AUSTRALIA", 0, 0, 0, Match.Mode.BattingOnly);
+		Match.SelectBatsmen(game);
+		game.Until(() => InGamecontroller.SharedInstance.isSelectPowerUp, 3000, "the power-up choice");
+		InGameScore.instance.m_BattingPowerups[(int)STORE.VAMPIRE_BATSMAN].GetComponent<Button>().onClick.Invoke();
+		Assert.Equal("", PlayerPrefs.GetString("Powers"));
+		InGameScore.instance.OnPauseButtonClick();
+		PopUpManager.instance.m_PauseMenuPanel.GetComponent<PauseMenu>().OnMainMenuClicked();
+		PopUpManager.instance.m_TwoButtonOk.onClick.Invoke();
+		Match.MainMenu(game);
+
+		// Another pack and another power-up: each of the other five powers stays in the draw once.
+		BuyAgain(game);
+		Random.InitState(3);
+		Spin(game);
+		Assert.True(Gacha.PowerUp);
+		List<string> pool = GachaPowerUps.Instance.AvailablePowerUps;
+		Assert.Equal(5, pool.Count);
+		Assert.Equal(5, pool.Distinct().Count());
+	}
+
+	[Fact]
+	public void TheReelsStepWholeFramesOfTheirSheet()
+	{
+		using var game = new GameRun();
+		ToGacha(game);
+		Material reel = GameObject.Find("SPRITE_REEL_M").GetComponent<Renderer>().material;
+		for (int frame = 0; frame < 6; frame++)
+		{
+			game.Frames(1);
+			// One column of three rows: the offset picks row 0, 1 or 2, never a place between two.
+			float row = (1f - reel.GetTextureOffset("_MainTex").y) * 3f - 1f;
+			Assert.Equal(Mathf.RoundToInt(row), row, 3);
+		}
 	}
 
 	[Fact]
@@ -186,5 +269,13 @@ public class SpinToWinTests
 		Assert.Equal(coins + 600, Coins);
 		Assert.Equal(0, PlayerPrefs.GetInt("totalBalls"));
 		Assert.True(Gacha.GachaLock);
+
+		// A pack bought while the cooldown runs opens the spin with its balls.
+		BackToMenu(game);
+		BuyAgain(game);
+		Assert.False(Gacha.GachaLock);
+		Assert.False(Gacha.LockGacha.activeSelf);
+		Spin(game);
+		Assert.Equal(4, PlayerPrefs.GetInt("totalBalls"));
 	}
 }
