@@ -408,10 +408,12 @@ public partial class GameManager : MonoBehaviour
         if (gui.Button(494, 230, 133, 47, IMAGE_TYPE.BTN_SETTING_SWIPE_NORMAL, IMAGE_TYPE.BTN_SETTING_SWIPE_ACTIVE))
         {
             controlCount = 0;
+            PlayerPrefs.SetInt("controlCount", controlCount);
         }
         if (gui.Button(629, 230, 133, 47, IMAGE_TYPE.BTN_SETTING_TAP_NORMAL, IMAGE_TYPE.BTN_SETTING_TAP_ACTIVE))
         {
             controlCount = 1;
+            PlayerPrefs.SetInt("controlCount", controlCount);
         }
         if (controlCount == 0)
         {
@@ -464,8 +466,7 @@ public partial class GameManager : MonoBehaviour
             isbackkey = false;
             setTimeScale(1);
             // Leaving the screen reloads the sound, commentary, camera and control choices from
-            // PlayerPrefs; the swipe/tap pick made here is not saved first, so it is replaced by
-            // the stored value.
+            // PlayerPrefs, where the sound and swipe/tap picks made here were stored when tapped.
             soundCount = PlayerPrefs.GetInt("soundON") == 0 ? 1 : 0;
             commentraryCount = PlayerPrefs.GetInt("commentaryON") == 0 ? 1 : 0;
             cameraCount = PlayerPrefs.GetInt("cameraCount");
@@ -830,6 +831,7 @@ public partial class GameManager : MonoBehaviour
         textStyle.normal.textColor = Color.white;
 
         gui.BeginGroup(33, 201, 861, 300, "");
+        GUI.BeginScrollView(new Rect(0, 0, 861, 300), Vector2.zero, new Rect(0, 0, 861, 300));
         GUI.EndScrollView();
         gui.EndGroup();
 

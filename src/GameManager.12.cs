@@ -260,8 +260,8 @@ public partial class GameManager : MonoBehaviour
             // out, so "001500" becomes 1500.
             Total_Coins = int.TryParse(Coins, out num) ? num : 2000;
             PlayerPrefs.SetInt("Initial_coin", Total_Coins);
-            MBSingleton<GPGSManager>.Instance.PostScore("YOUR_LEADERBOARD_ID", Total_Runs);
             Total_Runs = int.TryParse(prescore, out num) ? num : 0;
+            MBSingleton<GPGSManager>.Instance.PostScore("YOUR_LEADERBOARD_ID", Total_Runs);
             PlayerPrefs.SetInt("Total_Runs", Total_Runs);
             GameManager.SharedInstance.SetGameLevel();
         }
@@ -499,7 +499,6 @@ public partial class GameManager : MonoBehaviour
     {
         SetGameLevel();
         saveGroupTable();
-        PlayerPrefs.Save();
         // These flags decide which mode offers the resume popup on the next start. Tournament
         // takes precedence over fun mode, and quick ("Q") is the fallback.
         if (SharedInstance.isPlayingTournament)
@@ -532,6 +531,7 @@ public partial class GameManager : MonoBehaviour
         PlayerPrefs.SetInt(Dpowner + "isBattingBowlingSET", PlayerPrefs.GetInt(DataPrefix + "isBattingBowling"));
         PlayerPrefs.SetInt(Dpowner + "isPlayerBattingSET", PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting"));
         SavePlayerDataToServer();
+        PlayerPrefs.Save();
     }
 
 

@@ -126,7 +126,6 @@ public partial class GameManager : MonoBehaviour {
 				PlayerPrefs.SetInt(DataPrefix+"isBattingOnly", 0);
 				PlayerPrefs.SetInt(DataPrefix+"isBowlingOnly", 0);
 				PlayerPrefs.SetInt(DataPrefix+"isBattingBowling", 1);
-				PlayerPrefs.SetInt("ShowTournamentTeamSelectScreen", 0);
 				if(PlayerPrefs.GetInt("ShowTournamentTeamSelectScreen") == 0)
 				{
 					Tournament_PopUp_Flag=false;

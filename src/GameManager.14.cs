@@ -271,7 +271,7 @@ public partial class GameManager : MonoBehaviour {
                 // players it returns 0 and the cast below throws.
                 BatsManIndex = UnityEngine.Random.Range(0, Player_Available.Count);
                 // BatsManIndex is replaced by the chosen player's PlayerId and is then used as an
-                // index into PlayerTeam when drawing, so PlayerId is expected to equal the list
+                // index into OpponentTeam when drawing, so PlayerId is expected to equal the list
                 // position.
                 BatsManIndex = ((Player_Details)Player_Available[BatsManIndex]).PlayerId;
 
@@ -290,7 +290,7 @@ public partial class GameManager : MonoBehaviour {
             gui.DrawTexture(132, BatsMan_Selected_plate_y + 12 + 12 + 5 - 2, 522, 23, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_SELECT_PURPLE_STRIP);
             gui.DrawTexture(650, BatsMan_Selected_plate_y + 12 + 12 + 5 - 2, 209, 23, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_SELECT_SMALL_PURPLE_STRIP);
 
-            gui.Label(171, BatsMan_Selected_plate_y + 8 + 8 + 9 - 2, 296, 43, PlayerTeam[BatsManIndex].Name + " (" + PlayerTeam[BatsManIndex].BatsmanTypeLabel + ") *", 20, Color.white);
+            gui.Label(171, BatsMan_Selected_plate_y + 8 + 8 + 9 - 2, 296, 43, OpponentTeam[BatsManIndex].Name + " (" + OpponentTeam[BatsManIndex].BatsmanTypeLabel + ") *", 20, Color.white);
             gui.Label(693, BatsMan_Selected_plate_y + 8 + 8 + 10 - 2, 221, 43, "0", 20, Color.white);
             gui.Label(788, BatsMan_Selected_plate_y + 8 + 8 + 10 - 2, 221, 43, "0", 20, Color.white);
         }
@@ -419,9 +419,10 @@ public partial class GameManager : MonoBehaviour {
         else {
             InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
         }
-        // This call runs after either branch, so the BOWLER_SELECT_SCREEN state set above is
-        // replaced by INGAME right away.
-        GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
+        // Play goes on after either branch, but the BOWLER_SELECT_SCREEN state set above stays
+        // until the bowler is chosen.
+        if (GameStates.currentState != GAME_STATE.BOWLER_SELECT_SCREEN)
+            GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
 
         SharedInstance.m_startBatsmanScreen = false;
 
@@ -480,19 +481,18 @@ public partial class GameManager : MonoBehaviour {
                     Wk_Player_Available.Add(OpponentTeam[i]);
                 }
 
-                // Chooses a random bowler from those still allowed to bowl, then turns it into a
-                // position in the full team list so it can be compared with the last bowler and
-                // used for the plate height.
+                // The bowler of the over just ended is the last bowler. Chooses a random bowler
+                // from those still allowed to bowl, then turns it into a position in the full team
+                // list so it can be compared with the last bowler and used for the plate height.
+                m_lastbowlerIndex = BowlerIndex;
                 BowlerIndex = Wk_Player_Available.IndexOf((Player_Details)Player_Available[UnityEngine.Random.Range(0, Player_Available.Count)]);
                 Debug.LogError(BowlerIndex);
                 if (!m_lastbowlerIndex.HasValue)
                     m_lastbowlerIndex = BowlerIndex;
                 else {
-                    // Re-rolls until the bowler differs from the last one. If only one bowler is
-                    // available and it matches m_lastbowlerIndex, this loop never ends.
-                    // m_lastbowlerIndex is set only the first time, so every later pick is
-                    // compared with that first bowler.
-                    while (BowlerIndex == m_lastbowlerIndex) {
+                    // Re-rolls until the bowler differs from the last one, unless he is the only
+                    // one left.
+                    while (BowlerIndex == m_lastbowlerIndex && Player_Available.Count > 1) {
                         BowlerIndex = Wk_Player_Available.IndexOf((Player_Details)Player_Available[UnityEngine.Random.Range(0, Player_Available.Count)]);
                         Debug.LogError(BowlerIndex);
                     }

@@ -707,6 +707,7 @@ public partial class GameManager : MonoBehaviour
 
         if (gui.Button(405f, 369f, 128f, 64f, IMAGE_TYPE.NEW_BTN_OK_NORMAL, IMAGE_TYPE.NEW_BTN_OK_ACTIVE, false) || gui.isBackKeyPressed)
         {
+            gui.isBackKeyPressed = false;
             isShowTeamPopUp = false;
         }       
     }

@@ -305,9 +305,8 @@ public partial class GameManager : MonoBehaviour
 
 
 		// When there is not exactly one touch, any flick keeps gliding. t reaches 1 half a second
-		// after release, and velocity eases from scrollVelocity toward zero over that span.
-		// Scrolling is cut off once t reaches 0.5, so a 600 px/s flick is stopped after 0.25 s,
-		// when it has slowed to 300 px/s.
+		// after release, and velocity eases from scrollVelocity toward zero over that span, when
+		// scrolling ends.
 		if (Input.touchCount != 1)
 		{
 			selected = -1;
@@ -322,7 +321,7 @@ public partial class GameManager : MonoBehaviour
 				scrollPosition.y += frameVelocity * Time.deltaTime;
 				
 				// If done deaccelerating, end scrolling animation
-				if (t >= 0.5f)
+				if (t >= 1f)
 				{
 					scrollVelocity = 0.0f;
 				}
@@ -357,7 +356,8 @@ public partial class GameManager : MonoBehaviour
 			selected = -1;
 			
 			// Adjust the current scroll Y position
-			scrollPosition.y +=  touch.deltaPosition.y * Time.time * 0.016f;
+			// Scaled by the frame time: at 60 fps (0.016 s a frame) the list moves with the finger.
+			scrollPosition.y +=  touch.deltaPosition.y * Time.deltaTime / 0.016f;
 		}
 		else if (touch.phase == TouchPhase.Ended)
 		{
@@ -401,7 +401,7 @@ public partial class GameManager : MonoBehaviour
 			for(int index = 0,j =0; index < 13; index++, j++)
 			{
 				// Calculate rect for list item
-				Rect rowRect = new Rect(0, index * 82, 514, 53);
+				Rect rowRect = new Rect(0, index * 85, 514, 53);
 				
 				// Only rows whose rect overlaps the visible part of the scroll view are drawn.
 				if (rowRect.yMax >= this.scrollPosition.y && rowRect.yMin <= this.scrollPosition.y + viewRect.height)
@@ -449,7 +449,7 @@ public partial class GameManager : MonoBehaviour
 			for(int index = 13, j =0; index < 26; index++, j++)
 			{
 				// Calculate rect for list item
-				Rect rowRect = new Rect(0, index + j * 82, 514, 53);
+				Rect rowRect = new Rect(0, j * 85, 514, 53);
 				
 				if (rowRect.yMax >= this.scrollPosition.y && rowRect.yMin <= this.scrollPosition.y + viewRect.height)
 				{

@@ -22,6 +22,7 @@ public partial class GameManager : MonoBehaviour
 		for (int i = 0; i < 5; i++) 
 		{
 			TextMesh Ch_Number  = (TextMesh)subChallange1Object.transform.GetChild(i).transform.Find("ChallengeNo").GetComponent(typeof(TextMesh));
+			Ch_Number.text 	   = Subchallenge_1_ChallengeNo[i];
 
 			TextMesh Obj_1      = (TextMesh)subChallange1Object.transform.GetChild(i).transform.Find("Obj1").GetComponent(typeof(TextMesh));
 			Obj_1.text         = Subchallenge_1_Challenge_Obj_1[i];
@@ -298,12 +299,13 @@ public partial class GameManager : MonoBehaviour
     }
     #endregion SubChallenge2
     /// <summary>
-    /// The PlayerPrefs key is the selected option's entry in the board-1 number list. A key never
-    /// written reads as 0, which routes to the pay-or-clear prompt.
+    /// The challenge loads when the selected option's key in the board-1 number list or, once paid
+    /// for on the prompt, its icon key is 1. A key never written reads as 0, which routes to the
+    /// pay-or-clear prompt.
     /// </summary>
     public void CheckCoinsForQuickChallenges()
 	{
-		if(PlayerPrefs.GetInt(Subchallenge_1_ChallengeNo[SwipeScrollableObjects2.currentSelectedOption]) == 1)
+		if(PlayerPrefs.GetInt(Subchallenge_1_ChallengeNo[SwipeScrollableObjects2.currentSelectedOption]) == 1 || PlayerPrefs.GetInt(SubChallengeOneIcons[SwipeScrollableObjects2.currentSelectedOption]) == 1)
 		{
 			GameStates.SetCurrent_State_TO(GAME_STATE.QUICK_CHALLANGES_LOAD);
 		}

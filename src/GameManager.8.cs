@@ -42,6 +42,7 @@ public partial class GameManager : MonoBehaviour
                     GameStates.SetCurrent_State_TO(GAME_STATE.BOWLER_SELECT_SCREEN);
 
                 }
+                selectBatsman = false;
 
                 if (!isbackkey)
                 {
@@ -61,7 +62,6 @@ public partial class GameManager : MonoBehaviour
                         GameStates.SetCurrent_State_TO((OverChange) ? GAME_STATE.PITCH_SCREEN : GAME_STATE.TEAM_BOWLING_SCREEN);
                     }
                 }
-                selectBatsman = false;
                 Player_Available.Clear();
                 Player_Available = null;
             }
@@ -315,7 +315,7 @@ public partial class GameManager : MonoBehaviour
 
     IEnumerator WaitForYouWin(float waittime)
     {
-        yield return new WaitForSeconds(5);
+        yield return new WaitForSeconds(waittime);
 
         isYouWin = true;
 

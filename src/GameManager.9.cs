@@ -258,7 +258,7 @@ public partial class GameManager : MonoBehaviour {
 			store_popup_Not_Succesfull = false;
 			PopUp_Insufficient_Coins();
 		}
-		if (TournamentLoseFlag) {
+		if (TournamentLoseFlag && !PopUpManager.IsPopUpActive) {
 			GameObject.Find ("DuckObject").transform.GetChild (0).gameObject.SetActive (false);
 			Debug.LogError("I am here");
 			PopUpManager.instance.CreatePopUp(PopUpBase.ePOPUPTYPE.ONE_BUTTON," You are not qualified for the next round.","",()=>{SharedInstance.OnTournamentLoseButtonClick();}, null);

@@ -149,4 +149,28 @@ public class BattingTests
 		Assert.Equal("Caught Out", striker.outStatus);
 		Assert.NotSame(striker, Bat.BatsmanObject);
 	}
+
+	[Fact]
+	public void TheComputerBowlsNoOneTwoOversInARow()
+	{
+		using var game = new GameRun();
+		Match.TutorialsSeen();
+		Random.InitState(19);
+		// Five overs, a bowler may bowl two: dot balls through to the end.
+		Match.Setup(game, "INDIA", "AUSTRALIA", 1, 0, 1, Match.Mode.BattingOnly);
+		Match.SelectBatsmen(game);
+		var bowlers = new System.Collections.Generic.List<Player_Details>();
+		while (!Match.Ended)
+		{
+			if (bowlers.Count == C.NoOfOversDone) bowlers.Add(BowlerScript.SharedInstance.BowlerObject);
+			if (!Match.ToRelease(game)) break;
+			Match.Pitch();
+			game.Frames(1);
+			Match.Keeper(game);
+			Match.NextBall(game);
+		}
+		Assert.Equal(5, bowlers.Count);
+		for (int i = 1; i < bowlers.Count; i++)
+			Assert.NotSame(bowlers[i - 1], bowlers[i]);
+	}
 }

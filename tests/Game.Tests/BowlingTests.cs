@@ -12,15 +12,15 @@ public class BowlingTests
 	static BatsmanScript Bat => BatsmanScript.SharedInstance;
 
 	/// A bowling-only quick match (3 overs, a bowler may bowl 1), the computer's openers in, the
-	/// player's bowler chosen.
-	static GameRun Bowling(bool tutorialsSeen = false)
+	/// player's bowler chosen (unless chooseBowler is false: the bowler list showing).
+	static GameRun Bowling(bool tutorialsSeen = false, bool chooseBowler = true)
 	{
 		var game = new GameRun();
 		if (tutorialsSeen) Match.TutorialsSeen();
 		Random.InitState(12);
 		Match.Setup(game, "INDIA", "AUSTRALIA", 0, 0, 1, Match.Mode.BowlingOnly);
 		Match.SelectBatsmen(game);
-		Match.SelectBowler(game, BowlerRow);
+		if (chooseBowler) Match.SelectBowler(game, BowlerRow);
 		return game;
 	}
 
@@ -37,6 +37,22 @@ public class BowlingTests
 		Match.Pitch();
 		game.Frames(1);
 		then(game);
+	}
+
+	[Fact]
+	public void AfterTheOpenersThePlayWaitsForTheBowlerToBeChosen()
+	{
+		using GameRun game = Bowling(chooseBowler: false);
+		// While the player reads the bowler list, the batsmen's walk in waits.
+		BATSMAN_STATES walk = Bat.currentState;
+		game.Frames(60);
+		Assert.Equal(UIState.MState.SELECT_BOWLER, Main.MyUiMenuControl.CurrentMenuState);
+		Assert.Equal(GAME_STATE.BOWLER_SELECT_SCREEN, GameStates.currentState);
+		Assert.Equal(walk, Bat.currentState);
+		Match.SelectBowler(game, BowlerRow);
+		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		Assert.Same(GameManager.SharedInstance.PlayerTeam[BowlerRow], BowlerScript.SharedInstance.BowlerObject);
+		Assert.True(Match.Bowl(game, false));
 	}
 
 	[Fact]

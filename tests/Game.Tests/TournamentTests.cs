@@ -195,6 +195,19 @@ public class TournamentTests
 		ToMatch(game);
 	}
 
+	[Fact]
+	public void ATournamentGoneOnWithKeepsItsTeamPastTheStadium()
+	{
+		// The player once went on with a saved tournament (which leaves it selected); now INDIA's
+		// second group match.
+		using GameRun game = Returning(() => { Saved(1, 1, 1, 0, 0, 2)(); PlayerPrefs.SetInt("TournamentSelected", 1); });
+		TournamentButton(game);
+		Assert.Equal(UIState.MState.GROUP_STANDING, Menu);
+		ToMatch(game);
+		Assert.Equal(1, PlayerPrefs.GetInt("ShowTournamentTeamSelectScreen"));
+		Assert.Equal(1, PlayerPrefs.GetInt("playerTournamentRoundIndex"));
+	}
+
 	static string[] GroupB => new[] { "SRI LANKA", "SOUTH AFRICA", "WEST INDIES", "ENGLAND" };
 
 	[Fact]
