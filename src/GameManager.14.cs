@@ -481,10 +481,9 @@ public partial class GameManager : MonoBehaviour {
                     Wk_Player_Available.Add(OpponentTeam[i]);
                 }
 
-                // The bowler of the over just ended is the last bowler. Chooses a random bowler
-                // from those still allowed to bowl, then turns it into a position in the full team
-                // list so it can be compared with the last bowler and used for the plate height.
-                m_lastbowlerIndex = BowlerIndex;
+                // Chooses a random bowler from those still allowed to bowl, then turns it into a
+                // position in the full team list so it can be compared with the last bowler and
+                // used for the plate height.
                 BowlerIndex = Wk_Player_Available.IndexOf((Player_Details)Player_Available[UnityEngine.Random.Range(0, Player_Available.Count)]);
                 Debug.LogError(BowlerIndex);
                 if (!m_lastbowlerIndex.HasValue)
@@ -496,6 +495,7 @@ public partial class GameManager : MonoBehaviour {
                         BowlerIndex = Wk_Player_Available.IndexOf((Player_Details)Player_Available[UnityEngine.Random.Range(0, Player_Available.Count)]);
                         Debug.LogError(BowlerIndex);
                     }
+                    m_lastbowlerIndex = BowlerIndex;
                 }
                 // The plate height uses the position in the team list, so it has to be worked out
                 // before BowlerIndex is replaced by the PlayerId. For example, position 3 gives y
