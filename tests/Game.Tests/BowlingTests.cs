@@ -204,19 +204,32 @@ public class BowlingTests
 		Assert.Equal(0, C.CurrentMatchRuns);
 	}
 
-	/// The player bowls: a finger drags the ball cursor onto length mark `length` and taps there,
+	/// The player bowls: a finger drags the ball cursor onto length mark `length` and taps there
+	/// (or, if quickTap, only taps there: down with the mouse press, up with the release),
 	/// the speed bar is tapped at a good speed, the spin when the sweep is straight (or near its edge).
-	static void BowlAt(GameRun game, int length, bool straight)
+	static void BowlAt(GameRun game, int length, bool straight, bool quickTap = false)
 	{
 		BallIndicatorScript bar = BallIndicatorScript.SharedInstance;
 		game.Until(() => C.currentState == INGAME_STATES.SET_BALL_CURSOR, 3000, "the ball cursor");
 		Vector3 at = Camera.main.WorldToScreenPoint(bar.BallLengthTypes[length].position);
 		Input.SetMousePosition(at);
 		Input.SetTouches(new Touch { fingerId = 0, position = at, phase = TouchPhase.Began, tapCount = 1 });
-		game.Frames(1);
-		Input.SetTouches(new Touch { fingerId = 0, position = at, phase = TouchPhase.Moved, tapCount = 1 });
-		Match.Click(game, at.x * 960f / Screen.width, 640f - at.y * 640f / Screen.height);
+		if (quickTap)
+		{
+			Input.PressMouse(0);
+			game.Frames(1);
+			Input.SetTouches(new Touch { fingerId = 0, position = at, phase = TouchPhase.Ended, tapCount = 1 });
+			Input.ReleaseMouse(0);
+			game.Frames(1);
+		}
+		else
+		{
+			game.Frames(1);
+			Input.SetTouches(new Touch { fingerId = 0, position = at, phase = TouchPhase.Moved, tapCount = 1 });
+			Match.Click(game, at.x * 960f / Screen.width, 640f - at.y * 640f / Screen.height);
+		}
 		Input.SetTouches();
+		game.Frames(1);
 		game.Until(() => bar.indicatorCurrentValue > 0.3f && bar.indicatorCurrentValue < 0.8f, 300, "a good speed");
 		Match.Click(game, 500f, 300f);
 		game.Until(() => straight ? Mathf.Abs(bar.angle) < 3f : Mathf.Abs(bar.angle) > 22f, 600, "the spin");
@@ -224,6 +237,16 @@ public class BowlingTests
 		Match.Click(game, 500f, 300f);
 		game.Until(() => C.NoOfBallsThrown > thrown, 600, "the ball released");
 		Assert.Equal((BALL_LENGTH_TYPES)length, bar.ballLenghtType);
+	}
+
+	[Fact]
+	public void EachQuickFingerTapPitchesTheBallOnItsOwnMark()
+	{
+		using GameRun game = Bowling(true);
+		BowlAt(game, 1, true, true);
+		Pitched(game, Match.Keeper);
+		Match.NextBall(game);
+		BowlAt(game, 3, true, true);
 	}
 
 	[Fact]

@@ -20,6 +20,7 @@
 //   Match.Trigger(component, tag) / Collide(component, tag)  OnTriggerEnter / OnCollisionEnter from a collider with that tag
 //   Match.Panel<T>(state) / Press(parent, name)  a menu state's panel component / presses the named uGUI button under parent
 //   Match.Click(game, x, y)                  an IMGUI tap at (x, y) of the 960x640 layout: pressed for a frame, then released for a frame
+//                                            (a GUI button answers in the frame of the release)
 //   Match.SelectBowler(game, row)            bowling side: waits for SELECT_BOWLER, taps bowler row `row` (-1: none, the chosen one stays), presses Next
 //   Match.Bowl(game, noBall)                 bowling side: steps (past a tutorial card) to the ball cursor, taps the pitch, the speed bar (below 0.14 if noBall) and the spin; waits for the release; false if the innings/match ended
 //   Match.AiShot()                           the ball comes into the accuracy zone: the computer's batsman picks his shot (AccuracyZone trigger)
@@ -297,7 +298,9 @@ public static class Match
 		if (Ended) return false;
 		int thrown = C.NoOfBallsThrown;
 		Click(game, 500f, 300f);
-		// The speed is the bar's value in the frame of the tap, a frame after it is seen here.
+		// The bar starts in the frame after the release; the speed is its value in the frame of
+		// the next release, two frames after it is seen here.
+		game.Frames(1);
 		BallIndicatorScript bar = BallIndicatorScript.SharedInstance;
 		if (noBall) game.Until(() => bar.indicatorCurrentValue < 0.07f, 300, "a slow speed");
 		else game.Until(() => bar.indicatorCurrentValue > 0.3f && bar.indicatorCurrentValue < 0.8f, 300, "a good speed");

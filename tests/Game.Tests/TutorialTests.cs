@@ -136,15 +136,19 @@ public class TutorialTests
 			game.Until(() => C.currentState == INGAME_STATES.SET_BALL_CURSOR, 600, "the ball cursor");
 			game.Frames(1);
 			Assert.Equal(hints, tut.MarkerTut.activeSelf);
+			// Each tap moves the state on in the frame of the release; the hint follows in the next.
 			Match.Click(game, 500f, 300f);
+			game.Frames(1);
 			Assert.Equal(INGAME_STATES.SET_BOWLING_SPEED, C.currentState);
 			Assert.Equal(hints, tut.PowerTut.activeSelf);
 			Match.Click(game, 500f, 300f);
+			game.Frames(1);
 			Assert.Equal(INGAME_STATES.SET_SPIN_DIR, C.currentState);
 			Assert.Equal(hints, tut.DirTut.activeSelf);
 			Assert.Equal(hints, tut.TextBox.activeSelf);
 			int thrown = C.NoOfBallsThrown;
 			Match.Click(game, 500f, 300f);
+			game.Frames(1);
 			Assert.False(tut.TextBox.activeSelf);
 			Assert.Equal(System.Math.Min(ball + 1, 3), PlayerPrefs.GetInt("NoOfBallTutorial"));
 			game.Until(() => C.NoOfBallsThrown > thrown, 600, "the ball released");

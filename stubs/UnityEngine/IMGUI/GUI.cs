@@ -47,13 +47,14 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Called by the frame loop before the frame's OnGUI calls: clears the recorded texts and
-		/// takes this frame's click (mouse button 0 pressed), turned into GUI space (y down).
+		/// takes this frame's click (mouse button 0 released, as Unity's buttons answer), turned into
+		/// GUI space (y down).
 		/// </summary>
 		internal static void BeginFrame()
 		{
 			s_FrameTexts.Clear();
 			s_FrameTextRects.Clear();
-			s_ClickPending = Input.GetMouseButtonDown(0);
+			s_ClickPending = Input.GetMouseButtonUp(0);
 			Vector3 mouse = Input.mousePosition;
 			s_ClickPoint = new Vector2(mouse.x, Screen.height - mouse.y);
 			BeginOnGUI();
