@@ -175,7 +175,7 @@ public class EffectHandler : MonoBehaviour {
 		EffectType.GetComponent<Animation> ().GetComponent<Animation> ().Play ();
 
 		if (InGamecontroller.SharedInstance != null ) {
-			if ((int)curentEffet<=2) {
+			if (curentEffet<=EFFECTS.EFFECT_3_RUNS) {
 				InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
 			}
 

@@ -150,7 +150,7 @@ public class Effects : MonoBehaviour {
 			if (GameManager.SharedInstance.isFunMode)
 				if (InGamecontroller.SharedInstance != null) {
 				// Same rule as EffectHandler: only values up to 2 lead on to SHOW_PITCH.
-				if ((int)currentEffect<=2) {
+				if (currentEffect<=EFFECTS.EFFECT_3_RUNS) {
 						StartCoroutine (effectWaittime(1.5f));
 					}
 					
@@ -169,7 +169,7 @@ public class Effects : MonoBehaviour {
 		
 		showEffect = false;
 		if (InGamecontroller.SharedInstance != null) {
-			if ((int)currentEffect<=2) {
+			if (currentEffect<=EFFECTS.EFFECT_3_RUNS) {
 				InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SHOW_PITCH);
 			}
 			
