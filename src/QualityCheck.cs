@@ -34,7 +34,7 @@ public class QualityCheck : MonoBehaviour
             Shader.EnableKeyword("_BOX_PROJ_OFF");
         }
         // Tiers 0 to 3 use per-object tone mapping. EHighLOD_LowPP (4) and above switch it off.
-        if (QualityLevel.m_iQualityLevel < 4)
+        if (QualityLevel.m_iQualityLevel < (int)QualityLevel.EQuality.EHighLOD_LowPP)
         {
             Shader.DisableKeyword("PER_OBJECT_TONE_MAPPING_OFF");
             Shader.EnableKeyword("PER_OBJECT_TONE_MAPPING_ON");
@@ -46,7 +46,7 @@ public class QualityCheck : MonoBehaviour
         }
 
         // Blob shadows are fully visible below LOD 500 and hidden at 500 and above.
-        if (Shader.globalMaximumLOD < 500)
+        if (Shader.globalMaximumLOD < QualityLevel.m_iShaderHighLOD)
         {
             Shader.SetGlobalFloat("_BlobShadowOpacity", 1.0f);
         }

@@ -65,7 +65,7 @@ public class TimeOfDay : MonoBehaviour {
 			// assigned in the inspector.
 			m_fSunLight = GameObject.Find("Directional Light").GetComponent<Light>();
 
-			if(Shader.globalMaximumLOD < 500)
+			if(Shader.globalMaximumLOD < QualityLevel.m_iShaderHighLOD)
 			{
 				m_fSunLight.shadows = LightShadows.None;
 			}
@@ -143,8 +143,8 @@ public class TimeOfDay : MonoBehaviour {
 			// Otherwise the tier's own LOD is restored.
 			if(cEmissionColor.r > 0.0f)
 			{
-				if(Shader.globalMaximumLOD >= 500)
-				    Shader.globalMaximumLOD = 600;
+				if(Shader.globalMaximumLOD >= QualityLevel.m_iShaderHighLOD)
+				    Shader.globalMaximumLOD = QualityLevel.m_iShaderUltraLOD;
 			}
 			else
 			{
