@@ -52,7 +52,7 @@ public class InningsSummary : StateBehaviour
         m_TeamFlag.sprite = m_UICountryDataList[currentBattingTeamIndex].CountryFlag;
         m_stats.text = InGamecontroller.SharedInstance.CurrentMatchRuns + "/" + InGamecontroller.SharedInstance.WicketCount + " IN " + InGamecontroller.SharedInstance.NoOfOversDone + " OVERS";
         // This text is overwritten at the end of FillData; the later line is the one shown.
-        m_SummaryText.text = ScriptLocalization.Get(m_UICountryDataList[currentBowlingTeamIndex].CountryName) + " NEEDS " + InGamecontroller.SharedInstance.CurrentMatchRuns.ToString() + " RUNS TO WIN THE MATCH IN " + InGamecontroller.SharedInstance.TotalOversToPlay + " OVERS \nREQUIRED RUN RATE " + ((float)((float)(InGamecontroller.SharedInstance.CurrentMatchRuns + 1) / (float)InGamecontroller.SharedInstance.TotalOversToPlay)).ToString("f1") + " RUNS PER OVER.";
+        m_SummaryText.text = ScriptLocalization.Get(m_UICountryDataList[currentBowlingTeamIndex].CountryName) + " NEEDS " + InGamecontroller.SharedInstance.CurrentMatchRuns.ToString() + " RUNS TO WIN THE MATCH IN " + InGamecontroller.SharedInstance.TotalOversToPlay + " OVERS \nREQUIRED RUN RATE " + ((float)(InGamecontroller.SharedInstance.CurrentMatchRuns + 1) / InGamecontroller.SharedInstance.TotalOversToPlay).ToString("f1") + " RUNS PER OVER.";
         // Called before the loops, which read the sorted team lists it is expected to fill.
         GameManager.SharedInstance.OnInningsEndUI();
 
@@ -73,7 +73,7 @@ public class InningsSummary : StateBehaviour
         }
         // Target is one more than the first-innings score, and the rate is that target over total
         // overs; e.g. 120 runs in 10 overs needs 121 at 12.1 per over.
-        m_SummaryText.text = ScriptLocalization.Get(m_UICountryDataList[currentBowlingTeamIndex].CountryName) + " NEEDS " + (InGamecontroller.SharedInstance.CurrentMatchRuns + 1).ToString() + " RUNS TO WIN THE MATCH IN " + InGamecontroller.SharedInstance.TotalOversToPlay + " OVERS \nREQUIRED RUN RATE " + ((float)((float)(InGamecontroller.SharedInstance.CurrentMatchRuns + 1) / (float)InGamecontroller.SharedInstance.TotalOversToPlay)).ToString("f1") + " RUNS PER OVER.";
+        m_SummaryText.text = ScriptLocalization.Get(m_UICountryDataList[currentBowlingTeamIndex].CountryName) + " NEEDS " + (InGamecontroller.SharedInstance.CurrentMatchRuns + 1).ToString() + " RUNS TO WIN THE MATCH IN " + InGamecontroller.SharedInstance.TotalOversToPlay + " OVERS \nREQUIRED RUN RATE " + ((float)(InGamecontroller.SharedInstance.CurrentMatchRuns + 1) / InGamecontroller.SharedInstance.TotalOversToPlay).ToString("f1") + " RUNS PER OVER.";
     }
     private void HideEmptyData()
     {
