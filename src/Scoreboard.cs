@@ -184,7 +184,7 @@ public class Scoreboard : StateBehaviour
     {
         // Bowling rows are destroyed and rebuilt on each switch, so the check below always creates
         // new rows.
-        DestroyObject();
+        DestroyBowlerRows();
         if (!InGamecontroller.SharedInstance.isPlayerBatting)
         {
             m_BowlingCountryFlag.sprite = m_UICountryDataList[GameManager.SharedInstance.playerTeamIndex].CountryFlag;
@@ -271,7 +271,7 @@ public class Scoreboard : StateBehaviour
         }
     }
 
-    void DestroyObject()
+    void DestroyBowlerRows()
     {
         for (int i = 0; i < m_BowlerInfoList.Count; i++)
         {
