@@ -48,7 +48,7 @@ public class CameraSystem2 : MonoBehaviour
     public bool DeactivateZooming;
     public Camera UmpireCam;
     public Transform Cur_CamPos;
-    Transform tempPos;
+    Transform pickedCamPos;
 
 
     private void Awake()
@@ -272,7 +272,7 @@ public class CameraSystem2 : MonoBehaviour
             // only happens while the ball is still near.
             if (DistOfBallAndPitch > 45)
             {
-                Cur_CamPos = tempPos;
+                Cur_CamPos = pickedCamPos;
             }
             else
             {
@@ -280,16 +280,16 @@ public class CameraSystem2 : MonoBehaviour
                 // between -0.3 and 0 to the east ones.
                 if (BallIsLeftOrRight > 0 && BallIsLeftOrRight < 0.3f)
                 {
-                    tempPos = WestSideCam[UnityEngine.Random.Range(0, WestSideCam.Length)];
+                    pickedCamPos = WestSideCam[UnityEngine.Random.Range(0, WestSideCam.Length)];
                 }
                 else if (BallIsLeftOrRight < 0 && BallIsLeftOrRight > -0.3f)
                 {
-                    tempPos = EastSideCam[UnityEngine.Random.Range(0, EastSideCam.Length)];
+                    pickedCamPos = EastSideCam[UnityEngine.Random.Range(0, EastSideCam.Length)];
                 }
                 else if (DistOfBallAndPitch > 5)
                 {
-                    tempPos = CamPos.Find(x => x.CamPos == CAM_POS.FOR_SHOTS && x.ShotPos == SHOTS_CAMERA_POS.CAM_POS_1).transform;
-                    Cur_CamPos = tempPos;
+                    pickedCamPos = CamPos.Find(x => x.CamPos == CAM_POS.FOR_SHOTS && x.ShotPos == SHOTS_CAMERA_POS.CAM_POS_1).transform;
+                    Cur_CamPos = pickedCamPos;
                 }
             }
         }
