@@ -67,9 +67,9 @@ public class ApplicationManager : MonoBehaviour {
 			applicationDidEnterBackground();
 		}
 	}
-	void OnApplicationFocus(bool pauseStatus)
+	void OnApplicationFocus(bool hasFocus)
 	{
-		if(pauseStatus)
+		if(hasFocus)
 		{
 			applicationWillEnterForeground();
 		}

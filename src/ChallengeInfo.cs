@@ -81,43 +81,43 @@ public class ChallengeInfo : StateBehaviour {
 		}
 	}
 
-	public void OnClickChallengeButton(ChallengeInfoPanel _obj){
-		Debug.LogWarning (_obj.ChallengeMode+" "+ _obj.ChallengeNo +"is locked" + _obj.IsLocked);
+	public void OnClickChallengeButton(ChallengeInfoPanel _panel){
+		Debug.LogWarning (_panel.ChallengeMode+" "+ _panel.ChallengeNo +"is locked" + _panel.IsLocked);
 		// The banner is removed on any click, even when the level is locked and the screen stays.
 		RGIronSourceManager.DestroyBannerAd ();
 		Debug.LogError("DestroyBannerAd Banner_ChallengeInfo");
-		if (!_obj.IsLocked) {
-			if(_obj.ChallengeMode==UIChallengeData.eChallengeMode.BEGINNER){
+		if (!_panel.IsLocked) {
+			if(_panel.ChallengeMode==UIChallengeData.eChallengeMode.BEGINNER){
 				// Every mode stores the zero-based number, the index of the challenge's data.
-				SwipeScrollableObjects2.currentSelectedOption = _obj.ChallengeNo;
-				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "Beginner", _obj.ChallengeNo+1 + "");
+				SwipeScrollableObjects2.currentSelectedOption = _panel.ChallengeNo;
+				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "Beginner", _panel.ChallengeNo+1 + "");
 
 				GameManager.SharedInstance.isShowSubChallengesScreen_1 = false;
 
 				GameManager.SharedInstance.OnChallengeInfoButtonClick ();
 				GUIManager.SharedInstance.ActiveLoadingObjects(true);
 
-			}else if(_obj.ChallengeMode==UIChallengeData.eChallengeMode.PROFESSIONAL){
-				SwipeScrollableObjects3.currentSelectedOption = _obj.ChallengeNo;
-				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "Professional", _obj.ChallengeNo+1 + "");
+			}else if(_panel.ChallengeMode==UIChallengeData.eChallengeMode.PROFESSIONAL){
+				SwipeScrollableObjects3.currentSelectedOption = _panel.ChallengeNo;
+				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "Professional", _panel.ChallengeNo+1 + "");
 
 				GameManager.SharedInstance.isShowSubChallengesScreen_2 = false;
 
 				GameManager.SharedInstance.OnChallengeInfoButtonClick ();
 				GUIManager.SharedInstance.ActiveLoadingObjects(true);
 
-			}else if(_obj.ChallengeMode==UIChallengeData.eChallengeMode.WORLDCLASS ){
-				SwipeScrollableObjects4.currentSelectedOption = _obj.ChallengeNo;
-				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "WorldClass", _obj.ChallengeNo+1 + "");
+			}else if(_panel.ChallengeMode==UIChallengeData.eChallengeMode.WORLDCLASS ){
+				SwipeScrollableObjects4.currentSelectedOption = _panel.ChallengeNo;
+				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "WorldClass", _panel.ChallengeNo+1 + "");
 
 				GameManager.SharedInstance.isShowSubChallengesScreen_3 = false;
 
 				GameManager.SharedInstance.OnChallengeInfoButtonClick ();
 				GUIManager.SharedInstance.ActiveLoadingObjects(true);
 
-			}else if(_obj.ChallengeMode==UIChallengeData.eChallengeMode.LEGENDARY ){
-				SwipeScrollableObjects5.currentSelectedOption = _obj.ChallengeNo;
-				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "Legendary", _obj.ChallengeNo+1 + "");
+			}else if(_panel.ChallengeMode==UIChallengeData.eChallengeMode.LEGENDARY ){
+				SwipeScrollableObjects5.currentSelectedOption = _panel.ChallengeNo;
+				RGAnalyticsManager.SendEvent ("Challenges_Match_Start", "Legendary", _panel.ChallengeNo+1 + "");
 
 				GameManager.SharedInstance.isShowSubChallengesScreen_4 = false;
 

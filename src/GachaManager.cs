@@ -760,12 +760,12 @@ public class GachaManager : MonoBehaviour
     /// Each case unlocks its item in the store list and in PlayerPrefs, and shows its icon on all
     /// three reels. Values outside 0 to 5 change only Prize and the coin prize.
     /// </summary>
-    public void ShowImage(int Val)
+    public void ShowImage(int powerUp)
     {
         Prize = "FREE POWER UP";
         // A power-up pays no coins; the previous spin's multiplier is not claimed again.
         totlaRunsGains = 0;
-        switch (Val)
+        switch (powerUp)
         {
             case 0:
                 Prize_Power = "SPRING BAT";

@@ -41,11 +41,11 @@ public class IGameLoading : MonoBehaviour
         SetLoader(false);
     }
 
-    public void SetLoader(bool b)
+    public void SetLoader(bool enable)
     {
-        if (enabled != b)
+        if (enabled != enable)
         {
-            enabled = b;
+            enabled = enable;
         }
     }
 

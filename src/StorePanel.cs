@@ -76,15 +76,15 @@ public class StorePanel : StateBehaviour {
     /// All three panels are hidden first so exactly one stays visible, even if the argument is one
     /// of them.
     /// </summary>
-    void ActivatePanel(GameObject m_gameobject)
+    void ActivatePanel(GameObject _panel)
     {
         m_battingPanel.SetActive(false);
         m_bowlingPanel.SetActive(false);
         m_coinsPanel.SetActive(false);
-        m_gameobject.SetActive(true);
+        _panel.SetActive(true);
     }
 
-    void Openpanel(ToggleHandler _gameobject)
+    void Openpanel(ToggleHandler _tab)
     {
         // Every toggle is cleared and its handler notified before the chosen one is set, so
         // handlers see off before on.
@@ -92,8 +92,8 @@ public class StorePanel : StateBehaviour {
         ToggleButton(m_StoreBowling);
         ToggleButton(m_StoreCoins);
 
-        _gameobject.GetComponent<Toggle>().isOn = true;
-        _gameobject.OnValueChange(0);
+        _tab.GetComponent<Toggle>().isOn = true;
+        _tab.OnValueChange(0);
     }
 
     void ToggleButton(ToggleHandler _handler)

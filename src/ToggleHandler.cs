@@ -34,9 +34,9 @@ public class ToggleHandler : MonoBehaviour {
     }
 
     /// <summary>
-    /// For OVERS and DIFFICULTY, a is the index stored; other types ignore it.
+    /// For OVERS and DIFFICULTY, index is the value stored; other types ignore it.
     /// </summary>
-    public void OnValueChange(int a)
+    public void OnValueChange(int index)
     {
         if (GameManager.SharedInstance != null)
         {
@@ -74,12 +74,12 @@ public class ToggleHandler : MonoBehaviour {
                     }
                 case ToggleType.OVERS:
                     {
-                        GameManager.SharedInstance.OverIndex = a;
+                        GameManager.SharedInstance.OverIndex = index;
                         break;
                     }
                 case ToggleType.DIFFICULTY:
                     {
-                        GameManager.SharedInstance.DifficultyIndex = a;
+                        GameManager.SharedInstance.DifficultyIndex = index;
                         break;
                     }
                 #region Store toggles
