@@ -62,8 +62,8 @@ public class ChallengeInfo : StateBehaviour {
 
 				// Every panel gets the CHALLENGE colour; if the palette has no such entry, Find
 				// returns null and the next line throws.
-				ColorPallette m_BgColor= m_ColorPallette.Find (x => x.m_ColorTheme == ColorPallette.Colors.CHALLENGE);
-				m_UIChallengeInfoData [j].m_BGColor = m_BgColor.m_Color;
+				ColorPallette theme = m_ColorPallette.Find (x => x.m_ColorTheme == ColorPallette.Colors.CHALLENGE);
+				m_UIChallengeInfoData [j].m_BGColor = theme.m_Color;
 
 				temp_chalengeinfoButton.ChallengeMode = m_UIChallengeData [i].m_ChallengeMode;
 				// ChallengeNo is zero-based, while levels are reported one-based in analytics.

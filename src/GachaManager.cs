@@ -553,7 +553,7 @@ public class GachaManager : MonoBehaviour
         // exactly once, at that call.
         if (spinningTime == 5)
         {
-            int a;
+            int pathProb;
 
             // getStartGachaSpin is incremented before InvokeRepeating starts, so it is at least 1
             // by the time this runs.
@@ -561,17 +561,17 @@ public class GachaManager : MonoBehaviour
             {
                 // Integer Random.Range excludes its upper bound, so this gives 20..79 and Range(1,
                 // 100) gives 1..99.
-                a = Random.Range(20, 80);
+                pathProb = Random.Range(20, 80);
             }
             else
             {
-                a = Random.Range(1, 100);
+                pathProb = Random.Range(1, 100);
             }
 
             // A value equal to CoinsProb takes this branch, so the else-if below only sees values
             // above it. With CoinsProb 90, 90 of the 99 possible values (1..90) take the coin
             // path.
-            if (a <= CoinsProb)
+            if (pathProb <= CoinsProb)
             {
                 int Prob;
                 if (getStartGachaSpin < 1)
@@ -677,7 +677,7 @@ public class GachaManager : MonoBehaviour
                     totlaRunsGains = Coins[5];
                 }
             }
-            else if (a >= CoinsProb)
+            else if (pathProb >= CoinsProb)
             {
                 // On this path 85 of the 99 values (1..85) try for a power-up. The three power-up
                 // bands behave the same and differ only in their ranges.

@@ -59,10 +59,10 @@ public class QuickMatch : StateBehaviour {
         m_TSOvelayImage.sprite = data.m_overlayTexture;
         m_OSOverlayImage.sprite = data.m_overlayTexture;
 
-        ColorPallette indibg = MBSingleton<DataManager>.Instance.dataHandler_Obj.m_ColorPallette.Find(x => x.m_ColorTheme == ColorPallette.Colors.QUICKMATCH);
+        ColorPallette theme = MBSingleton<DataManager>.Instance.dataHandler_Obj.m_ColorPallette.Find(x => x.m_ColorTheme == ColorPallette.Colors.QUICKMATCH);
 
-        m_TeamSelection_BG.color = indibg.m_Color;
-        m_OverSelection_BG.color = indibg.m_Color;
+        m_TeamSelection_BG.color = theme.m_Color;
+        m_OverSelection_BG.color = theme.m_Color;
 
         m_UICountryDataList = MBSingleton<DataManager>.Instance.dataHandler_Obj.m_CountryData;
     }
