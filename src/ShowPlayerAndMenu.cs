@@ -18,7 +18,7 @@ public class ShowPlayerAndMenu : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		// Sets player visibility once. Later state changes need CheckMenuPlayerToShingaowOrNot,
+		// Sets player visibility once. Later state changes need CheckMenuPlayerToShowOrNot,
 		// which also copes with a missing Player.
 		Instance = this;
 		GameCurrentState = GameStates.currentState;
@@ -30,7 +30,7 @@ public class ShowPlayerAndMenu : MonoBehaviour {
 		}
 	}
 
-	public void CheckMenuPlayerToShingaowOrNot() {
+	public void CheckMenuPlayerToShowOrNot() {
 		GameCurrentState = GameStates.currentState;
 
 		if (Player != null) {
