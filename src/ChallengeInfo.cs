@@ -134,8 +134,7 @@ public class ChallengeInfo : StateBehaviour {
 	/// </summary>
 	public void UpdateDatabasedOnChallengeType(UIChallengeData.eChallengeMode _ChallengeMode){
 
-		List<ChallengeInfoPanel> m_temp_ChallengeInfoPanelList= new List<ChallengeInfoPanel>();
-		m_temp_ChallengeInfoPanelList = m_ChallengeInfoPanelList.FindAll (x => x.ChallengeMode == _ChallengeMode);
+		List<ChallengeInfoPanel> m_temp_ChallengeInfoPanelList = m_ChallengeInfoPanelList.FindAll (x => x.ChallengeMode == _ChallengeMode);
 		m_ChallengeInfoPanelList.ForEach (x => x.gameObject.SetActive (false));
 		m_temp_ChallengeInfoPanelList.ForEach (x => x.gameObject.SetActive (true));
 	}

@@ -264,7 +264,7 @@ public class RolloutGroup : LayoutGroup, IDragHandler, IBeginDragHandler, IEndDr
     {
         if (rectChildren.Count > 0)
         {
-            GameObject go = Instantiate(rectChildren[rectChildren.Count - 1].gameObject) as GameObject;
+            GameObject go = Instantiate(rectChildren[rectChildren.Count - 1].gameObject);
             go.name = rectChildren[rectChildren.Count - 1].name;
             go.transform.SetParent(transform, false);
         }
