@@ -25,8 +25,8 @@ public partial class GameManager : MonoBehaviour {
 			gui.DrawTexture(0f, 504f, 960, 124, IMAGE_TYPE.TEX_YOUWIN_COINS);
 			// count climbs toward Total_Coins over successive calls to animate the display, and
 			// the shown value is clamped so it never exceeds the total.
-			count += getCoinCounter ((int)Total_Coins);
-			gui.Label (700f, -2, 250, 50, ((count < (int)Total_Coins)?count:(int)Total_Coins).ToString(), 20, Color.white, TextAnchor.MiddleCenter);
+			count += getCoinCounter (Total_Coins);
+			gui.Label (700f, -2, 250, 50, ((count < Total_Coins)?count:Total_Coins).ToString(), 20, Color.white, TextAnchor.MiddleCenter);
 
 			if (isPlayingTournament) {
 				gui.Label (266f, 575f, 500, 30, (PlayerPrefs.GetInt (DataPrefix + "BetValue") * 2).ToString (), 19, Color.white);
@@ -115,8 +115,8 @@ public partial class GameManager : MonoBehaviour {
 			left = 418.0f;
 			top = 540;
 
-			count += getCoinCounter ((int)Total_Coins);
-			gui.Label (700f, -2, 250, 50, ((count<(int)Total_Coins)?count:(int)Total_Coins).ToString(), 20, Color.white, TextAnchor.MiddleCenter);
+			count += getCoinCounter (Total_Coins);
+			gui.Label (700f, -2, 250, 50, ((count<Total_Coins)?count:Total_Coins).ToString(), 20, Color.white, TextAnchor.MiddleCenter);
 			gui.Label(562f, 9, 250, 50, SharedInstance.Total_Runs.ToString(), 20, Color.white);
 			gui.Label(704f, 9, 200, 50, SharedInstance.Total_PowerUp.ToString(), 20, Color.white);
 			gui.Label(935f, 9, 250, 50, Total_level.ToString(), 20, Color.white);

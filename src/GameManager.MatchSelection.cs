@@ -144,7 +144,7 @@ public partial class GameManager : MonoBehaviour {
         gui.DrawTexture(305, 133, 356, 48, IMAGE_TYPE.TEX_PLAYMODE_PLAYSELECT_TEXT);
 
 
-        if (gui.Button((int)19, (int)572, (int)96, (int)68, IMAGE_TYPE.BTN_BACK_ARROW_NORMAL, IMAGE_TYPE.BTN_BACK_ARROW_ACTIVE) || gui.isBackKeyPressed)
+        if (gui.Button(19, 572, 96, 68, IMAGE_TYPE.BTN_BACK_ARROW_NORMAL, IMAGE_TYPE.BTN_BACK_ARROW_ACTIVE) || gui.isBackKeyPressed)
         {
             // Goes back to whichever state came before, not to a fixed screen.
             GameStates.SetCurrent_State_TO(GameStates.previousState);
@@ -175,8 +175,8 @@ public partial class GameManager : MonoBehaviour {
 
     void Tournament_PopUp()
     {
-        gui.DrawTexture(0, (int)0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
-        gui.DrawTexture(84, (int)123, 796, 373, IMAGE_TYPE.NEW_TEX_POPUP_COMMON_BG);
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(84, 123, 796, 373, IMAGE_TYPE.NEW_TEX_POPUP_COMMON_BG);
 
         gui.Label(240, 225, 479, 250, "Do you want to continue with same team?", 36, Color.white, TextAnchor.UpperCenter);
 
@@ -185,7 +185,7 @@ public partial class GameManager : MonoBehaviour {
         if (!isbackkey)
         {
 
-            if (gui.Button((int)304, (int)369, (int)159, (int)80, IMAGE_TYPE.NEW_BTN_YES_NORMAL, IMAGE_TYPE.NEW_BTN_YES_ACTIVE))
+            if (gui.Button(304, 369, 159, 80, IMAGE_TYPE.NEW_BTN_YES_NORMAL, IMAGE_TYPE.NEW_BTN_YES_ACTIVE))
             {
                 isPlayingTournament = true;
 
@@ -208,7 +208,7 @@ public partial class GameManager : MonoBehaviour {
                 }
             }
 
-            if (gui.Button((int)485, (int)369, (int)159, (int)80, IMAGE_TYPE.NEW_BTN_NO_NORMAL, IMAGE_TYPE.NEW_BTN_NO_ACTIVE))
+            if (gui.Button(485, 369, 159, 80, IMAGE_TYPE.NEW_BTN_NO_NORMAL, IMAGE_TYPE.NEW_BTN_NO_ACTIVE))
             {
                 isPlayingTournament = true;
 

@@ -280,7 +280,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		// The next bonus is gated by an end time of now plus timerValue seconds, read from
 		// UnbiasedTime rather than the device clock, and saved under "unbiasedTimer".
-		unbiasedTimerEndTimestamp = UnbiasedTime.Instance.Now().AddSeconds((double)timerValue);
+		unbiasedTimerEndTimestamp = UnbiasedTime.Instance.Now().AddSeconds(timerValue);
 		WriteTimestamp("unbiasedTimer", unbiasedTimerEndTimestamp);
 	}
 	/// <summary>

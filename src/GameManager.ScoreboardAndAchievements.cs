@@ -45,7 +45,7 @@ public partial class GameManager : MonoBehaviour
 
 			// The crest texture is found by offsetting PNG_BASE by the team index, so IMAGE_TYPE
 			// must keep the crests consecutive in team order.
-			gui.DrawTexture (60, 42, 110, 135,(IMAGE_TYPE)(IMAGE_TYPE.PNG_BASE + battingteamindex) );
+			gui.DrawTexture (60, 42, 110, 135,IMAGE_TYPE.PNG_BASE + battingteamindex );
 			gui.Label (199, 87, 358, 34, ""+TEAMS[battingteamindex],34, Color.white, TextAnchor.MiddleLeft);
 
 			for (int i = 0; i < 11; i++)
@@ -97,7 +97,7 @@ public partial class GameManager : MonoBehaviour
 			gui.DrawTexture (121,72, 800, 103, IMAGE_TYPE.NEW_TEX_SELECTBOWLER_SCREEN_BG1);
 			gui.DrawTexture (120,520, 756, 36, IMAGE_TYPE.NEW_TEX_SELECTBOWLER_SCREEN_BG2);
 
-			gui.DrawTexture (60,42, 110, 135,(IMAGE_TYPE)(IMAGE_TYPE.PNG_BASE + bowlingteamindex) );
+			gui.DrawTexture (60,42, 110, 135,IMAGE_TYPE.PNG_BASE + bowlingteamindex );
 			gui.Label (199, 87, 358, 34, ""+TEAMS[bowlingteamindex],34, Color.white, TextAnchor.MiddleLeft);
 
 			for (int i = 0; i < 11; i++)
@@ -414,7 +414,7 @@ public partial class GameManager : MonoBehaviour
 					gui.Label(115, 40 + index * 85, 534, 53, " "+AchievementIcons[index].Split('#')[0] , 24, Color.yellow);
 					// The badge texture is PNG_BASE_BADGE offset by the achievement index, so
 					// badges must be consecutive in IMAGE_TYPE.
-					gui.DrawTexture (15, 15 + index * 85, 98, 56,(IMAGE_TYPE)(IMAGE_TYPE.PNG_BASE_BADGE + index) );
+					gui.DrawTexture (15, 15 + index * 85, 98, 56,IMAGE_TYPE.PNG_BASE_BADGE + index );
 
 					// PlayerPrefs.GetInt returns 0 for a missing key, so an achievement shows as
 					// locked until a nonzero value is stored under its name.
@@ -457,7 +457,7 @@ public partial class GameManager : MonoBehaviour
 
 					gui.Label(118, 12 + j * 85, Pos_Size.x, 53," "+AchievementIconsDetail[index], 23,Color.white);
 					gui.Label(115, 40 + j * 85, Pos_Size.y, 53," "+AchievementIcons[index] , 24, Color.yellow);
-					gui.DrawTexture (15, 15 + j * 85, 98, 56, (IMAGE_TYPE)(IMAGE_TYPE.PNG_BASE_BADGE + index) );
+					gui.DrawTexture (15, 15 + j * 85, 98, 56, IMAGE_TYPE.PNG_BASE_BADGE + index );
 
 					if(PlayerPrefs.GetInt(AchievementIcons[index])==0)
 					{

@@ -796,7 +796,7 @@ public partial class GameManager : MonoBehaviour {
 			}
 		}	
 		// This keeps the screen from dimming or sleeping while the game runs.
-		Screen.sleepTimeout =unchecked((int)SleepTimeout.NeverSleep);
+		Screen.sleepTimeout =SleepTimeout.NeverSleep;
 		
 
 		Input.multiTouchEnabled = false;
