@@ -449,14 +449,14 @@ public partial class GameManager : MonoBehaviour {
 
         gui.Label(155, 137, 353, 47, "YOUR TEAM", 36, Color.white, TextAnchor.MiddleLeft);
         gui.Label(78, 444, 353, 47, "" + TEAMS[TournamentplayerTeamIndex], 36, Color.white, TextAnchor.MiddleCenter);
-        // Team badges are laid out in IMAGE_TYPE in team-index order starting at 836, so a team
-        // index must stay within that block.
-        gui.DrawTexture(182, 228, 150, 181, (IMAGE_TYPE)(836 + TournamentplayerTeamIndex));
+        // Team badges are laid out in IMAGE_TYPE in team-index order from NEW_FLAG_INDIA_163x162,
+        // so a team index must stay within that block.
+        gui.DrawTexture(182, 228, 150, 181, IMAGE_TYPE.NEW_FLAG_INDIA_163x162 + TournamentplayerTeamIndex);
 
 
         gui.Label(574, 137, 353, 47, "OPPONENT TEAM", 36, Color.white, TextAnchor.MiddleLeft);
         gui.Label(539, 444, 353, 47, "" + TEAMS[TournamentOppenentTeamIndex], 36, Color.white, TextAnchor.MiddleCenter);
-        gui.DrawTexture(632, 228, 150, 181, (IMAGE_TYPE)(836 + TournamentOppenentTeamIndex));
+        gui.DrawTexture(632, 228, 150, 181, IMAGE_TYPE.NEW_FLAG_INDIA_163x162 + TournamentOppenentTeamIndex);
 
         // Back is offered only in the group stage; in knockout rounds the match-up screen has no
         // back button.

@@ -667,9 +667,9 @@ public partial class GameManager : MonoBehaviour {
 		CallWinOnce = false;
 		showWinScreen=false;
 		GameStates.SetCurrent_State_TO(GAME_STATE.NONE);
-		switch(SharedInstance.CurrentChallengeNo)
+		switch((UIChallengeData.eChallengeMode)SharedInstance.CurrentChallengeNo)
 		{
-		case 0: 
+		case UIChallengeData.eChallengeMode.BEGINNER: 
 			Main.MyUiMenuControl.PanelStateObj.Find(delegate (UIState.ObjectRef x) { return x.m_state== UIState.MState.QUICK_CHALLENGE; }).m_object.GetComponent<QuickChallenges>().OnClickChallengeModes(UIChallengeData.eChallengeMode.BEGINNER);
 			// The event is sent before the selection advances, so it reports the challenge that
 			// was just won.
@@ -690,7 +690,7 @@ public partial class GameManager : MonoBehaviour {
 			}
 			isShowSubChallengesScreen_1 = true;
 			break;
-		case 1:
+		case UIChallengeData.eChallengeMode.PROFESSIONAL:
 			RGAnalyticsManager.SendEvent("Challenge", "Professional", SwipeScrollableObjects3.currentSelectedOption + string.Empty, "win", 
 				"Next Match", string.Empty, string.Empty,
 				string.Empty, string.Empty, string.Empty,
@@ -711,7 +711,7 @@ public partial class GameManager : MonoBehaviour {
 			}
 			isShowSubChallengesScreen_2 = true;
 			break;
-		case 2:
+		case UIChallengeData.eChallengeMode.WORLDCLASS:
 
 			RGAnalyticsManager.SendEvent("Challenge", "World Class", SwipeScrollableObjects4.currentSelectedOption
 			                             + string.Empty, "win", 
@@ -731,7 +731,7 @@ public partial class GameManager : MonoBehaviour {
 			}
 			isShowSubChallengesScreen_3 = true;
 			break;
-		case 3:
+		case UIChallengeData.eChallengeMode.LEGENDARY:
 			RGAnalyticsManager.SendEvent("Challenge", "Legendary", SwipeScrollableObjects5.currentSelectedOption + string.Empty, "win", 
 			                             "Next Match", string.Empty, string.Empty,
 			                             string.Empty, string.Empty, string.Empty,
@@ -766,9 +766,9 @@ public partial class GameManager : MonoBehaviour {
 		isCoinsAdded = false;
 		CallWinOnce = false;
 		showWinScreen=false;
-		switch(SharedInstance.CurrentChallengeNo)
+		switch((UIChallengeData.eChallengeMode)SharedInstance.CurrentChallengeNo)
 		{
-		case 0: 
+		case UIChallengeData.eChallengeMode.BEGINNER: 
 			RGAnalyticsManager.SendEvent("Challenge", SharedInstance.CurrentChallengeNo + string.Empty, SwipeScrollableObjects2.currentSelectedOption + string.Empty, "lose", 
 			                             "MainMenu", string.Empty, string.Empty,
 			                             string.Empty, string.Empty, string.Empty,
@@ -776,7 +776,7 @@ public partial class GameManager : MonoBehaviour {
 			                             string.Empty, string.Empty
 			                             );
 			break;
-		case 1:
+		case UIChallengeData.eChallengeMode.PROFESSIONAL:
 			RGAnalyticsManager.SendEvent("Challenge", SharedInstance.CurrentChallengeNo + string.Empty, SwipeScrollableObjects3.currentSelectedOption + string.Empty, "lose", 
 			                             "MainMenu", string.Empty, string.Empty,
 			                             string.Empty, string.Empty, string.Empty,
@@ -784,7 +784,7 @@ public partial class GameManager : MonoBehaviour {
 			                             string.Empty, string.Empty
 			                             );
 			break;
-		case 2:
+		case UIChallengeData.eChallengeMode.WORLDCLASS:
 			RGAnalyticsManager.SendEvent("Challenge", SharedInstance.CurrentChallengeNo + string.Empty, SwipeScrollableObjects4.currentSelectedOption + string.Empty, "lose", 
 			                             "MainMenu", string.Empty, string.Empty,
 			                             string.Empty, string.Empty, string.Empty,
@@ -792,7 +792,7 @@ public partial class GameManager : MonoBehaviour {
 			                             string.Empty, string.Empty
 			                             );
 			break;
-		case 3:
+		case UIChallengeData.eChallengeMode.LEGENDARY:
 			RGAnalyticsManager.SendEvent("Challenge", SharedInstance.CurrentChallengeNo + string.Empty, SwipeScrollableObjects5.currentSelectedOption + string.Empty, "lose", 
 			                             "MainMenu", string.Empty, string.Empty,
 			                             string.Empty, string.Empty, string.Empty,

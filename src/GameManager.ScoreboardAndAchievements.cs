@@ -316,7 +316,7 @@ public partial class GameManager : MonoBehaviour
 			{
 				
 				// Scroll
-				float t = (Time.time - timeTouchPhaseEnded) /0.5f;
+				float t = (Time.time - timeTouchPhaseEnded) /inertiaDuration;
 				float frameVelocity = Mathf.Lerp(scrollVelocity, 0, t);
 				scrollPosition.y += frameVelocity * Time.deltaTime;
 				
