@@ -86,19 +86,17 @@ public partial class GameManager : MonoBehaviour
         else
         {
             #region NORMAL MODE
-            string DP = string.Empty;
-            DP = DataPrefix;
 
             // Initialize match type flags
-            isBowlingOnly = PlayerPrefs.GetInt(DP + "isBowlingOnlySET") == 0 ? false : true;
-            isBattingOnly = PlayerPrefs.GetInt(DP + "isBattingOnlySET") == 0 ? false : true;
-            isBattingBowling = PlayerPrefs.GetInt(DP + "isBattingBowlingSET") == 0 ? false : true;
+            isBowlingOnly = PlayerPrefs.GetInt(DataPrefix + "isBowlingOnlySET") == 0 ? false : true;
+            isBattingOnly = PlayerPrefs.GetInt(DataPrefix + "isBattingOnlySET") == 0 ? false : true;
+            isBattingBowling = PlayerPrefs.GetInt(DataPrefix + "isBattingBowlingSET") == 0 ? false : true;
 
             // The first flag that is set decides the branch. A bowling-only match adds no runs,
             // and so does a batting-and-bowling match where the player bowled.
             if (isBattingOnly)      // Batting only match
             {
-                Total_Runs += PlayerPrefs.GetInt(DP + "CurrentMatchRunsSET");
+                Total_Runs += PlayerPrefs.GetInt(DataPrefix + "CurrentMatchRunsSET");
                 MBSingleton<GPGSManager>.Instance.PostScore("YOUR_LEADERBOARD_ID", Total_Runs);
             }
             else if (isBowlingOnly)      // Bowling only match
@@ -107,13 +105,13 @@ public partial class GameManager : MonoBehaviour
             }
             else if (isBattingBowling) // Batting and bowling match
             {
-                isPlayerBatting = PlayerPrefs.GetInt(DP + "isPlayerBattingSET") == 0 ? false : true;
+                isPlayerBatting = PlayerPrefs.GetInt(DataPrefix + "isPlayerBattingSET") == 0 ? false : true;
                 // The restored batting flag is copied back to the live key so the resumed match
                 // sees the same role.
                 PlayerPrefs.SetInt(DataPrefix + "isPlayerBatting", isPlayerBatting ? 1 : 0);
                 if (isPlayerBatting)        // Player is the batsman
                 {
-                    Total_Runs += PlayerPrefs.GetInt(DP + "CurrentMatchRunsSET");
+                    Total_Runs += PlayerPrefs.GetInt(DataPrefix + "CurrentMatchRunsSET");
                 }
                 else
                 {
@@ -519,17 +517,15 @@ public partial class GameManager : MonoBehaviour
             PlayerPrefs.SetInt("GroupNormal", 1);
 
         }
-        string Dpowner = string.Empty;
-        Dpowner = DataPrefix;
-        PlayerPrefs.SetInt(Dpowner + "isShowGameSaveDataPopup", 1);
+        PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 1);
         SaveData();
 
         // The live match flags are copied into the SET keys that GetTotal_Runs_InGame reads when
         // the match is resumed.
-        PlayerPrefs.SetInt(Dpowner + "isBattingOnlySET", PlayerPrefs.GetInt(DataPrefix + "isBattingOnly"));
-        PlayerPrefs.SetInt(Dpowner + "isBowlingOnlySET", PlayerPrefs.GetInt(DataPrefix + "isBowlingOnly"));
-        PlayerPrefs.SetInt(Dpowner + "isBattingBowlingSET", PlayerPrefs.GetInt(DataPrefix + "isBattingBowling"));
-        PlayerPrefs.SetInt(Dpowner + "isPlayerBattingSET", PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting"));
+        PlayerPrefs.SetInt(DataPrefix + "isBattingOnlySET", PlayerPrefs.GetInt(DataPrefix + "isBattingOnly"));
+        PlayerPrefs.SetInt(DataPrefix + "isBowlingOnlySET", PlayerPrefs.GetInt(DataPrefix + "isBowlingOnly"));
+        PlayerPrefs.SetInt(DataPrefix + "isBattingBowlingSET", PlayerPrefs.GetInt(DataPrefix + "isBattingBowling"));
+        PlayerPrefs.SetInt(DataPrefix + "isPlayerBattingSET", PlayerPrefs.GetInt(DataPrefix + "isPlayerBatting"));
         SavePlayerDataToServer();
         PlayerPrefs.Save();
     }
@@ -767,18 +763,17 @@ public partial class GameManager : MonoBehaviour
         }
         TotalStar = starValue;
 
-        int k = index;
         for (int j = 0; j < 15; j++)
         {
             // For a star value of 1 to 3, the stars titleStar1 up to that value are turned on
-            // under child k. Any other value turns none on.
+            // under child index. Any other value turns none on.
             for (int i = 1; i < 4; i++)
             {
                 if (TotalStar == i)
                 {
                     for (int temp = 1; temp <= i; temp++)
                     {
-                        subChallange1Object.transform.GetChild(k).transform.Find("Lock").transform.Find("titleStar" + temp).gameObject.SetActive(true);
+                        subChallange1Object.transform.GetChild(index).transform.Find("Lock").transform.Find("titleStar" + temp).gameObject.SetActive(true);
                     }
                 }
 

@@ -585,8 +585,7 @@ public partial class GameManager : MonoBehaviour
 		// its OK button first.
 		if (Input.GetKeyDown (KeyCode.Escape)&& isTrophyWin_Condition==false)
 		{
-			string gameManagerZoomTarget = "SubChallanges1"; 
-			StartCoroutine(StopMultipleAction(gameManagerZoomTarget));
+			StartCoroutine(StopMultipleAction("SubChallanges1"));
 			BackKeySubChalange = true;
         }
 		if (gui.Button (19,572, 96, 68, IMAGE_TYPE.BTN_BACK_ARROW_NORMAL, IMAGE_TYPE.BTN_BACK_ARROW_ACTIVE, false, null, "")&& isTrophyWin_Condition==false) 

@@ -69,8 +69,7 @@ public partial class GameManager : MonoBehaviour
 		// sequence runs, both Escape and the back arrow are ignored.
 		if(Input.GetKeyDown(KeyCode.Escape)  && !isTrophyWin_Condition)
 		{
-			string Obj_Name = "SubChallanges2";
-			StartCoroutine (StopMultipleAction(Obj_Name));
+			StartCoroutine (StopMultipleAction("SubChallanges2"));
 			BackKeySubChalange = true;
 		}
 
@@ -140,8 +139,7 @@ public partial class GameManager : MonoBehaviour
 
 		if(Input.GetKeyDown(KeyCode.Escape) && !isTrophyWin_Condition)
 		{
-			string Obj_Name = "SubChallanges3";
-			StartCoroutine (StopMultipleAction(Obj_Name));
+			StartCoroutine (StopMultipleAction("SubChallanges3"));
 			BackKeySubChalange = true;
 		}
 
@@ -210,8 +208,7 @@ public partial class GameManager : MonoBehaviour
 
 		if(Input.GetKeyDown(KeyCode.Escape)  && !isTrophyWin_Condition)
 		{
-			string Obj_Name = "SubChallanges4";
-			StartCoroutine (StopMultipleAction(Obj_Name));
+			StartCoroutine (StopMultipleAction("SubChallanges4"));
 			BackKeySubChalange = true;
 		}
 
