@@ -656,7 +656,7 @@ public partial class GameManager : MonoBehaviour {
 	}
 
 	List<Player_Details> GetTeamInfo(int TeamIndex){
-		List<Player_Details> temp = new List<Player_Details>();
+		List<Player_Details> team = new List<Player_Details>();
 		char[] splitChar = { '#'};
 		string info;
 		// The TEAMS entry is cast to string to use as the key into each roster dictionary.
@@ -706,10 +706,10 @@ public partial class GameManager : MonoBehaviour {
 			// Only "R" maps to a right-hand bowler; every other label becomes left-hand.
 			pd.BowlerHandType = bowlHand[i].Equals("R")? BOWLER_HAND_TYPE.RIGHT_HAND_BOWLER:BOWLER_HAND_TYPE.LEFT_HAND_BOWLER;
 			
-			temp.Add(pd);
+			team.Add(pd);
 		}
 		
-		return temp;
+		return team;
 	}
 
 	public void setTournamentParameters()

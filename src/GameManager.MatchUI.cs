@@ -443,7 +443,7 @@ public partial class GameManager : MonoBehaviour {
                 //PLAYER 1                
 
 
-                System.Collections.ArrayList Wk_Player_Available = new System.Collections.ArrayList();
+                System.Collections.ArrayList teamPlayers = new System.Collections.ArrayList();
                 if (Player_Available == null)
                     Player_Available = new System.Collections.ArrayList();
 
@@ -451,26 +451,26 @@ public partial class GameManager : MonoBehaviour {
                     if (PlayerTeam[i].isBowlerAvailable) {
                         Player_Available.Add(PlayerTeam[i]);
                     }
-                    Wk_Player_Available.Add(PlayerTeam[i]);
+                    teamPlayers.Add(PlayerTeam[i]);
                 }
                 // The player's side bowls: the first player still allowed to bowl is picked,
                 // without a random choice. Indexing [0] throws if no one on the team can bowl.
-                BowlerIndex = Wk_Player_Available.IndexOf((Player_Details)Player_Available[0]);
+                BowlerIndex = teamPlayers.IndexOf((Player_Details)Player_Available[0]);
                 Debug.LogError(BowlerIndex);
                 // From here on BowlerIndex holds a PlayerId instead of a list position, and later
                 // code indexes the teams with it, so the two are taken to match.
-                BowlerIndex = ((Player_Details)Wk_Player_Available[BowlerIndex]).PlayerId;
+                BowlerIndex = ((Player_Details)teamPlayers[BowlerIndex]).PlayerId;
                 Debug.LogError(BowlerIndex);
                 Player_Available.Clear();
                 Player_Available = null;
-                Wk_Player_Available = null;
+                teamPlayers = null;
                 selectBowler = false;
             }
         }
         else {
             if (selectBowler) {
                 //PLAYER 2 
-                System.Collections.ArrayList Wk_Player_Available = new System.Collections.ArrayList();
+                System.Collections.ArrayList teamPlayers = new System.Collections.ArrayList();
                 if (Player_Available == null)
                     Player_Available = new System.Collections.ArrayList();
 
@@ -478,13 +478,13 @@ public partial class GameManager : MonoBehaviour {
                     if (OpponentTeam[i].isBowlerAvailable) {
                         Player_Available.Add(OpponentTeam[i]);
                     }
-                    Wk_Player_Available.Add(OpponentTeam[i]);
+                    teamPlayers.Add(OpponentTeam[i]);
                 }
 
                 // Chooses a random bowler from those still allowed to bowl, then turns it into a
                 // position in the full team list so it can be compared with the last bowler and
                 // used for the plate height.
-                BowlerIndex = Wk_Player_Available.IndexOf((Player_Details)Player_Available[UnityEngine.Random.Range(0, Player_Available.Count)]);
+                BowlerIndex = teamPlayers.IndexOf((Player_Details)Player_Available[UnityEngine.Random.Range(0, Player_Available.Count)]);
                 Debug.LogError(BowlerIndex);
                 if (!m_lastbowlerIndex.HasValue)
                     m_lastbowlerIndex = BowlerIndex;
@@ -492,7 +492,7 @@ public partial class GameManager : MonoBehaviour {
                     // Re-rolls until the bowler differs from the last one, unless he is the only
                     // one left.
                     while (BowlerIndex == m_lastbowlerIndex && Player_Available.Count > 1) {
-                        BowlerIndex = Wk_Player_Available.IndexOf((Player_Details)Player_Available[UnityEngine.Random.Range(0, Player_Available.Count)]);
+                        BowlerIndex = teamPlayers.IndexOf((Player_Details)Player_Available[UnityEngine.Random.Range(0, Player_Available.Count)]);
                         Debug.LogError(BowlerIndex);
                     }
                     m_lastbowlerIndex = BowlerIndex;
@@ -501,13 +501,13 @@ public partial class GameManager : MonoBehaviour {
                 // before BowlerIndex is replaced by the PlayerId. For example, position 3 gives y
                 // + 85.
                 Bowler_Selected_plate_y = y + BowlerIndex * 29 - 2;
-                BowlerIndex = ((Player_Details)Wk_Player_Available[BowlerIndex]).PlayerId;
+                BowlerIndex = ((Player_Details)teamPlayers[BowlerIndex]).PlayerId;
                 Debug.LogError(BowlerIndex);
                 BowlerScript.SharedInstance.SetBowlerDetailsObject();
 
                 Player_Available.Clear();
                 Player_Available = null;
-                Wk_Player_Available = null;
+                teamPlayers = null;
                 selectBowler = false;
             }
 

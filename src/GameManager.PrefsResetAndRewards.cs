@@ -162,7 +162,7 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     public void GetFBData(string score1)
     {
-        int num = 0;
+        int parsed = 0;
 
         Total_Coins = 2000;
         Total_Runs = 0;
@@ -240,9 +240,9 @@ public partial class GameManager : MonoBehaviour
         {
             // If slicing fails, whatever was parsed so far is applied. Text that does not parse
             // falls back to 0.
-            Total_Coins = int.TryParse(Coins, out num) ? num : 0;
+            Total_Coins = int.TryParse(Coins, out parsed) ? parsed : 0;
             PlayerPrefs.SetInt("Initial_coin", Total_Coins);
-            Total_Runs = int.TryParse(prescore, out num) ? num : 0;
+            Total_Runs = int.TryParse(prescore, out parsed) ? parsed : 0;
             PlayerPrefs.SetInt("Total_Runs", Total_Runs);
             GameManager.SharedInstance.SetGameLevel();
         }
@@ -256,9 +256,9 @@ public partial class GameManager : MonoBehaviour
         {
             // A coin string that does not parse falls back to 2000 here, not 0. Leading zeros drop
             // out, so "001500" becomes 1500.
-            Total_Coins = int.TryParse(Coins, out num) ? num : 2000;
+            Total_Coins = int.TryParse(Coins, out parsed) ? parsed : 2000;
             PlayerPrefs.SetInt("Initial_coin", Total_Coins);
-            Total_Runs = int.TryParse(prescore, out num) ? num : 0;
+            Total_Runs = int.TryParse(prescore, out parsed) ? parsed : 0;
             MBSingleton<GPGSManager>.Instance.PostScore("YOUR_LEADERBOARD_ID", Total_Runs);
             PlayerPrefs.SetInt("Total_Runs", Total_Runs);
             GameManager.SharedInstance.SetGameLevel();
@@ -534,7 +534,7 @@ public partial class GameManager : MonoBehaviour
 
     public void ResetNormalMatchPrefs()
     {
-        string DPower = DataPrefix;
+        string prefix = DataPrefix;
         // if player is guest, reset the data of every mode
         if (PlayerPrefs.GetInt("isLoginAsGuest") == 1 || IngameFlag == false)
         {
@@ -543,23 +543,23 @@ public partial class GameManager : MonoBehaviour
                 switch (index)
                 {
                     case 1:
-                        DPower = "Q";
+                        prefix = "Q";
                         break;
                     case 2:
-                        DPower = "T";
+                        prefix = "T";
                         break;
                     case 3:
-                        DPower = "H";
+                        prefix = "H";
                         break;
                 }
-                resetnormalPrefs(DPower);
+                resetnormalPrefs(prefix);
                 PlayerPrefs.SetInt("ShowTournamentTeamSelectScreen", 0);
 
             }
         }
         else
         {
-            resetnormalPrefs(DPower);
+            resetnormalPrefs(prefix);
         }
     }
     private void resetnormalPrefs(string append)
@@ -771,9 +771,9 @@ public partial class GameManager : MonoBehaviour
             {
                 if (TotalStar == i)
                 {
-                    for (int temp = 1; temp <= i; temp++)
+                    for (int star = 1; star <= i; star++)
                     {
-                        subChallange1Object.transform.GetChild(index).transform.Find("Lock").transform.Find("titleStar" + temp).gameObject.SetActive(true);
+                        subChallange1Object.transform.GetChild(index).transform.Find("Lock").transform.Find("titleStar" + star).gameObject.SetActive(true);
                     }
                 }
 

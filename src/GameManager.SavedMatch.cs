@@ -242,14 +242,14 @@ public partial class GameManager : MonoBehaviour
 			
 			// Weekly data always uses the fixed "W" prefix, whatever DataPrefix holds. Other modes
 			// cannot overwrite it.
-			string Prx = "W";
+			string prefix = "W";
 			
 			MBSingleton<GPGSManager>.Instance.PostScore("YOUR_LEADERBOARD_ID", SharedInstance.Total_Runs);
 			
-			PlayerPrefs.SetInt(Prx + "Initial_coin", Total_Coins);
-			PlayerPrefs.SetInt(Prx + "PowerUp", Weekly_Total_PowerUp);
-			PlayerPrefs.SetInt(Prx + "Total_Runs", Total_Runs);
-			PlayerPrefs.SetInt(Prx + "Total_level", Total_level);
+			PlayerPrefs.SetInt(prefix + "Initial_coin", Total_Coins);
+			PlayerPrefs.SetInt(prefix + "PowerUp", Weekly_Total_PowerUp);
+			PlayerPrefs.SetInt(prefix + "Total_Runs", Total_Runs);
+			PlayerPrefs.SetInt(prefix + "Total_level", Total_level);
 
 			PlayerPrefs.SetString("Bat0", Bat0);
 			PlayerPrefs.SetString("Bat1", Bat1);
@@ -257,25 +257,25 @@ public partial class GameManager : MonoBehaviour
 			
 			// The live team indexes are stored directly, unlike SaveData, which copies them from
 			// other keys.
-			PlayerPrefs.SetInt(Prx + "playerTeamIndexSET", playerTeamIndex);
-			PlayerPrefs.SetInt(Prx + "opponentTeamIndexSET", opponentTeamIndex);
-			PlayerPrefs.SetInt(Prx + "GroundIndexSET", GroundIndex);
-			PlayerPrefs.SetInt(Prx + "DifficultyIndexSET", DifficultyIndex);
+			PlayerPrefs.SetInt(prefix + "playerTeamIndexSET", playerTeamIndex);
+			PlayerPrefs.SetInt(prefix + "opponentTeamIndexSET", opponentTeamIndex);
+			PlayerPrefs.SetInt(prefix + "GroundIndexSET", GroundIndex);
+			PlayerPrefs.SetInt(prefix + "DifficultyIndexSET", DifficultyIndex);
 			
-			PlayerPrefs.SetInt(Prx + "BatsmanIndexSET", BatsManIndex);
-			PlayerPrefs.SetInt(Prx + "RunnerIndexSET", RunnerIndex);
-			PlayerPrefs.SetInt(Prx + "BowlerIndexSET", BowlerIndex);
+			PlayerPrefs.SetInt(prefix + "BatsmanIndexSET", BatsManIndex);
+			PlayerPrefs.SetInt(prefix + "RunnerIndexSET", RunnerIndex);
+			PlayerPrefs.SetInt(prefix + "BowlerIndexSET", BowlerIndex);
 			
 			for (int i = 0; i < PlayerTeam.Count; i++) {
 				string data = PlayerTeam[i].batsManType + "-" + PlayerTeam[i].PlayerId + "-" + PlayerTeam[i].BatsmanRuns + "-" + PlayerTeam[i].Centuries + "-" + PlayerTeam[i].Half_Centuries + "-" + PlayerTeam[i].Fours + "-" + PlayerTeam[i].Sixes + "-" + PlayerTeam[i].BallsPlayed + "-" + PlayerTeam[i].isOut + "-" + PlayerTeam[i].isAvailable + "-" + PlayerTeam[i].Name + "-" + PlayerTeam[i].outStatus + "-" + PlayerTeam[i].BatsmanTypeLabel + "-" + PlayerTeam [i].Run_Rate + "-" + PlayerTeam[i].isRightHanded_Batsman + "-" + PlayerTeam[i].BowlerBowlingType + "-" + PlayerTeam[i].BowlerBowlingTypeLabel + "-" + PlayerTeam[i].Wickets + "-" + PlayerTeam[i].Maidens + "-" + PlayerTeam[i].BowlerExtras + "-" + PlayerTeam[i].BowlerRuns + "-" + PlayerTeam[i].goodBallsThrown + "-" + PlayerTeam[i].Overs + "-" + PlayerTeam[i].Bowler_average + "-" + PlayerTeam[i].OverCount + "-" + PlayerTeam[i].isBowlerAvailable;
-				PlayerPrefs.SetString(Prx + "player" + PlayerTeam[i].PlayerId, data);
+				PlayerPrefs.SetString(prefix + "player" + PlayerTeam[i].PlayerId, data);
 			}
 			for (int i = 0; i < OpponentTeam.Count; i++) {
 				string data = OpponentTeam[i].batsManType + "-" + OpponentTeam[i].PlayerId + "-" + OpponentTeam[i].BatsmanRuns + "-" + OpponentTeam[i].Centuries + "-" + OpponentTeam[i].Half_Centuries + "-" + OpponentTeam[i].Fours + "-" + OpponentTeam[i].Sixes + "-" + OpponentTeam[i].BallsPlayed + "-" + OpponentTeam[i].isOut + "-" + OpponentTeam[i].isAvailable + "-" + OpponentTeam[i].Name + "-" + OpponentTeam[i].outStatus + "-" + OpponentTeam[i].BatsmanTypeLabel + "-" + OpponentTeam [i].Run_Rate + "-" + OpponentTeam[i].isRightHanded_Batsman + "-" + OpponentTeam[i].BowlerBowlingType + "-" + OpponentTeam[i].BowlerBowlingTypeLabel + "-" + OpponentTeam[i].Wickets + "-" + OpponentTeam[i].Maidens + "-" + OpponentTeam[i].BowlerExtras + "-" + OpponentTeam[i].BowlerRuns + "-" + OpponentTeam[i].goodBallsThrown + "-" + OpponentTeam[i].Overs + "-" + OpponentTeam[i].Bowler_average + "-" + OpponentTeam[i].OverCount + "-" + OpponentTeam[i].isBowlerAvailable;
-				PlayerPrefs.SetString(Prx + "opponent" + OpponentTeam[i].PlayerId, data);
+				PlayerPrefs.SetString(prefix + "opponent" + OpponentTeam[i].PlayerId, data);
 			}
-			PlayerPrefs.SetInt(Prx + "PlayerCount", PlayerTeam.Count);
-			PlayerPrefs.SetInt(Prx + "OpponentCount", OpponentTeam.Count);
+			PlayerPrefs.SetInt(prefix + "PlayerCount", PlayerTeam.Count);
+			PlayerPrefs.SetInt(prefix + "OpponentCount", OpponentTeam.Count);
 			PlayerPrefs.SetInt("WWeekly_Tournament_TotalRuns", Weekly_Tournament_TotalRuns);
 			
 			// Both weekly flags are set, so the weekly continue popup is offered next time.

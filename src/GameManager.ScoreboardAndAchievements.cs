@@ -537,9 +537,9 @@ public partial class GameManager : MonoBehaviour
 		Rect viewRect = new Rect (18, 10, 585, 342);// position and size of the scroll view
 		Rect contentRect = new Rect (0, 0, 80,  (numRows * 61));// width and height of the scroll area
 
-		if(gameObject2==null)
+		if(quickChallengeObject==null)
 		{
-			gameObject2 = GameObject.Find ("QuickChallenges/BackGround/Objects");
+			quickChallengeObject = GameObject.Find ("QuickChallenges/BackGround/Objects");
 		}
 
 		// Total stars are summed over the 15 challenge keys, and a missing key adds 0.
@@ -554,7 +554,7 @@ public partial class GameManager : MonoBehaviour
 		// TextMesh, and QuickChallengeIconsDetail needs at least four entries.
 		for(int index = 0; index <= 3; index++)
 			{
-				TextMesh TitleTxt =  (TextMesh)  gameObject2.transform.GetChild(index).transform.Find("title").GetComponent(typeof(TextMesh));
+				TextMesh TitleTxt =  (TextMesh)  quickChallengeObject.transform.GetChild(index).transform.Find("title").GetComponent(typeof(TextMesh));
 				TitleTxt.text = QuickChallengeIconsDetail[index];
 			}
 	}

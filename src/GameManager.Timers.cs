@@ -88,9 +88,9 @@ public partial class GameManager : MonoBehaviour {
 		Debug.LogError("### key" + key);
 		// A missing key reads as "0", so zero means never written; Convert.ToInt64 throws on a
 		// non-numeric string.
-		long tmp =System.Convert.ToInt64(PlayerPrefs.GetString(key, "0"));
-		Debug.LogError("### tmp" + tmp);
-        if (tmp == 0)
+		long stored =System.Convert.ToInt64(PlayerPrefs.GetString(key, "0"));
+		Debug.LogError("### tmp" + stored);
+        if (stored == 0)
         {
             // Only the main timer marks a first start; the gacha key does not.
             if (key == "unbiasedTimer")
@@ -102,7 +102,7 @@ public partial class GameManager : MonoBehaviour {
         else
         {
             // FromBinary pairs with ToBinary in WriteTimestamp, keeping the DateTimeKind.
-            return DateTime.FromBinary(tmp);
+            return DateTime.FromBinary(stored);
         }
 		
     }

@@ -7,21 +7,21 @@ public partial class GameManager : MonoBehaviour
 {
     /// <summary>
     /// Picks the opponent's index into TEAMS for the current tournament round and sets
-    /// TourGroundIndex as a side effect. Rounds 0 to 2 are group games read from Matches[Player],
+    /// TourGroundIndex as a side effect. Rounds 0 to 2 are group games read from Matches[playerTeam],
     /// round 3 is the semifinal, round 4 the final; any other round resets the tournament and
     /// returns 0.
     /// </summary>
-    private int GetTournamentOpponentTeam(string Player)
+    private int GetTournamentOpponentTeam(string playerTeam)
     {
         updatePlayerTournamentRoundIndex = true;
         ArrayList OpponentGroup = isPlayerInGroupA ? Group_B : Group_A;
         if (playerTournamentRoundIndex <= 2)
         {
-            // Matches[Player] holds six '#'-separated entries: the first three are the group
+            // Matches[playerTeam] holds six '#'-separated entries: the first three are the group
             // opponents in round order, the last three the grounds for those rounds. Round r
             // therefore uses entry r for the team and entry r + 3 for the ground, e.g. round 1
             // reads "IND" and "LON".
-            String[] teamStringArray = Matches[Player].Split('#'); //For Ex: {"BAN", "IND", "AUS", "LON", "MUM", "KOL"}
+            String[] teamStringArray = Matches[playerTeam].Split('#'); //For Ex: {"BAN", "IND", "AUS", "LON", "MUM", "KOL"}
 
             TourGroundIndex = GROUND.IndexOf(teamStringArray[playerTournamentRoundIndex + 3]);
             ArrayList SelectedGroup;

@@ -545,7 +545,7 @@ public partial class GameManager : MonoBehaviour {
 	public Vector2 playerScrollPosition;
 	
 	Rect windowRect ;
-	GameObject gameObject1,gameObject2;
+	GameObject gameObject1,quickChallengeObject;
 	float barValue = 0;
 	int numRows ;
 	public Vector2 rowSize;
