@@ -545,7 +545,7 @@ public partial class GameManager : MonoBehaviour {
 	public Vector2 playerScrollPosition;
 	
 	Rect windowRect ;
-	GameObject gameObject1,gameObject2;
+	GameObject gameObject1,quickChallengeObject;
 	float barValue = 0;
 	int numRows ;
 	public Vector2 rowSize;
@@ -796,7 +796,7 @@ public partial class GameManager : MonoBehaviour {
 			}
 		}	
 		// This keeps the screen from dimming or sleeping while the game runs.
-		Screen.sleepTimeout =unchecked((int)SleepTimeout.NeverSleep);
+		Screen.sleepTimeout =SleepTimeout.NeverSleep;
 		
 
 		Input.multiTouchEnabled = false;

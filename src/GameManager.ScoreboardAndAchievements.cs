@@ -45,7 +45,7 @@ public partial class GameManager : MonoBehaviour
 
 			// The crest texture is found by offsetting PNG_BASE by the team index, so IMAGE_TYPE
 			// must keep the crests consecutive in team order.
-			gui.DrawTexture (60, 42, 110, 135,(IMAGE_TYPE)(IMAGE_TYPE.PNG_BASE + battingteamindex) );
+			gui.DrawTexture (60, 42, 110, 135,IMAGE_TYPE.PNG_BASE + battingteamindex );
 			gui.Label (199, 87, 358, 34, ""+TEAMS[battingteamindex],34, Color.white, TextAnchor.MiddleLeft);
 
 			for (int i = 0; i < 11; i++)
@@ -97,7 +97,7 @@ public partial class GameManager : MonoBehaviour
 			gui.DrawTexture (121,72, 800, 103, IMAGE_TYPE.NEW_TEX_SELECTBOWLER_SCREEN_BG1);
 			gui.DrawTexture (120,520, 756, 36, IMAGE_TYPE.NEW_TEX_SELECTBOWLER_SCREEN_BG2);
 
-			gui.DrawTexture (60,42, 110, 135,(IMAGE_TYPE)(IMAGE_TYPE.PNG_BASE + bowlingteamindex) );
+			gui.DrawTexture (60,42, 110, 135,IMAGE_TYPE.PNG_BASE + bowlingteamindex );
 			gui.Label (199, 87, 358, 34, ""+TEAMS[bowlingteamindex],34, Color.white, TextAnchor.MiddleLeft);
 
 			for (int i = 0; i < 11; i++)
@@ -316,7 +316,7 @@ public partial class GameManager : MonoBehaviour
 			{
 				
 				// Scroll
-				float t = (Time.time - timeTouchPhaseEnded) /0.5f;
+				float t = (Time.time - timeTouchPhaseEnded) /inertiaDuration;
 				float frameVelocity = Mathf.Lerp(scrollVelocity, 0, t);
 				scrollPosition.y += frameVelocity * Time.deltaTime;
 				
@@ -414,7 +414,7 @@ public partial class GameManager : MonoBehaviour
 					gui.Label(115, 40 + index * 85, 534, 53, " "+AchievementIcons[index].Split('#')[0] , 24, Color.yellow);
 					// The badge texture is PNG_BASE_BADGE offset by the achievement index, so
 					// badges must be consecutive in IMAGE_TYPE.
-					gui.DrawTexture (15, 15 + index * 85, 98, 56,(IMAGE_TYPE)(IMAGE_TYPE.PNG_BASE_BADGE + index) );
+					gui.DrawTexture (15, 15 + index * 85, 98, 56,IMAGE_TYPE.PNG_BASE_BADGE + index );
 
 					// PlayerPrefs.GetInt returns 0 for a missing key, so an achievement shows as
 					// locked until a nonzero value is stored under its name.
@@ -457,7 +457,7 @@ public partial class GameManager : MonoBehaviour
 
 					gui.Label(118, 12 + j * 85, Pos_Size.x, 53," "+AchievementIconsDetail[index], 23,Color.white);
 					gui.Label(115, 40 + j * 85, Pos_Size.y, 53," "+AchievementIcons[index] , 24, Color.yellow);
-					gui.DrawTexture (15, 15 + j * 85, 98, 56, (IMAGE_TYPE)(IMAGE_TYPE.PNG_BASE_BADGE + index) );
+					gui.DrawTexture (15, 15 + j * 85, 98, 56, IMAGE_TYPE.PNG_BASE_BADGE + index );
 
 					if(PlayerPrefs.GetInt(AchievementIcons[index])==0)
 					{
@@ -537,9 +537,9 @@ public partial class GameManager : MonoBehaviour
 		Rect viewRect = new Rect (18, 10, 585, 342);// position and size of the scroll view
 		Rect contentRect = new Rect (0, 0, 80,  (numRows * 61));// width and height of the scroll area
 
-		if(gameObject2==null)
+		if(quickChallengeObject==null)
 		{
-			gameObject2 = GameObject.Find ("QuickChallenges/BackGround/Objects");
+			quickChallengeObject = GameObject.Find ("QuickChallenges/BackGround/Objects");
 		}
 
 		// Total stars are summed over the 15 challenge keys, and a missing key adds 0.
@@ -554,7 +554,7 @@ public partial class GameManager : MonoBehaviour
 		// TextMesh, and QuickChallengeIconsDetail needs at least four entries.
 		for(int index = 0; index <= 3; index++)
 			{
-				TextMesh TitleTxt =  (TextMesh)  gameObject2.transform.GetChild(index).transform.Find("title").GetComponent(typeof(TextMesh));
+				TextMesh TitleTxt =  (TextMesh)  quickChallengeObject.transform.GetChild(index).transform.Find("title").GetComponent(typeof(TextMesh));
 				TitleTxt.text = QuickChallengeIconsDetail[index];
 			}
 	}
@@ -585,8 +585,7 @@ public partial class GameManager : MonoBehaviour
 		// its OK button first.
 		if (Input.GetKeyDown (KeyCode.Escape)&& isTrophyWin_Condition==false)
 		{
-			string gameManagerZoomTarget = "SubChallanges1"; 
-			StartCoroutine(StopMultipleAction(gameManagerZoomTarget));
+			StartCoroutine(StopMultipleAction("SubChallanges1"));
 			BackKeySubChalange = true;
         }
 		if (gui.Button (19,572, 96, 68, IMAGE_TYPE.BTN_BACK_ARROW_NORMAL, IMAGE_TYPE.BTN_BACK_ARROW_ACTIVE, false, null, "")&& isTrophyWin_Condition==false) 
