@@ -165,21 +165,21 @@ public class BallScript : MonoBehaviour
 				else
 				{
 					base.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
-					int num;
+					int pitchOffset;
 					// Length types up to SHORT take an extra -10 degrees of pitch.
 					if (BallIndicatorScript.SharedInstance.ballLenghtType <= BALL_LENGTH_TYPES.SHORT)
 					{
-						num = -10;
+						pitchOffset = -10;
 					}
 					else
 					{
-						num = -8;
+						pitchOffset = -8;
 					}
 					// Pitch is Angle / (5 - lengthType) plus the offset. With Angle -80 and
 					// lengthType 1 the base is -80/4 = -20, so the total is -30. A lengthType of 5
 					// would divide by zero, which gives infinity in float math. Yaw is the spin
 					// direction times the per-bowler spin offset.
-					base.transform.rotation = Quaternion.Euler(this.Angle / (float)(5 - (int)BallIndicatorScript.SharedInstance.ballLenghtType) + (float)num, (float)BallIndicatorScript.SharedInstance.getSpinDirection() * this.spinOffset[(int)BowlerScript.SharedInstance.bowlerType], base.transform.rotation.eulerAngles.z);
+					base.transform.rotation = Quaternion.Euler(this.Angle / (float)(5 - (int)BallIndicatorScript.SharedInstance.ballLenghtType) + (float)pitchOffset, (float)BallIndicatorScript.SharedInstance.getSpinDirection() * this.spinOffset[(int)BowlerScript.SharedInstance.bowlerType], base.transform.rotation.eulerAngles.z);
 					Vector3 forward = base.transform.forward;
 					// VelocityChange sets the speed directly, ignoring mass. With bowlingSpeed 10
 					// and bounce 1.05 the ball leaves at 10.5 units per second along forward.
@@ -193,18 +193,18 @@ public class BallScript : MonoBehaviour
 				// other singletons. Longer lengths use +10 here instead of the -8 in the main
 				// branch.
 				Debug.LogError("Ball Length " + (int)BallIndicatorScript.SharedInstance.ballLenghtType);
-				int num2;
+				int pitchOffset;
 				if (BallIndicatorScript.SharedInstance.ballLenghtType <= BALL_LENGTH_TYPES.SHORT)
 				{
-					num2 = -10;
+					pitchOffset = -10;
 				}
 				else
 				{
-					num2 = 10;
+					pitchOffset = 10;
 				}
-				base.transform.rotation = Quaternion.Euler(this.Angle / (float)(5 - (int)BallIndicatorScript.SharedInstance.ballLenghtType) + (float)num2, (float)BallIndicatorScript.SharedInstance.getSpinDirection() * this.spinOffset[(int)BowlerScript.SharedInstance.bowlerType], base.transform.rotation.eulerAngles.z);
-				Vector3 forward2 = base.transform.forward;
-				this.m_ballRigidbody.AddForce((float)this.bowlingSpeed * forward2 * this.BounceSpeed[(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
+				base.transform.rotation = Quaternion.Euler(this.Angle / (float)(5 - (int)BallIndicatorScript.SharedInstance.ballLenghtType) + (float)pitchOffset, (float)BallIndicatorScript.SharedInstance.getSpinDirection() * this.spinOffset[(int)BowlerScript.SharedInstance.bowlerType], base.transform.rotation.eulerAngles.z);
+				Vector3 forward = base.transform.forward;
+				this.m_ballRigidbody.AddForce((float)this.bowlingSpeed * forward * this.BounceSpeed[(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
 			}
 			// The pitch collider is switched off once the ball is launched.
 			this.m_pitchCollider.enabled = false;
@@ -516,27 +516,27 @@ public class BallScript : MonoBehaviour
     }
 
 	/// <summary>
-	/// Picks the accuracy marker nearest the ball. If every entry is null, num2 stays -1 and the
+	/// Picks the accuracy marker nearest the ball. If every entry is null, nearestIndex stays -1 and the
 	/// indexer below throws.
 	/// </summary>
 	public void setShotAccuracyType()
 	{
-		float num = float.PositiveInfinity;
-		int num2 = -1;
+		float nearestDistance = float.PositiveInfinity;
+		int nearestIndex = -1;
 		for (int i = 0; i < this.shotAccuracyTypes.Length; i++)
 		{
 			if (this.shotAccuracyTypes[i] != null)
 			{
-				float num3 = Vector3.Distance(this.shotAccuracyTypes[i].transform.position, this.Accuracy_Ball.position);
-				if (num3 < num)
+				float distance = Vector3.Distance(this.shotAccuracyTypes[i].transform.position, this.Accuracy_Ball.position);
+				if (distance < nearestDistance)
 				{
-					num = num3;
-					num2 = i;
+					nearestDistance = distance;
+					nearestIndex = i;
 				}
 			}
 		}
-		this.shotAccuracyType = (SHOT_ACCURACY)num2;
-		this.shotAccuracyLabel = this.shotAccuracyTypes[num2].transform.name;
+		this.shotAccuracyType = (SHOT_ACCURACY)nearestIndex;
+		this.shotAccuracyLabel = this.shotAccuracyTypes[nearestIndex].transform.name;
 	}
 	
 	
@@ -724,19 +724,19 @@ public class BallScript : MonoBehaviour
 					// The vampire power gives the set power, or 10 less when GroundIndex is below
 					// 1.
 					this.shotPowerPercent = (float)((PlayerPrefs.GetInt(InGamecontroller.SharedInstance.DataPrefix + "GroundIndex") >= 1) ? this.PowerToHit : (this.PowerToHit - 10));
-					float num2 = this.shotPowerPercent * (float)this.bowlingSpeed;
+					float hitPower = this.shotPowerPercent * (float)this.bowlingSpeed;
 					if (BatsmanScript.SharedInstance._currentState == new BatsmanScript.CurrentState(BatsmanScript.SharedInstance.idle))
 					{
 						// A temporary GameObject only supplies a random backward heading between
 						// 110 and 250 degrees, and is destroyed right after.
-						GameObject gameObject = new GameObject();
-						gameObject.transform.rotation = Quaternion.Euler(0f, (float)UnityEngine.Random.Range(110, 250), 0f);
-						this.m_ballRigidbody.AddForce(num2 * gameObject.transform.forward, ForceMode.Acceleration);
-						Destroy(gameObject);
+						GameObject heading = new GameObject();
+						heading.transform.rotation = Quaternion.Euler(0f, (float)UnityEngine.Random.Range(110, 250), 0f);
+						this.m_ballRigidbody.AddForce(hitPower * heading.transform.forward, ForceMode.Acceleration);
+						Destroy(heading);
 					}
 					else
 					{
-						this.m_ballRigidbody.AddForce(num2 * BatsmanScript.SharedInstance.shotDirection, ForceMode.Acceleration);
+						this.m_ballRigidbody.AddForce(hitPower * BatsmanScript.SharedInstance.shotDirection, ForceMode.Acceleration);
 					}
 				}
 				this.isHitToBody = true;
