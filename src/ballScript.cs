@@ -179,11 +179,11 @@ public class BallScript : MonoBehaviour
 					// lengthType 1 the base is -80/4 = -20, so the total is -30. A lengthType of 5
 					// would divide by zero, which gives infinity in float math. Yaw is the spin
 					// direction times the per-bowler spin offset.
-					base.transform.rotation = Quaternion.Euler(this.Angle / (float)(5 - (int)BallIndicatorScript.SharedInstance.ballLenghtType) + (float)pitchOffset, (float)BallIndicatorScript.SharedInstance.getSpinDirection() * this.spinOffset[(int)BowlerScript.SharedInstance.bowlerType], base.transform.rotation.eulerAngles.z);
+					base.transform.rotation = Quaternion.Euler(this.Angle / (5 - (int)BallIndicatorScript.SharedInstance.ballLenghtType) + pitchOffset, BallIndicatorScript.SharedInstance.getSpinDirection() * this.spinOffset[(int)BowlerScript.SharedInstance.bowlerType], base.transform.rotation.eulerAngles.z);
 					Vector3 forward = base.transform.forward;
 					// VelocityChange sets the speed directly, ignoring mass. With bowlingSpeed 10
 					// and bounce 1.05 the ball leaves at 10.5 units per second along forward.
-					this.m_ballRigidbody.AddForce((float)this.bowlingSpeed * forward * this.BounceSpeed[(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
+					this.m_ballRigidbody.AddForce(this.bowlingSpeed * forward * this.BounceSpeed[(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
 				}
 			}
 			else
@@ -202,9 +202,9 @@ public class BallScript : MonoBehaviour
 				{
 					pitchOffset = 10;
 				}
-				base.transform.rotation = Quaternion.Euler(this.Angle / (float)(5 - (int)BallIndicatorScript.SharedInstance.ballLenghtType) + (float)pitchOffset, (float)BallIndicatorScript.SharedInstance.getSpinDirection() * this.spinOffset[(int)BowlerScript.SharedInstance.bowlerType], base.transform.rotation.eulerAngles.z);
+				base.transform.rotation = Quaternion.Euler(this.Angle / (5 - (int)BallIndicatorScript.SharedInstance.ballLenghtType) + pitchOffset, BallIndicatorScript.SharedInstance.getSpinDirection() * this.spinOffset[(int)BowlerScript.SharedInstance.bowlerType], base.transform.rotation.eulerAngles.z);
 				Vector3 forward = base.transform.forward;
-				this.m_ballRigidbody.AddForce((float)this.bowlingSpeed * forward * this.BounceSpeed[(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
+				this.m_ballRigidbody.AddForce(this.bowlingSpeed * forward * this.BounceSpeed[(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
 			}
 			// The pitch collider is switched off once the ball is launched.
 			this.m_pitchCollider.enabled = false;
@@ -723,14 +723,14 @@ public class BallScript : MonoBehaviour
 					setBallVelocitToZero();
 					// The vampire power gives the set power, or 10 less when GroundIndex is below
 					// 1.
-					this.shotPowerPercent = (float)((PlayerPrefs.GetInt(InGamecontroller.SharedInstance.DataPrefix + "GroundIndex") >= 1) ? this.PowerToHit : (this.PowerToHit - 10));
-					float hitPower = this.shotPowerPercent * (float)this.bowlingSpeed;
+					this.shotPowerPercent = (PlayerPrefs.GetInt(InGamecontroller.SharedInstance.DataPrefix + "GroundIndex") >= 1) ? this.PowerToHit : (this.PowerToHit - 10);
+					float hitPower = this.shotPowerPercent * this.bowlingSpeed;
 					if (BatsmanScript.SharedInstance._currentState == new BatsmanScript.CurrentState(BatsmanScript.SharedInstance.idle))
 					{
 						// A temporary GameObject only supplies a random backward heading between
 						// 110 and 250 degrees, and is destroyed right after.
 						GameObject heading = new GameObject();
-						heading.transform.rotation = Quaternion.Euler(0f, (float)UnityEngine.Random.Range(110, 250), 0f);
+						heading.transform.rotation = Quaternion.Euler(0f, UnityEngine.Random.Range(110, 250), 0f);
 						this.m_ballRigidbody.AddForce(hitPower * heading.transform.forward, ForceMode.Acceleration);
 						Destroy(heading);
 					}
@@ -762,7 +762,7 @@ public class BallScript : MonoBehaviour
     {
         // Force is the power percent times bowling speed, applied as Acceleration for one call.
         // For example, 80 * 10 gives 800 along shotDirection.
-        float hitpower = this.shotPowerPercent * (float)this.bowlingSpeed;
+        float hitpower = this.shotPowerPercent * this.bowlingSpeed;
         if (this.isUsedBatPos)
         {
             base.transform.position = BatsmanScript.SharedInstance.TempPos;
