@@ -92,8 +92,6 @@ public class BallCursor : MonoBehaviour
 
  
 
-		int mycount =  Input.touchCount;
-		
 		// mousecount starts at -1, so a drag runs only after a press has begun it. A press is
 		// accepted only after a release has set it back to -1.
 		if(mousecount == -1 && Input.GetMouseButtonDown(0))

@@ -633,10 +633,6 @@ public class Fielder : MonoBehaviour
         // until the release.
         if (!ballPick && TimerAtWhichBallHasBeenPicked <= Val[0])
         {
-            float p1 = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
-            float p2 = p1 / dist;
-            float z = p2 * 0.302f;
-
             relativePosition = transform.InverseTransformPoint(BallScript.SharedInstance.transform.position);
             // The fielder eases sideways along local z by the ball's local x offset, at a rate of
             // about 2 per second, to line up with the ball.
@@ -677,10 +673,6 @@ public class Fielder : MonoBehaviour
         // seconds.
         if (!ballPick && TimerAtWhichBallHasBeenPicked <= 0.3f*DelayBy)
         {
-            float p1 = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
-            float p2 = p1 / dist;
-            float z = p2 * 0.302f;
-
             relativePosition = transform.InverseTransformPoint(BallScript.SharedInstance.transform.position);
             transform.localPosition = Vector3.Lerp(transform.localPosition
                                                 , new Vector3(transform.localPosition.x, transform.localPosition.y, transform.localPosition.z - relativePosition.x), Time.deltaTime * 2);
@@ -732,10 +724,6 @@ public class Fielder : MonoBehaviour
 
         if (!ballPick && TimerAtWhichBallHasBeenPicked <= 0.3f*DelayBy)
         {
-            float p1 = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
-            float p2 = p1 / dist;
-            float z = p2 * 0.302f;
-
             relativePosition = transform.InverseTransformPoint(BallScript.SharedInstance.transform.position);
             transform.localPosition = Vector3.Lerp(transform.localPosition
                                                 , new Vector3(transform.localPosition.x, transform.localPosition.y, transform.localPosition.z - relativePosition.x), Time.deltaTime * 2);

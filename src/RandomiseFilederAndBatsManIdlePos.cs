@@ -62,10 +62,9 @@ public class RandomiseFilederAndBatsManIdlePos : MonoBehaviour
         {
             if (BatsMan[i].gameObject.activeSelf)
             {
-                // The integer range excludes 5, so a is 1 to 4. IdleState 0 is the bowling pose
-                // set in Update.
-                int a = UnityEngine.Random.Range(1, 5);
-                BatsMan[i].Player.SetInteger("IdleState", a);
+                // The integer range excludes 5, so the pose is 1 to 4. IdleState 0 is the bowling
+                // pose set in Update.
+                BatsMan[i].Player.SetInteger("IdleState", UnityEngine.Random.Range(1, 5));
             }
         }
     }

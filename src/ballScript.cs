@@ -626,8 +626,7 @@ public class BallScript : MonoBehaviour
 			this.BallCursor.GetChild(0).GetComponent<Renderer>().enabled = false;
 			BatsmanScript.SharedInstance.BatsmanObject.BallsPlayed++;
 		}
-		string tag = collision.transform.tag;
-		switch (tag)
+		switch (collision.transform.tag)
 		{
 		case "Fielder_Body":
 			break;
@@ -719,7 +718,6 @@ public class BallScript : MonoBehaviour
 				}
 				if (InGamecontroller.SharedInstance.use_Power_VampireBatsMan)
 				{
-					float magnitude = this.m_ballRigidbody.velocity.magnitude;
 					setBallVelocitToZero();
 					// The vampire power gives the set power, or 10 less when GroundIndex is below
 					// 1.
@@ -792,7 +790,6 @@ public class BallScript : MonoBehaviour
                         if (!this.isHitToBat && !this.ishitToStump)
                         {
                             this.setRendererOff();
-                            float magnitude = this.m_ballRigidbody.velocity.magnitude;
                             setBallVelocitToZero();
                             if (GameManager.SharedInstance.isFunMode)
                             {
@@ -1057,9 +1054,7 @@ public class BallScript : MonoBehaviour
 
 	private void OnTriggerExit(Collider other)
 	{
-		string tag = other.tag;
-		string text = tag;
-		switch (text)
+		switch (other.tag)
 		{
 		case "AccuracyZone":
 			this.isInAccuracyZone = false;
