@@ -113,7 +113,7 @@ public class MoveAround : MonoBehaviour
 	{
 		// Radians to degrees, negated and wrapped into 0 to 360; with initX and initY at 0, stick
 		// up gives -90 + 360 = 270.
-		float angle = -Mathf.Atan2(y - initY, x - initX)/0.0174532924F;
+		float angle = -Mathf.Atan2(y - initY, x - initX)/Mathf.Deg2Rad;
 		
 		if (angle < 0) angle = MAX_ANGLE + angle;
 		if ( angle >= 360.0f)

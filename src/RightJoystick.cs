@@ -85,7 +85,7 @@ public class RightJoystick : MonoBehaviour
 	}
     public float AngleFromVector(float y, float x)
 	{
-		degreeangle = -Mathf.Atan2(y - initY, x - initX)/0.0174532924F;
+		degreeangle = -Mathf.Atan2(y - initY, x - initX)/Mathf.Deg2Rad;
 		
 		if (degreeangle < 0) degreeangle = MAX_ANGLE + degreeangle;
 		if ( degreeangle >= 360.0f)

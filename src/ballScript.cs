@@ -1165,7 +1165,7 @@ public class BallScript : MonoBehaviour
         // The straight-line point is written first and the arc lift is added on top of it.
         // Swapping the two lines would make the lerp overwrite the height.
         objectTrans.position = Vector3.Lerp (this.startPos, target.position, this.lerpPos);
-		objectTrans.position = new Vector3 (objectTrans.position.x, objectTrans.position.y + this.trajectoryHeight * Mathf.Sin (this.lerpPos * 3.1415927f), objectTrans.position.z);
+		objectTrans.position = new Vector3 (objectTrans.position.x, objectTrans.position.y + this.trajectoryHeight * Mathf.Sin (this.lerpPos * Mathf.PI), objectTrans.position.z);
     }
 
 	/// <summary>
