@@ -44,7 +44,7 @@ public class BallCursor : MonoBehaviour
 
 	}
 	public bool checkTap;
-	Vector3 Temp; 
+	Vector3 touchStartPosition; 
 	void Start ()
 	{
 		if (GetComponent<Rigidbody>())
@@ -118,7 +118,7 @@ public class BallCursor : MonoBehaviour
 		
 		checkTap = true;		
 		
-		Temp = gameObject.transform.position;
+		touchStartPosition = gameObject.transform.position;
 		screenPoint = Camera.main.WorldToScreenPoint (gameObject.transform.position);
 		// Stores where inside the marker the pointer grabbed it, so the marker does not jump to
 		// the pointer.
@@ -143,7 +143,7 @@ public class BallCursor : MonoBehaviour
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint) + offset;
 		// Screen height moves the marker along world z from its start point. x is limited to
 		// -xLimit..0.4 and z to 5..yLimit, and y stays at 0.05 on the pitch.
-		transform.position =  new Vector3(Mathf.Clamp(curPosition.x, -xLimit, 0.4f) ,0.05f, Mathf.Clamp(Temp.z + curPosition.y, 5, yLimit));
+		transform.position =  new Vector3(Mathf.Clamp(curPosition.x, -xLimit, 0.4f) ,0.05f, Mathf.Clamp(touchStartPosition.z + curPosition.y, 5, yLimit));
 	}
 	
 	

@@ -24,7 +24,7 @@ public class BatsmanInfo : MonoBehaviour
     public Image              m_highlight;
     public Button             m_Button;
     public int PlayerIndex;
-    private SelectBatsman obj;
+    private SelectBatsman selectPanel;
     //Getters and Setters
     public ePlayerStrikeStatus PlayerStrikeStatus
     {
@@ -52,9 +52,9 @@ public class BatsmanInfo : MonoBehaviour
 
     void OnEnable()
     {
-        // Looks up the batsman-select panel every time the row is enabled, so obj points to that
-        // panel.
-        obj = Main.MyUiMenuControl.GetPanelObject<SelectBatsman>(UIState.MState.SELECT_BATSMAN);
+        // Looks up the batsman-select panel every time the row is enabled, so selectPanel points
+        // to that panel.
+        selectPanel = Main.MyUiMenuControl.GetPanelObject<SelectBatsman>(UIState.MState.SELECT_BATSMAN);
     }
     void OnDisable()
     {
@@ -79,17 +79,17 @@ public class BatsmanInfo : MonoBehaviour
                     GameManager.SharedInstance.selectOpener = false;
                     // The old striker is reset before the swap so that only one row shows striker
                     // status.
-                    obj.Striker.PlayerStrikeStatus = ePlayerStrikeStatus.NONE;
-                    obj.Striker = this;
-                    obj.Striker.PlayerStrikeStatus = ePlayerStrikeStatus.STRIKER;
+                    selectPanel.Striker.PlayerStrikeStatus = ePlayerStrikeStatus.NONE;
+                    selectPanel.Striker = this;
+                    selectPanel.Striker.PlayerStrikeStatus = ePlayerStrikeStatus.STRIKER;
                 }
                 else if (GameManager.SharedInstance.PlayerTeam[PlayerIndex].isAvailable && GameManager.SharedInstance.BatsManIndex != PlayerIndex)
                 {
                     GameManager.SharedInstance.RunnerIndex = PlayerIndex;
                     GameManager.SharedInstance.selectOpener = true;
-                    obj.NonStriker.PlayerStrikeStatus = ePlayerStrikeStatus.NONE;                    
-                    obj.NonStriker = this;
-                    obj.NonStriker.PlayerStrikeStatus = ePlayerStrikeStatus.NON_STRIKER;
+                    selectPanel.NonStriker.PlayerStrikeStatus = ePlayerStrikeStatus.NONE;                    
+                    selectPanel.NonStriker = this;
+                    selectPanel.NonStriker.PlayerStrikeStatus = ePlayerStrikeStatus.NON_STRIKER;
                 }
             }
             else if (GameManager.SharedInstance.PlayerTeam[PlayerIndex].isAvailable && GameManager.SharedInstance.BatsManIndex != PlayerIndex)
@@ -97,7 +97,7 @@ public class BatsmanInfo : MonoBehaviour
                 GameManager.SharedInstance.BatsManIndex = PlayerIndex;
                 // A mid-innings pick is shown by the highlight alone, with one row highlighted at
                 // a time.
-                obj.m_BatsmanInfoList.ForEach(x => {
+                selectPanel.m_BatsmanInfoList.ForEach(x => {
                     x.m_highlight.enabled = false;
                 });
                 m_highlight.enabled = true;

@@ -15,7 +15,7 @@ public class BowlerInfo : MonoBehaviour {
     public Button m_Button;
     public int PlayerIndex;
     private bool m_IsOnStrikeBowler = false;
-    private SelectBowler obj;
+    private SelectBowler selectPanel;
     public bool IsOnStrikeBowler
     {
         get
@@ -32,7 +32,7 @@ public class BowlerInfo : MonoBehaviour {
     void Awake()
     {
         // Throws if no panel entry for SELECT_BOWLER exists when this wakes.
-        obj = Main.MyUiMenuControl.PanelStateObj.Find(x => x.m_state == UIState.MState.SELECT_BOWLER).m_object.GetComponent<SelectBowler>();
+        selectPanel = Main.MyUiMenuControl.PanelStateObj.Find(x => x.m_state == UIState.MState.SELECT_BOWLER).m_object.GetComponent<SelectBowler>();
     }
 
     public void  OnButtonClick()
@@ -46,13 +46,13 @@ public class BowlerInfo : MonoBehaviour {
                    GameManager.SharedInstance.PlayerTeam[PlayerIndex].PlayerId != SelectBowler.ActiveBowlerIndex)
                 {
                     GameManager.SharedInstance.BowlerIndex = GameManager.SharedInstance.PlayerTeam[PlayerIndex].PlayerId;
-                    if(obj.StrikeBowler != null)
+                    if(selectPanel.StrikeBowler != null)
                     {
                         // Clears the previous row's highlight so that only one bowler is shown as
                         // chosen.
-                        obj.StrikeBowler.IsOnStrikeBowler = false;
+                        selectPanel.StrikeBowler.IsOnStrikeBowler = false;
                     }
-                    obj.StrikeBowler = this;
+                    selectPanel.StrikeBowler = this;
                     IsOnStrikeBowler = true;
                 }
         }
