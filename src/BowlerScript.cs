@@ -305,9 +305,9 @@ public class BowlerScript : MonoBehaviour {
     /// Maps a state number to Animator parameters. Numbers without a case leave the Animator
     /// unchanged.
     /// </summary>
-    void BowlerAnimation (int AnimationClip)
+    void BowlerAnimation (int state)
     {
-        switch (AnimationClip)
+        switch (state)
         {
             case 0://Bowler Idle
 

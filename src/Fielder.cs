@@ -254,11 +254,11 @@ public class Fielder : MonoBehaviour
         }
 
     }
-    void FielderAnimation(int ClipName)
+    void FielderAnimation(int state)
     {
         // The cases follow the integer values of FIELDER_STATES. Renumbering the enum shifts which
         // clip each state plays.
-        switch (ClipName)
+        switch (state)
         {
             case 0: //Idle
                 Fielder_Animator.SetInteger("ResetFielder", 1);

@@ -1127,7 +1127,7 @@ public class InGamecontroller : MonoBehaviour
 		}
 		if (tutorial.currentTutorial != hint)
 		{
-			tutorial.ShowHelpFor1(hint);
+			tutorial.ShowHelpFor(hint);
 		}
 	}
 

@@ -155,9 +155,9 @@ public class Runner : MonoBehaviour
 	/// Maps state ids to the Animator "RunnerState" integer; for example, 40 maps to 1 and 19 maps
 	/// to 0.
 	/// </summary>
-	private void RunnerAnimation(int AnimationClip){
+	private void RunnerAnimation(int state){
 
-		switch (AnimationClip)
+		switch (state)
 		{
 		case 40:
 			Runner_Animator.SetInteger ("RunnerState", 1);

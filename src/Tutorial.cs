@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Draws the current tutorial hint each time TutorialGUI is called, using the handler that
-/// ShowHelpFor1 selected.
+/// ShowHelpFor selected.
 /// </summary>
 public class Tutorial : MonoBehaviour {
 	private static Tutorial _instance = null; 
@@ -42,7 +42,7 @@ public class Tutorial : MonoBehaviour {
     /// <summary>
     /// Sets showTutorial to true first; only NONE turns it back off and clears the handler.
     /// </summary>
-    public void ShowHelpFor1(TUTORIAL state)
+    public void ShowHelpFor(TUTORIAL state)
     {
         currentTutorial = state;
         showTutorial = true;

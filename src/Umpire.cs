@@ -82,10 +82,10 @@ public class Umpire : MonoBehaviour {
 
 		// Clearing the flag here means an earlier cancel cannot block this new decision.
 		stopCoroutine=false;
-		StartCoroutine(wait(sec, decision));
+		StartCoroutine(DecisionDelay(sec, decision));
 	}
 
-	IEnumerator wait(float sec, UMPIRE_DECISION decision){
+	IEnumerator DecisionDelay(float sec, UMPIRE_DECISION decision){
 		yield return new WaitForSeconds(sec);
         // Setting stopCoroutine during the delay drops this pending decision.
         if(!stopCoroutine)
