@@ -48,9 +48,9 @@ public class Banners : MonoBehaviour {
 			// updateBanner has advanced it.
 			gui.BeginGroup ((156f), (640f - playerPlateOffset), 665f, 95f);
 			gui.DrawTexture ((0f), (0f), 665f, 95f, IMAGE_TYPE.TEX_INGAME_PLAYER_DETAILS_STRIP);
-			// Flag images are read from consecutive IMAGE_TYPE values starting at 836, indexed by
-			// the batting team.
-			gui.DrawTexture ((30f), (0f), 59f, 78f, (IMAGE_TYPE)((int)IMAGE_TYPE.NEW_FLAG_INDIA_163x162 + (InGamecontroller.SharedInstance.isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));			
+			// Flag images are read from consecutive IMAGE_TYPE values from NEW_FLAG_INDIA_163x162,
+			// indexed by the batting team.
+			gui.DrawTexture ((30f), (0f), 59f, 78f, IMAGE_TYPE.NEW_FLAG_INDIA_163x162 + (InGamecontroller.SharedInstance.isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));			
 			_currentBanner ();
 			gui.EndGroup ();
 			updateBanner ();
@@ -68,7 +68,7 @@ public class Banners : MonoBehaviour {
 			gui.BeginGroup ((156f), (30f+(640f - playerPlateOffset)), 665f, 95f);
 			gui.DrawTexture ((0f), (0f), 665f, 95f, IMAGE_TYPE.TEX_INGAME_PLAYER_DETAILS_STRIP);
 			gui.DrawTexture ((0f), (73f), 651f, 21f, IMAGE_TYPE.TEX_INGAME_PLAYER_DETAILS_STRIP_1);
-				gui.DrawTexture ((30f), (0f), 59f, 78f, (IMAGE_TYPE)((int)IMAGE_TYPE.NEW_FLAG_INDIA_163x162 + (InGamecontroller.SharedInstance.isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+				gui.DrawTexture ((30f), (0f), 59f, 78f, IMAGE_TYPE.NEW_FLAG_INDIA_163x162 + (InGamecontroller.SharedInstance.isPlayerBatting ? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 			_currentBanner ();
 			gui.EndGroup ();
 			updateBanner2 ();
